@@ -1,0 +1,41 @@
+using UnityEngine;
+using PBConfig;
+using PBGame;
+
+public class DecorationState : BuildingState {
+
+	private const string CONTEXT_MENU_PREFAB = "Bank_Context_P";
+
+    protected override string GetContextMenuPrefab()
+    {
+        return CONTEXT_MENU_PREFAB;
+    }
+
+    public override void SetBuildingDO(PBBuilding buildingDO)
+    {
+        // Forced before the base call, so the building is created and initialised with State 2
+        // whatever the stored value was.
+        buildingDO.State = 2;
+        base.SetBuildingDO(buildingDO);
+    }
+
+    /// <summary>
+    /// Touching a decoration that is neither empty nor under construction opens nothing.
+    /// </summary>
+    protected override void ShowContextMenu()
+    {
+    }
+
+    protected override Building CreateBuilding()
+    {
+        DecoBuilding decoBuilding = new DecoBuilding(config, this.museum, this.player, this.gameObject.name, this.uniqueId, this, playerManager,
+            Singleton<GeneralManager>.Instance.LockManager, buildingManager, 
+            Singleton<GeneralManager>.Instance.LocalNotificationManager, localizationManager,
+            global::BuildingType.DECORATION);
+        return decoBuilding;
+    }
+
+    public override void StartConstruction()
+    {
+    }
+}
