@@ -15,7 +15,7 @@ public sealed partial class PBGameSerializer : TypeModel {
 		// as 0.
 		if(tmp != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp, writer);
 		}
 		List<PBGame.PBDailySnapSil> list = obj.SilsAvailable;
@@ -75,7 +75,7 @@ public sealed partial class PBGameSerializer : TypeModel {
 		// Only true is written. A missing field 8 leaves Ended at its default of false.
 		if(bol)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(bol, writer);
 		}
 		string str1 = obj.WeightsConfigUid;
@@ -87,7 +87,7 @@ public sealed partial class PBGameSerializer : TypeModel {
 		int num1 = obj.TimesCompleted;
 		if(num1 != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num1, writer);
 		}
 	}
@@ -236,43 +236,43 @@ public sealed partial class PBGameSerializer : TypeModel {
 		int num = obj.RandomSeed;
 		if(num != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		int num1 = obj.CurrentReSpinTry;
 		if(num1 != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num1, writer);
 		}
 		long num2 = obj.LastTimePlayed;
 		if(num2 != default(long))
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(num2, writer);
 		}
 		int num3 = obj.NumTimesPlayed;
 		if(num3 != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num3, writer);
 		}
 		int num4 = obj.ReSpinTries;
 		if(num4 != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num4, writer);
 		}
 		int num5 = obj.NumTimesDisplayed;
 		if(num5 != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num5, writer);
 		}
 		int num6 = obj.NumTimesDisplayedWeekly;
 		if(num6 != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num6, writer);
 		}
 		Dictionary<string, int> dictionary = obj.PlaysByMuseumLevel;
@@ -386,13 +386,13 @@ public sealed partial class PBGameSerializer : TypeModel {
 		int num = obj.LastPositionInGlobal;
 		if(num != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		int num1 = obj.LastPositionInFriends;
 		if(num1 != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num1, writer);
 		}
 	}
@@ -480,7 +480,7 @@ public sealed partial class PBGameSerializer : TypeModel {
 		int outerVal = kv.Key;
 		// The int key is written even when it is 0. This keeps key 0 explicit instead of relying
 		// on the missing-field default.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(outerVal, writer);
 		PBGame.PBCollectionSlot outerVal1 = kv.Value;
 		if(outerVal1 != null) {
@@ -522,19 +522,19 @@ public sealed partial class PBGameSerializer : TypeModel {
 	long num = obj.Bought;
 		if(num != default(long))
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(num, writer);
 		}
 		long num1 = obj.Earned;
 		if(num1 != default(long))
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(num1, writer);
 		}
 		long num2 = obj.Spent;
 		if(num2 != default(long))
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(num2, writer);
 		}
 	}
@@ -602,7 +602,7 @@ public sealed partial class PBGameSerializer : TypeModel {
 		int num1 = obj.NotificationType;
 		if(num1 != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num1, writer);
 		}
 		Dictionary<string, string> dictionary = obj.UserInfo;

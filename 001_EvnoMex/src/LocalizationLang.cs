@@ -1,0 +1,5 @@
+public enum LocalizationLang
+{
+	ChineseSimplified,
+	ChineseTraditional
+}
