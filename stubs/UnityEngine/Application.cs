@@ -70,6 +70,21 @@ namespace UnityEngine
 			lastOpenedURL = url;
 		}
 
+		/// <summary>
+		/// Loads a scene: at the end of the frame every object not kept by DontDestroyOnLoad is
+		/// destroyed and the scene's objects are built by what the host or a test registered for it
+		/// with Engine.RegisterScene (engine scenes are not written).
+		/// </summary>
+		public static void LoadLevel(string name)
+		{
+			Engine.RequestScene(name);
+		}
+
+		public static void LoadLevel(int index)
+		{
+			Engine.RequestScene(index.ToString());
+		}
+
 		public static bool quitRequested { get; private set; }
 
 		public static void Quit()

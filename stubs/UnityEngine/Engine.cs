@@ -15,6 +15,42 @@ namespace UnityEngine
 		static readonly HashSet<Component> awakened = new HashSet<Component>();
 		static readonly HashSet<Component> started = new HashSet<Component>();
 		static readonly List<KeyValuePair<Object, float>> pendingDestroy = new List<KeyValuePair<Object, float>>();
+		static readonly HashSet<GameObject> keptOnLoad = new HashSet<GameObject>();
+		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+		static string requestedScene;
+
+		/// <summary>Registers what builds a scene's objects; scene index n is registered as "n".</summary>
+		public static void RegisterScene(string name, Action build)
+		{
+			scenes[name] = build;
+		}
+
+		internal static void RequestScene(string name)
+		{
+			requestedScene = name;
+		}
+
+		internal static void KeepOnLoad(Object target)
+		{
+			GameObject go = target is GameObject ? (GameObject)target : target is Component ? ((Component)target).gameObject : null;
+			if (go != null)
+				keptOnLoad.Add(go.transform.root.gameObject);
+		}
+
+		static void LoadRequestedScene()
+		{
+			string name = requestedScene;
+			requestedScene = null;
+			foreach (GameObject go in objects.ToArray())
+			{
+				if (go && go.transform.parent == null && !keptOnLoad.Contains(go))
+					go.DestroyNow();
+			}
+			Application.loadedLevelName = name;
+			Action build;
+			if (scenes.TryGetValue(name, out build))
+				build();
+		}
 
 		internal static IEnumerable<GameObject> AllObjects()
 		{
@@ -138,6 +174,8 @@ namespace UnityEngine
 			}
 			ResumeCoroutines(true);
 			DestroyPending();
+			if (requestedScene != null)
+				LoadRequestedScene();
 		}
 
 		/// <summary>Runs frames of deltaTime until seconds have passed or until returns true.</summary>
@@ -188,6 +226,9 @@ namespace UnityEngine
 			awakened.Clear();
 			started.Clear();
 			pendingDestroy.Clear();
+			keptOnLoad.Clear();
+			scenes.Clear();
+			requestedScene = null;
 			Time.Reset();
 			PlayerPrefs.Reload();
 		}

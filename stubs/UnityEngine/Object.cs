@@ -83,6 +83,7 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object target)
 		{
+			Engine.KeepOnLoad(target);
 		}
 
 		public static T Instantiate<T>(T original) where T : Object

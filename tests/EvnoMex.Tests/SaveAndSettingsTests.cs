@@ -8,10 +8,11 @@ namespace EvnoMex.Tests
 {
 	public class SaveAndSettingsTests : EngineTest
 	{
-		class SavedPlayer : IPlayer
+		static Player Saved(PBPlayer pbPlayer)
 		{
-			public PBPlayer PlayerDO { get; set; }
-			public IDictionary<string, int> Inventory { get { return PlayerDO.Inventory; } }
+			var player = new Player();
+			player.SetProtoBufObject(pbPlayer);
+			return player;
 		}
 
 		static PBPlayer MakePlayer(int saveNumber)
@@ -32,7 +33,7 @@ namespace EvnoMex.Tests
 		{
 			PBPlayer player = MakePlayer(7);
 			byte[] bytes = PBHelper.EncodePBToByteArray(player);
-			LocalGameSave.Store(new SavedPlayer { PlayerDO = player }, bytes);
+			LocalGameSave.Store(Saved(player), bytes);
 
 			PBPlayer loaded = LocalGameSave.Load(6);
 			Assert.NotNull(loaded);
@@ -55,7 +56,7 @@ namespace EvnoMex.Tests
 			Assert.Null(LocalGameSave.Load(6));
 
 			// A save stored for another user is not loaded.
-			LocalGameSave.Store(new SavedPlayer { PlayerDO = player }, PBHelper.EncodePBToByteArray(player));
+			LocalGameSave.Store(Saved(player), PBHelper.EncodePBToByteArray(player));
 			PlayerPrefs.SetString(LocalGameSave.SAVEUSER_KEY, "someone-else");
 			Assert.Null(LocalGameSave.Load(6));
 		}

@@ -7,12 +7,6 @@ namespace EvnoMex.Tests
 {
 	public class SmallRulesTests : EngineTest
 	{
-		class InventoryPlayer : IPlayer
-		{
-			public PBPlayer PlayerDO { get; set; }
-			public IDictionary<string, int> Inventory { get; } = new Dictionary<string, int>();
-		}
-
 		[Fact]
 		public void LoginCountSurvivesARestart()
 		{
@@ -26,7 +20,9 @@ namespace EvnoMex.Tests
 		[Fact]
 		public void InventoryAmountsAreFlooredAtZero()
 		{
-			var inventory = new InventoryManager(new InventoryPlayer());
+			var player = new Player();
+			player.SetProtoBufObject(new PBPlayer());
+			var inventory = new InventoryManager(player);
 			inventory.AddItem("film", 3);
 			inventory.AddItem("film", 2);
 			Assert.Equal(5, inventory.GetItemCount("film"));

@@ -1,0 +1,73 @@
+using UnityEngine;
+
+/// <summary>
+/// A modal with a title, a message and up to two buttons. The main button reports 1, the
+/// secondary 2 and the close button 0. A temporary modal destroys itself once a button is pressed.
+/// </summary>
+public class GenericModalController : MonoBehaviour
+{
+	public delegate void GenericModalResult(int buttonPressed);
+
+	public const int CLOSE_BUTTON = 0;
+	public const int MAIN_BUTTON = 1;
+	public const int SECONDARY_BUTTON = 2;
+
+	public string Title { get; private set; }
+	public string Message { get; private set; }
+	public string MainButtonText { get; private set; }
+	public string SecondaryButtonText { get; private set; }
+	public bool ShowCloseButton { get; private set; }
+
+	private GenericModalResult callback;
+	private bool temporary;
+
+	public static GenericModalController CreateTemporary(string title, string message, GenericModalResult callback = null, string mainButtonText = "OK", string secondaryButtonText = null, bool showCloseButton = true)
+	{
+		GenericModalController modal = new GameObject("GenericModal").AddComponent<GenericModalController>();
+		modal.temporary = true;
+		modal.Show(title, message, callback, mainButtonText, secondaryButtonText, showCloseButton);
+		return modal;
+	}
+
+	public void Show(string title, string message, GenericModalResult callback, string mainButtonText, string secondaryButtonText = null, bool showCloseButton = true)
+	{
+		Title = Localize(title);
+		Message = Localize(message);
+		MainButtonText = Localize(mainButtonText);
+		SecondaryButtonText = string.IsNullOrEmpty(secondaryButtonText) ? null : Localize(secondaryButtonText);
+		ShowCloseButton = showCloseButton;
+		this.callback = callback;
+		gameObject.SetActive(true);
+	}
+
+	private static string Localize(string textId)
+	{
+		ILocalizationManager localization = Singleton<GeneralManager>.Instance.LocalizationManager;
+		return localization != null && !string.IsNullOrEmpty(textId) ? localization.getLocalizedText(textId) : textId;
+	}
+
+	/// <summary>
+	/// Called by the modal's buttons.
+	/// </summary>
+	public void OnButtonPressed(int button)
+	{
+		if (button == SECONDARY_BUTTON && SecondaryButtonText == null || button == CLOSE_BUTTON && !ShowCloseButton)
+		{
+			return;
+		}
+		GenericModalResult result = callback;
+		callback = null;
+		if (temporary)
+		{
+			Destroy(gameObject);
+		}
+		else
+		{
+			gameObject.SetActive(false);
+		}
+		if (result != null)
+		{
+			result(button);
+		}
+	}
+}

@@ -1,0 +1,4 @@
+public interface IConfigRequired
+{
+	void SetConfig(IConfig config);
+}

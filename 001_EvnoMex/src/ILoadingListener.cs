@@ -1,0 +1,5 @@
+public interface ILoadingListener
+{
+	void UpdateProgress(float progress, string message);
+	void LoadingComplete();
+}

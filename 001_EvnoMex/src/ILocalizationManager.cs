@@ -1,0 +1,5 @@
+public interface ILocalizationManager
+{
+	string getLocalizedText(string textId);
+	string GetLocalizedFilename(string filename);
+}

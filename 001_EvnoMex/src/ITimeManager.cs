@@ -1,0 +1,6 @@
+public interface ITimeManager
+{
+	double LastServerTimeStamp { get; set; }
+	double InstallDate { set; }
+	void SetMuseumOfflineTime(float delta);
+}

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using PBGame;
+
+/// <summary>
+/// The player's islands and the work running on them.
+/// </summary>
+public class IslandManager
+{
+	private IPlayer player;
+
+	public IslandManager(IPlayer player)
+	{
+		this.player = player;
+	}
+
+	/// <summary>
+	/// Debug: moves the start of the work on every island back by the given seconds.
+	/// </summary>
+	public void DebugSkipTime(int seconds)
+	{
+		PBMuseum museum = player.PlayerDO.Museum;
+		if (museum == null || museum.Islands == null)
+		{
+			return;
+		}
+		foreach (PBIsland island in museum.Islands.Values)
+		{
+			island.WorkStartTime -= seconds;
+		}
+	}
+}

@@ -1,0 +1,54 @@
+using System.Collections;
+using System.IO;
+using UnityEngine;
+using BundleIndex;
+
+/// <summary>
+/// Finds the game's downloadable assets: the bundle index says where each one is downloaded from,
+/// and downloaded files are kept under persistentDataPath/RemoteAssets.
+/// </summary>
+public class RemoteAssetLoader : MonoBehaviour
+{
+	private AssetDownloadManager assetDownloadManager;
+	private IDictionary bundleIndex = new Hashtable();
+
+	public void SetAssetDownloadManager(AssetDownloadManager manager)
+	{
+		assetDownloadManager = manager;
+	}
+
+	public void LoadBundleIndex(IConfig config)
+	{
+		bundleIndex = config.Get<BundleIndexConfig>();
+	}
+
+	public static string GetCachedPath(string filename)
+	{
+		return Path.Combine(Application.persistentDataPath, "RemoteAssets", filename);
+	}
+
+	public bool IsCached(string filename)
+	{
+		return File.Exists(GetCachedPath(filename));
+	}
+
+	/// <summary>
+	/// The address of a file in the bundle index, or null when the index does not hold it.
+	/// </summary>
+	public string GetUrl(string filename)
+	{
+		BundleIndexConfig entry = bundleIndex.Contains(filename) ? bundleIndex[filename] as BundleIndexConfig : null;
+		return entry != null ? entry.Url : null;
+	}
+
+	/// <summary>
+	/// Queues the download of a file that is not cached yet.
+	/// </summary>
+	public void PreloadAsset(string filename, AssetDownloadManager.Priority priority)
+	{
+		if (!IsCached(filename))
+		{
+			assetDownloadManager.Enqueue(filename, priority);
+		}
+	}
+}

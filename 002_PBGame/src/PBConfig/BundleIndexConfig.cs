@@ -1,0 +1,14 @@
+using ProtoBuf;
+
+namespace BundleIndex
+{
+	/// <summary>
+	/// Keyed by asset file name: where the asset is downloaded from.
+	/// </summary>
+	[ProtoContract]
+	public class BundleIndexConfig : PBConfig.PBConfig
+	{
+		[ProtoMember(1)] public string Url { get; set; }
+		[ProtoMember(2)] public string Hash { get; set; }
+	}
+}

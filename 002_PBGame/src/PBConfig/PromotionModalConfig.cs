@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace PBConfig
+{
+	[ProtoContract]
+	public class PromotionModalConfig : PBConfig
+	{
+		[ProtoMember(1)] public string Image { get; set; }
+	}
+}
