@@ -24,13 +24,15 @@ namespace EvnoMex.Tests
 			Engine.RegisterScene("0", LoadingScene.Build);
 		}
 
-		/// <summary>Builds the loading scene and runs frames until loading completes.</summary>
-		protected LoadingListener StartGame(bool mustComplete = true)
+		/// <summary>
+		/// Builds the loading scene and runs frames until loading completes, or until stopWhen holds.
+		/// </summary>
+		protected LoadingListener StartGame(Func<bool> stopWhen = null)
 		{
 			LoadingScene.Build();
 			LoadingListener listener = UnityEngine.Object.FindObjectOfType<LoadingListener>();
-			bool complete = RunUntil(() => listener.IsComplete);
-			if (mustComplete && !complete)
+			bool complete = RunUntil(() => listener.IsComplete || stopWhen != null && stopWhen());
+			if (stopWhen == null && !complete)
 				throw new TimeoutException("Loading did not complete");
 			return listener;
 		}

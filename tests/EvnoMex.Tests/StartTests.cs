@@ -96,7 +96,7 @@ namespace EvnoMex.Tests
 		public void ForcedUpdateStopsTheLogin()
 		{
 			Server.SetTable("GameUpdateConfig", "{\"android\": {\"MinRequiredVersion\": \"2.0\", \"LastVersion\": \"2.0\", \"ForceUpdateMessage\": \"UPDATE_FORCED\", \"UpdateURL\": \"market://update\"}}");
-			LoadingListener listener = StartGame(false);
+			LoadingListener listener = StartGame(() => Object.FindObjectOfType<GenericModalController>() != null);
 			GenericModalController modal = Object.FindObjectOfType<GenericModalController>();
 			Assert.False(listener.IsComplete);
 			Assert.Equal("Update required", modal.Title);
@@ -111,7 +111,7 @@ namespace EvnoMex.Tests
 		public void DecliningAnAvailableUpdateGoesOnWithTheLogin()
 		{
 			Server.SetTable("GameUpdateConfig", "{\"android\": {\"MinRequiredVersion\": \"1.0\", \"LastVersion\": \"1.5\", \"SimpleUpdateMessage\": \"UPDATE_AVAILABLE\", \"UpdateURL\": \"market://update\"}}");
-			LoadingListener listener = StartGame(false);
+			LoadingListener listener = StartGame(() => Object.FindObjectOfType<GenericModalController>() != null);
 			GenericModalController modal = Object.FindObjectOfType<GenericModalController>();
 			Assert.False(listener.IsComplete);
 			Assert.Equal("Update available", modal.Title);
