@@ -14,6 +14,7 @@ public class GeneralManager : Singleton<GeneralManager>
 	public ILocalizationManager LocalizationManager { get; private set; }
 	public IslandManager IslandManager { get; private set; }
 	public SocialManager SocialManager { get; private set; }
+	public MusicManager MusicManager { get; private set; }
 
 	void Awake()
 	{
@@ -53,6 +54,8 @@ public class GeneralManager : Singleton<GeneralManager>
 	{
 		IslandManager = new IslandManager(Player);
 		SocialManager = new SocialManager();
+		MusicManager = gameObject.AddComponent<MusicManager>();
+		MusicManager.SetConfig(Config.Get<PBConfig.MusicConfig>() as System.Collections.Generic.Dictionary<string, PBConfig.MusicConfig>);
 	}
 
 	public void RemoveComponent<T>() where T : Component

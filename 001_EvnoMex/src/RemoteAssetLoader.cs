@@ -42,6 +42,21 @@ public class RemoteAssetLoader : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Hands the asset to onLoaded on the next frame; the game's art and audio are loaded through
+	/// Resources.
+	/// </summary>
+	public void LoadAssetAsync<T>(string filename, System.Action<Object> onLoaded) where T : Object
+	{
+		StartCoroutine(LoadAsset<T>(filename, onLoaded));
+	}
+
+	private IEnumerator LoadAsset<T>(string filename, System.Action<Object> onLoaded) where T : Object
+	{
+		yield return null;
+		onLoaded(Resources.Load<T>(filename));
+	}
+
+	/// <summary>
 	/// Queues the download of a file that is not cached yet.
 	/// </summary>
 	public void PreloadAsset(string filename, AssetDownloadManager.Priority priority)

@@ -50,6 +50,11 @@ namespace UnityEngine
 			Action build;
 			if (scenes.TryGetValue(name, out build))
 				build();
+			// A scene loaded by name has no build index here; it is sent as 0.
+			int level;
+			int.TryParse(name, out level);
+			foreach (MonoBehaviour b in ActiveBehaviours().ToArray())
+				Messages.Call(b, "OnLevelWasLoaded", level);
 		}
 
 		internal static IEnumerable<GameObject> AllObjects()

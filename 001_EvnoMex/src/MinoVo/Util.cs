@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
 
 namespace MinoVo
 {
@@ -22,6 +23,27 @@ namespace MinoVo
 		public static void SetTimeManager(ITimeManager manager)
 		{
 			timeManager = manager;
+		}
+
+		/// <summary>
+		/// Lets a label wrap text written without spaces (Chinese, Japanese): a zero-width space goes
+		/// between each two such characters, since lines only break at spaces.
+		/// </summary>
+		public static string BreakLines(string text)
+		{
+			StringBuilder result = new StringBuilder(text.Length);
+			for (int i = 0; i < text.Length; i++)
+			{
+				if (i > 0 && IsWrittenWithoutSpaces(text[i - 1]) && IsWrittenWithoutSpaces(text[i]))
+					result.Append('\u200B');
+				result.Append(text[i]);
+			}
+			return result.ToString();
+		}
+
+		private static bool IsWrittenWithoutSpaces(char c)
+		{
+			return (c >= '\u2E80' && c < '\uA000') || (c >= '\uF900' && c < '\uFB00') || (c >= '\uFF00' && c < '\uFFF0');
 		}
 
 		public static DateTime UnixTimeStampToDateTime(double unixTimeStamp)
