@@ -127,7 +127,7 @@ namespace UnityEngine
 				bool own = t.Assembly == engine;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (own || IsSerialized(f))
+					if (own && !f.IsNotSerialized || IsSerialized(f))
 						f.SetValue(to, Remap(f.GetValue(from), map, own));
 				}
 			}

@@ -1,0 +1,17 @@
+// Stand-in for UnityEngine.UI.Graphic, the base of the UI's drawn elements: holds the color; nothing is drawn.
+namespace UnityEngine.UI
+{
+	public abstract class Graphic : MonoBehaviour
+	{
+		public Color color { get; set; } = Color.white;
+		public bool raycastTarget { get; set; } = true;
+
+		protected virtual void Awake()
+		{
+		}
+
+		protected virtual void OnEnable()
+		{
+		}
+	}
+}
