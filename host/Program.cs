@@ -1,6 +1,7 @@
 // The start: `dotnet run --project host`. Starts the game server stand-in on a free loopback port,
 // points the Server/rpcUrl setting at it, builds the loading scene and drives the engine stand-in
-// frame by frame until loading completes, keeps running a while, and prints what happens.
+// frame by frame until loading completes, keeps running until the first autosave reaches the
+// server, and prints what happens.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -31,7 +32,9 @@ public static class Program
 				Console.WriteLine("Loading did not complete");
 				return 1;
 			}
-			RunFrames(3f, null);
+			// Runs on until the first autosave has reached the server, saveInterval seconds on.
+			string uid = RPCService.GetUID();
+			RunFrames(GeneralManager.Instance.PlayerManager.saveInterval + 5f, () => !string.IsNullOrEmpty(server.GetSavedGame(uid)));
 
 			IPlayer player = GeneralManager.Instance.Player;
 			Console.WriteLine(string.Format("Player level {0}, save {1}", player.PlayerDO.Level, player.PlayerDO.SaveNumber));

@@ -14,6 +14,11 @@ public class GeneralManager : Singleton<GeneralManager>
 	public ILocalizationManager LocalizationManager { get; private set; }
 	public IslandManager IslandManager { get; private set; }
 	public SocialManager SocialManager { get; private set; }
+	public ILockManager LockManager { get; private set; }
+	public PlayerManager PlayerManager { get; private set; }
+	public IBuildingManager BuildingManager { get; private set; }
+	public ICollectionManager CollectionManager { get; private set; }
+	public LuaManager LuaManager { get; private set; }
 
 	void Awake()
 	{
@@ -49,10 +54,40 @@ public class GeneralManager : Singleton<GeneralManager>
 		LocalizationManager = localizationManager;
 	}
 
+	/// <summary>
+	/// The player manager lives on a child object, so that on teardown it is destroyed while this
+	/// object, which it reads in OnDestroy, is still alive. The first pass over the locks starts
+	/// here, once the lock manager has all it reads.
+	/// </summary>
 	public void Init()
 	{
 		IslandManager = new IslandManager(Player);
 		SocialManager = new SocialManager();
+
+		CollectionManager = new CollectionManager(Player);
+		BuildingManager = new BuildingManager(Config, Player);
+		LuaManager = new LuaManager();
+		LuaManager.SetPlayer(Player);
+
+		LockManager lockManager = new LockManager(Config);
+		lockManager.SetMuseum(new Museum(Player));
+		lockManager.SetPlayer(Player);
+		lockManager.SetCollection(CollectionManager);
+		lockManager.SetBuildingManager(BuildingManager);
+		lockManager.SetLuaManager(LuaManager);
+		lockManager.Init();
+		LockManager = lockManager;
+
+		GameObject playerManagerObject = new GameObject("PlayerManager");
+		playerManagerObject.transform.SetParent(transform);
+		PlayerManager = playerManagerObject.AddComponent<PlayerManager>();
+		PlayerManager.SetConfig(Config);
+		PlayerManager.SetPlayer(Player);
+		PlayerManager.SetLockManager(LockManager);
+		PlayerManager.SetBankManager(new BankManager(Config, Player));
+		PlayerManager.SetRPCService(GetComponent<RPCService>());
+
+		StartCoroutine(LockManager.EvaluateAllLocksRoutine());
 	}
 
 	public void RemoveComponent<T>() where T : Component

@@ -8,7 +8,11 @@ public interface IPlayer
 	IDictionary<string, string> Flags { get; }
 	IWalletManager Wallet { get; }
 	IResourceManager Vault { get; }
-	int RequiredFilesCurrentPriority { get; }
+	int RequiredFilesCurrentPriority { get; set; }
+	int CurrentLevel { get; }
+	float Level { get; set; }
+	long ExtraXP { get; set; }
+	int Workers { get; set; }
 	void SetTimeManager(ITimeManager timeManager);
 	void CleanShownDialogs(float sleptTime);
 }

@@ -6,6 +6,9 @@ using PBGame;
 /// </summary>
 public class IslandManager
 {
+	public delegate void IslandUnlocked(PBConfig.IslandConfig islandConfig);
+	public static event IslandUnlocked OnIslandUnlocked;
+
 	private IPlayer player;
 
 	public IslandManager(IPlayer player)

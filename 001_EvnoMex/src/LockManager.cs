@@ -323,6 +323,7 @@ public class LockManager : ILockManager, IMuseumRequired, IPlayerRequired, IColl
 	
 	public void OnPlayerLevelUp(PlayerLevelConfig playerLevelConfig)
 	{
+		EvaluateAllLocks();
 	}
 
 	public void OnBuildingUpgraded(string Uid, int Level)

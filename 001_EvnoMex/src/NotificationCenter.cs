@@ -9,6 +9,19 @@ public static class NotificationCenter
 	public static event Notification OnSocialUserLoaded;
 	public static event Notification OnDayOfWeekChanged;
 	public static event Notification OnWeekOfYearChanged;
+	public static event Notification OnAllLocksEvaluated;
+
+	public delegate void PlayerLevelUp(PBConfig.PlayerLevelConfig playerLevelConfig);
+	public static event PlayerLevelUp OnPlayerLevelUp;
+
+	public delegate void CameraUpgraded(PBConfig.CameraConfig cameraConfig, string updatedAttribute, int cameraLevel);
+	public static event CameraUpgraded OnCameraUpgraded;
+
+	public delegate void ConstructionFinished(IBuildingState buildingState);
+	public static event ConstructionFinished OnConstructionFinished;
+
+	public delegate void ArtifactFound(int museumValue, int playerXP);
+	public static event ArtifactFound OnArtifactFound;
 
 	public static void TriggerOnGooglePlayLogin()
 	{
@@ -32,5 +45,17 @@ public static class NotificationCenter
 	{
 		if (OnWeekOfYearChanged != null)
 			OnWeekOfYearChanged();
+	}
+
+	public static void TriggerOnAllLocksEvaluated()
+	{
+		if (OnAllLocksEvaluated != null)
+			OnAllLocksEvaluated();
+	}
+
+	public static void TriggerOnPlayerLevelUp(PBConfig.PlayerLevelConfig playerLevelConfig)
+	{
+		if (OnPlayerLevelUp != null)
+			OnPlayerLevelUp(playerLevelConfig);
 	}
 }

@@ -33,6 +33,32 @@ public class Player : IPlayer
 		set { playerDO.RequiredFilesCurrentPriority = value; }
 	}
 
+	/// <summary>
+	/// Level holds the progress toward the next level as its fraction; CurrentLevel is the whole part.
+	/// </summary>
+	public float Level
+	{
+		get { return playerDO.Level; }
+		set { playerDO.Level = value; }
+	}
+
+	public int CurrentLevel
+	{
+		get { return (int)playerDO.Level; }
+	}
+
+	public long ExtraXP
+	{
+		get { return playerDO.ExtraXP; }
+		set { playerDO.ExtraXP = value; }
+	}
+
+	public int Workers
+	{
+		get { return playerDO.Workers; }
+		set { playerDO.Workers = value; }
+	}
+
 	public void SetProtoBufObject(PBPlayer pbPlayer)
 	{
 		playerDO = pbPlayer;

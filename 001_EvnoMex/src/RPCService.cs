@@ -8,7 +8,7 @@ using UnityEngine;
 /// Queues requests and sends them together as one JSON post to the Server/rpcUrl setting. Each
 /// answer goes to its request's callback, in the order the requests were added.
 /// </summary>
-public class RPCService : MonoBehaviour
+public class RPCService : MonoBehaviour, IRPCService
 {
 	/// <summary>
 	/// Placeholder address used only when no Server/rpcUrl setting is stored; no run calls it.

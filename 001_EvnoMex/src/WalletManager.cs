@@ -7,6 +7,11 @@ using MinoVo;
 /// </summary>
 public class WalletManager : IWalletManager
 {
+	/// <summary>
+	/// The currencies the wallet holds; every other currency is a resource of the vault.
+	/// </summary>
+	private static readonly string[] walletCurrencies = { "premium", "regular", "tickets" };
+
 	private IDictionary<string, PBWalletCurrency> wallet;
 
 	public WalletManager(IDictionary<string, PBWalletCurrency> wallet)
@@ -17,6 +22,27 @@ public class WalletManager : IWalletManager
 	private PBWalletCurrency GetCurrency(string currencyType)
 	{
 		return wallet[currencyType] = Util.GET<PBWalletCurrency>(wallet, currencyType);
+	}
+
+	public bool IsWalletCurrency(string currencyType)
+	{
+		return System.Array.IndexOf(walletCurrencies, currencyType) >= 0;
+	}
+
+	public long GetAmount(string currencyType)
+	{
+		PBWalletCurrency currency = GetCurrency(currencyType);
+		return currency.Earned + currency.Bought - currency.Spent;
+	}
+
+	public void IncSpentAmount(string currencyType, long amount)
+	{
+		GetCurrency(currencyType).Spent += amount;
+	}
+
+	public void IncEarnedAmount(string currencyType, long amount)
+	{
+		GetCurrency(currencyType).Earned += amount;
 	}
 
 	public long GetBoughtAndEarned(string currencyType)

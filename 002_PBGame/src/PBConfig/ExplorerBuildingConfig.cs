@@ -3,7 +3,8 @@ using ProtoBuf;
 namespace PBConfig
 {
 	[ProtoContract]
-	public class ExplorerBuildingConfig : PBConfig
+	public class ExplorerBuildingConfig : PBConfig, IBuildingConfig
 	{
+		[ProtoMember(1)] public string Name { get; set; }
 	}
 }

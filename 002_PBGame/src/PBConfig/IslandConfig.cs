@@ -5,5 +5,6 @@ namespace PBConfig
 	[ProtoContract]
 	public class IslandConfig : PBConfig
 	{
+		[ProtoMember(1)] public int PlayerXP { get; set; }
 	}
 }

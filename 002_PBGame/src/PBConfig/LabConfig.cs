@@ -3,7 +3,8 @@ using ProtoBuf;
 namespace PBConfig
 {
 	[ProtoContract]
-	public class LabConfig : PBConfig
+	public class LabConfig : PBConfig, IBuildingConfig
 	{
+		[ProtoMember(1)] public string Name { get; set; }
 	}
 }

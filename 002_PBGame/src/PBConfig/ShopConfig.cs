@@ -3,7 +3,8 @@ using ProtoBuf;
 namespace PBConfig
 {
 	[ProtoContract]
-	public class ShopConfig : PBConfig
+	public class ShopConfig : PBConfig, IBuildingConfig
 	{
+		[ProtoMember(1)] public string Name { get; set; }
 	}
 }

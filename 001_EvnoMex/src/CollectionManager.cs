@@ -1,0 +1,99 @@
+using System.Collections.Generic;
+using PBGame;
+
+/// <summary>
+/// The player's album: per exhibit (region), each animal's slots with their pictures and mastery,
+/// as saved in PBMuseum.Collections.
+/// </summary>
+public class CollectionManager : ICollectionManager
+{
+	private IPlayer player;
+	/// <summary>
+	/// The album slots the lock manager has unlocked, per collection uid.
+	/// </summary>
+	private Dictionary<string, HashSet<int>> unlockedSlots = new Dictionary<string, HashSet<int>>();
+
+	public CollectionManager(IPlayer player)
+	{
+		this.player = player;
+	}
+
+	private IEnumerable<PBCollectionSlot> Slots(string exhibitUid)
+	{
+		PBMuseum museum = player.PlayerDO.Museum;
+		if (museum == null || museum.Collections == null)
+		{
+			yield break;
+		}
+		foreach (KeyValuePair<string, PBCollection> collection in museum.Collections)
+		{
+			if ((exhibitUid != null && collection.Key != exhibitUid) || collection.Value.CollectionData == null)
+			{
+				continue;
+			}
+			foreach (PBAnimalCollection animal in collection.Value.CollectionData.Values)
+			{
+				if (animal.Slots == null)
+				{
+					continue;
+				}
+				foreach (PBCollectionSlot slot in animal.Slots.Values)
+				{
+					yield return slot;
+				}
+			}
+		}
+	}
+
+	private int CountSlots(string exhibitUid, int minMastery, bool withPicture)
+	{
+		int count = 0;
+		foreach (PBCollectionSlot slot in Slots(exhibitUid))
+		{
+			if ((!withPicture || slot.Picture != null) && slot.Mastery >= minMastery)
+			{
+				count++;
+			}
+		}
+		return count;
+	}
+
+	public int NumOfPicturesPerRegion(string exhibitUid)
+	{
+		return CountSlots(exhibitUid, 0, true);
+	}
+
+	public int TotalPictures()
+	{
+		return CountSlots(null, 0, true);
+	}
+
+	public float GetTotalScoreByRegion(string exhibitUid)
+	{
+		PBMuseum museum = player.PlayerDO.Museum;
+		if (museum == null || museum.Collections == null || !museum.Collections.ContainsKey(exhibitUid))
+		{
+			return 0;
+		}
+		return museum.Collections[exhibitUid].TotalScore;
+	}
+
+	public int TotalSlotsWithMinMastery(int mastery)
+	{
+		return CountSlots(null, mastery, false);
+	}
+
+	public int SlotsByExhibitAndMinMastery(string exhibitUid, int mastery)
+	{
+		return CountSlots(exhibitUid, mastery, false);
+	}
+
+	public void UnlockSlot(string collectionUid, int slot)
+	{
+		if (!unlockedSlots.ContainsKey(collectionUid))
+		{
+			unlockedSlots[collectionUid] = new HashSet<int>();
+		}
+		unlockedSlots[collectionUid].Add(slot);
+	}
+}

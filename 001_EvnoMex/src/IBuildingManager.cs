@@ -1,0 +1,10 @@
+using PBConfig;
+
+public interface IBuildingManager
+{
+	IBuildingConfig GetBuildingConfig(string uid);
+	string GetBuildingTypeName(int buildingType);
+	bool HasBuilding(string uid);
+	int GetBuildingLevel(string uid);
+	int GetAmountBuildingsByType(int buildingType);
+}

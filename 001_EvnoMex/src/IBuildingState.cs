@@ -1,0 +1,4 @@
+public interface IBuildingState
+{
+	int GetPlayerXP();
+}

@@ -1,0 +1,9 @@
+public interface ICollectionManager
+{
+	int NumOfPicturesPerRegion(string exhibitUid);
+	int TotalPictures();
+	float GetTotalScoreByRegion(string exhibitUid);
+	int TotalSlotsWithMinMastery(int mastery);
+	int SlotsByExhibitAndMinMastery(string exhibitUid, int mastery);
+	void UnlockSlot(string collectionUid, int slot);
+}

@@ -1,0 +1,4 @@
+public interface ILockManagerRequired
+{
+	void SetLockManager(ILockManager lockManager);
+}

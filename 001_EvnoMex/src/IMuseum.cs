@@ -1,0 +1,5 @@
+public interface IMuseum
+{
+	long Value { get; }
+	void AddMiniLevelUnlocked(string levelUid);
+}

@@ -1,0 +1,5 @@
+public interface IRPCService
+{
+	void AddRequest(RPCRequest request);
+	void ExecuteRequests();
+}

@@ -1,0 +1,4 @@
+public interface IRPCServiceRequired
+{
+	void SetRPCService(IRPCService rpcService);
+}

@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using MoonSharp.Interpreter;
+using PBGame;
+
+/// <summary>
+/// Evaluates the Lua predicate expressions that lock items and configs carry, such as
+/// "player.Level >= 3". The expressions read the player's save as the global "player". Each
+/// expression is compiled once and run again on every evaluation.
+/// </summary>
+public class LuaManager : IPlayerRequired
+{
+	private Script script = new Script(CoreModules.Preset_HardSandbox);
+	private Dictionary<string, DynValue> compiledExpressions = new Dictionary<string, DynValue>();
+
+	static LuaManager()
+	{
+		UserData.RegisterType<PBPlayer>();
+	}
+
+	public void SetPlayer(IPlayer player)
+	{
+		script.Globals["player"] = player.PlayerDO;
+	}
+
+	public bool CachedEvaluateExpression(string expression)
+	{
+		DynValue function;
+		if (!compiledExpressions.TryGetValue(expression, out function))
+		{
+			function = script.LoadString("return " + expression);
+			compiledExpressions[expression] = function;
+		}
+		return script.Call(function).CastToBool();
+	}
+}

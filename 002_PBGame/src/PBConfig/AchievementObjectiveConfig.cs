@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace PBConfig
+{
+	[ProtoContract]
+	public class AchievementObjectiveConfig
+	{
+		[ProtoMember(1)] public int PlayerXP { get; set; }
+	}
+}

@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace PBConfig
+{
+	[ProtoContract]
+	public class VehicleConfig : PBConfig
+	{
+	}
+}
