@@ -20,6 +20,9 @@ public class GeneralManager : Singleton<GeneralManager>
 	public IBuildingManager BuildingManager { get; private set; }
 	public ICollectionManager CollectionManager { get; private set; }
 	public LuaManager LuaManager { get; private set; }
+	public PlayerObjectivesManager PlayerObjectivesManager { get; private set; }
+	public SocialGiftManager SocialGiftManager { get; private set; }
+	public IAPManager IAPManager { get; private set; }
 
 	void Awake()
 	{
@@ -90,7 +93,25 @@ public class GeneralManager : Singleton<GeneralManager>
 		PlayerManager.SetBankManager(new BankManager(Config, Player));
 		PlayerManager.SetRPCService(GetComponent<RPCService>());
 
+		PlayerObjectivesManager = new PlayerObjectivesManager(Player);
+		SocialGiftManager = new SocialGiftManager(Config, Player, TimeManager, PlayerObjectivesManager);
+		NotificationCenter.OnSocialUserLoaded += SocialGiftManager.Init;
+		IAPManager = new IAPManager(Config, Player, Player.Wallet, Player.Vault, GetComponent<RPCService>(), PlayerObjectivesManager, PlayerManager);
+
 		StartCoroutine(LockManager.EvaluateAllLocksRoutine());
+	}
+
+	/// <summary>
+	/// The gift manager loads the inbox once the social user is loaded. The store's and the social
+	/// events are static, so this game's managers leave them when it is dropped.
+	/// </summary>
+	void OnDestroy()
+	{
+		if (SocialGiftManager != null)
+		{
+			NotificationCenter.OnSocialUserLoaded -= SocialGiftManager.Init;
+			IAPManager.Reset();
+		}
 	}
 
 	public void RemoveComponent<T>() where T : Component

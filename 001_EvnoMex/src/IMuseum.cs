@@ -1,5 +1,6 @@
 public interface IMuseum
 {
 	long Value { get; }
+	PBGame.PBWorldDrops WorldDrops { get; set; }
 	void AddMiniLevelUnlocked(string levelUid);
 }

@@ -8,6 +8,10 @@ public interface IPlayer
 	IDictionary<string, string> Flags { get; }
 	IWalletManager Wallet { get; }
 	IResourceManager Vault { get; }
+	IMuseum Museum { get; }
+	int NumGiftsSent { get; set; }
+	int NumGiftsThankyouSent { get; set; }
+	int NumGiftsAccepted { get; set; }
 	int RequiredFilesCurrentPriority { get; set; }
 	int CurrentLevel { get; }
 	float Level { get; set; }
@@ -15,4 +19,10 @@ public interface IPlayer
 	int Workers { get; set; }
 	void SetTimeManager(ITimeManager timeManager);
 	void CleanShownDialogs(float sleptTime);
+	long GetTimeSinceLastGift(string friendUid);
+	void AddGiftSent(string friendUid);
+	void AddSocialGiftReward(string currency, int amount);
+	void ResetSocialGiftsReward();
+	int GetSocialAmountLastDay(string currency);
+	void AddIAPRecord(string iapUid, double priceUSD);
 }

@@ -5,6 +5,7 @@ public interface IWalletManager
 	long GetBoughtAndEarned(string currencyType);
 	void IncSpentAmount(string currencyType, long amount);
 	void IncEarnedAmount(string currencyType, long amount);
+	void IncBoughtAmount(string currencyType, long amount);
 	void SetBoughtAmount(string currencyType, long amount);
 	void SetEarnedAmount(string currencyType, long amount);
 }

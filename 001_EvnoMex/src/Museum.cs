@@ -23,6 +23,12 @@ public class Museum : IMuseum
 		get { return MuseumDO.Value; }
 	}
 
+	public PBWorldDrops WorldDrops
+	{
+		get { return MuseumDO.WorldDrops; }
+		set { MuseumDO.WorldDrops = value; }
+	}
+
 	public void AddMiniLevelUnlocked(string levelUid)
 	{
 		if (MuseumDO.MiniLevelsUnlocked == null)

@@ -8,6 +8,7 @@ public class Player : IPlayer
 {
 	private PBPlayer playerDO;
 	private ITimeManager timeManager;
+	private IMuseum museum;
 
 	public PBPlayer PlayerDO
 	{
@@ -25,6 +26,39 @@ public class Player : IPlayer
 	public IDictionary<string, string> Flags
 	{
 		get { return playerDO.Flags ?? (playerDO.Flags = new Dictionary<string, string>()); }
+	}
+
+	public IMuseum Museum
+	{
+		get { return museum ?? (museum = new Museum(this)); }
+	}
+
+	private IDictionary<string, PBGiftInfo> GiftsPerUser
+	{
+		get { return playerDO.GiftsPerUser ?? (playerDO.GiftsPerUser = new Dictionary<string, PBGiftInfo>()); }
+	}
+
+	private IDictionary<string, int> SocialRewardsDailyTrack
+	{
+		get { return playerDO.SocialRewardsDailyTrack ?? (playerDO.SocialRewardsDailyTrack = new Dictionary<string, int>()); }
+	}
+
+	public int NumGiftsSent
+	{
+		get { return playerDO.NumGiftsSent; }
+		set { playerDO.NumGiftsSent = value; }
+	}
+
+	public int NumGiftsThankyouSent
+	{
+		get { return playerDO.NumGiftsThankyouSent; }
+		set { playerDO.NumGiftsThankyouSent = value; }
+	}
+
+	public int NumGiftsAccepted
+	{
+		get { return playerDO.NumGiftsAccepted; }
+		set { playerDO.NumGiftsAccepted = value; }
 	}
 
 	public int RequiredFilesCurrentPriority
@@ -94,6 +128,59 @@ public class Player : IPlayer
 			{
 				playerDO.DialogsShown.Clear();
 			}
+		}
+	}
+
+	/// <summary>
+	/// Seconds since the last gift sent to the friend; a friend never gifted counts from 1970.
+	/// </summary>
+	public long GetTimeSinceLastGift(string friendUid)
+	{
+		PBGiftInfo info;
+		long lastTime = GiftsPerUser.TryGetValue(friendUid, out info) ? info.Time : 0;
+		return (long)timeManager.CurrentTimeStamp() - lastTime;
+	}
+
+	public void AddGiftSent(string friendUid)
+	{
+		PBGiftInfo info = GiftsPerUser[friendUid] = MinoVo.Util.GET<PBGiftInfo>(GiftsPerUser, friendUid);
+		info.Amount++;
+		info.Time = (long)timeManager.CurrentTimeStamp();
+	}
+
+	/// <summary>
+	/// Credits a gift reward to the wallet and counts it toward the day's amount of that currency.
+	/// </summary>
+	public void AddSocialGiftReward(string currency, int amount)
+	{
+		Wallet.IncEarnedAmount(currency, amount);
+		SocialRewardsDailyTrack[currency] = GetSocialAmountLastDay(currency) + amount;
+	}
+
+	public void ResetSocialGiftsReward()
+	{
+		SocialRewardsDailyTrack.Clear();
+	}
+
+	public int GetSocialAmountLastDay(string currency)
+	{
+		int amount;
+		SocialRewardsDailyTrack.TryGetValue(currency, out amount);
+		return amount;
+	}
+
+	public void AddIAPRecord(string iapUid, double priceUSD)
+	{
+		if (playerDO.IAPHistory == null)
+		{
+			playerDO.IAPHistory = new List<PBIAPRecord>();
+		}
+		playerDO.IAPHistory.Add(new PBIAPRecord { Uid = iapUid, PriceUSD = priceUSD, Timestamp = timeManager.CurrentTimeStamp() });
+		playerDO.TotalIAPUSD += priceUSD;
+		if (priceUSD > playerDO.MaxIAPUSD)
+		{
+			playerDO.MaxIAPUSD = priceUSD;
+			playerDO.MaxIAPBought = iapUid;
 		}
 	}
 }

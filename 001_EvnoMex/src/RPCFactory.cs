@@ -25,4 +25,12 @@ public static class RPCFactory
 	{
 		return new RPCRequest("save_game", new Dictionary<string, object> { { "saved_game", data } }, null);
 	}
+
+	/// <summary>
+	/// The store's receipt with the rewards of the purchase, each a currency type and amount.
+	/// </summary>
+	public static RPCRequest VerifyPurchase(string receipt, IList<IDictionary<string, object>> rewards, RPCRequest.ResponseCallback callback)
+	{
+		return new RPCRequest("verify_purchase", new Dictionary<string, object> { { "receipt", receipt }, { "rewards", rewards } }, callback);
+	}
 }

@@ -45,6 +45,11 @@ public class WalletManager : IWalletManager
 		GetCurrency(currencyType).Earned += amount;
 	}
 
+	public void IncBoughtAmount(string currencyType, long amount)
+	{
+		GetCurrency(currencyType).Bought += amount;
+	}
+
 	public long GetBoughtAndEarned(string currencyType)
 	{
 		PBWalletCurrency currency = GetCurrency(currencyType);

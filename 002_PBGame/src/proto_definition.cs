@@ -449,6 +449,12 @@ namespace PBGame {
     [ProtoContract]
     public class PBWorldDrop
     {
+        /// <summary>The kinds of drop that Type holds.</summary>
+        public static class DropType
+        {
+            public const int GIFT = 2;
+        }
+
         [ProtoMember(1)] public List<float> Position { get; set; }
         [ProtoMember(2)] public int Type { get; set; }
         [ProtoMember(3)] public string IslandUId { get; set; }

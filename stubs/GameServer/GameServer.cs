@@ -1,7 +1,7 @@
 // Stand-in for the game's server: a plain HTTP server on 127.0.0.1 that answers the RPCs RPCFactory
-// builds (login, config, save_game), computed from what it holds: the saves it was sent, each user's
-// wallet and the config tables of its data file (data.json). It also serves the files the bundle
-// index points at, under /assets/.
+// builds (login, config, save_game, verify_purchase), computed from what it holds: the saves it was
+// sent, each user's wallet, the purchase receipts it has verified and the config tables of its data
+// file (data.json). It also serves the files the bundle index points at, under /assets/.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,6 +27,7 @@ namespace GameServer
 		}
 
 		readonly HttpListener listener = new HttpListener();
+		readonly HashSet<string> receipts = new HashSet<string>();
 		readonly Dictionary<string, UserState> users = new Dictionary<string, UserState>();
 		readonly JsonObject data;
 		readonly object gate = new object();
@@ -205,9 +206,37 @@ namespace GameServer
 					user.SavedGame = parameters["saved_game"].GetValue<string>();
 					user.SaveTime = Now();
 					return new JsonObject { ["saved"] = true };
+				case "verify_purchase":
+					return VerifyPurchase(user, parameters);
 				default:
 					return null;
 			}
+		}
+
+		/// <summary>
+		/// A receipt is valid when it names its product (the store's purchase data) and was not
+		/// verified before; then each currency reward of the request's list is added to the user's
+		/// wallet. A currency type given as a number is the client's IAP type: 0 premium, 1 regular.
+		/// </summary>
+		JsonObject VerifyPurchase(UserState user, JsonObject parameters)
+		{
+			string receipt = parameters["receipt"].GetValue<string>();
+			string productId = null;
+			try { productId = JsonNode.Parse(receipt)["productId"]?.GetValue<string>(); }
+			catch (JsonException) { }
+			bool valid = productId != null && receipts.Add(receipt);
+			var granted = new JsonObject();
+			foreach (JsonNode reward in valid ? parameters["rewards"].AsArray() : new JsonArray())
+			{
+				if (reward["type"].GetValue<string>() != "currency")
+					continue;
+				JsonNode type = reward["currency_type"];
+				string currency = type.GetValueKind() == JsonValueKind.Number ? new[] { "premium", "regular" }[type.GetValue<int>()] : type.GetValue<string>();
+				long amount = reward["amount"].GetValue<long>();
+				user.Wallet[currency] = (user.Wallet.ContainsKey(currency) ? user.Wallet[currency] : 0) + amount;
+				granted[currency] = (granted[currency] != null ? granted[currency].GetValue<long>() : 0) + amount;
+			}
+			return new JsonObject { ["success"] = valid, ["product_id"] = productId, ["granted"] = granted };
 		}
 
 		/// <summary>

@@ -1,5 +1,7 @@
 // Stand-in for the MinoVo service clients for analytics, ads and permissions: each keeps in memory what
 // the game hands it; nothing is sent anywhere.
+using System.Collections.Generic;
+
 namespace MinoVo
 {
 	public static class Analytics
@@ -16,6 +18,14 @@ namespace MinoVo
 		{
 			UserId = userId;
 		}
+
+		/// <summary>The product ids of the transactions logged, in order.</summary>
+		public static List<string> Transactions { get; } = new List<string>();
+
+		public static void LogTransaction(string productId, decimal amount, string currency, string receipt, string signature)
+		{
+			Transactions.Add(productId);
+		}
 	}
 
 	public static class Ads
@@ -30,6 +40,12 @@ namespace MinoVo
 
 	public static class PermissionUtil
 	{
+		public enum Permission
+		{
+			READ_PHONE_STATE,
+			GET_ACCOUNTS
+		}
+
 		public static bool Initialized { get; private set; }
 
 		public static void Init()

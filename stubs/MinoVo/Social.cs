@@ -1,7 +1,13 @@
 // Stand-in for the MinoVo social platform client (sign-in, users, inbox): users are kept in memory
 // by their custom id; sign-in succeeds for any id and links nothing that the game does not hand it.
+// Each user's inbox is kept in memory by the user's playFabId: what is sent to a user, from the
+// signed-in user, is what that user's inbox returns once signed in.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+
+/// <summary>What the inbox's gifts are handed to once loaded.</summary>
+public delegate void GiftsLoaded(List<MinoVo.Social.Inbox.Gift> gifts);
 
 namespace MinoVo.Social
 {
@@ -17,14 +23,22 @@ namespace MinoVo.Social
 
 	public class User
 	{
-		public string id;
+		public string playFabId;
 		public string customId;
+		public string displayName;
+		public string thumbnail;
 		public string facebookId;
 		public string googleId;
 	}
 
+	public enum ErrorCode
+	{
+		NotLoggedIn
+	}
+
 	public class Error
 	{
+		public ErrorCode code;
 		public string description;
 	}
 
@@ -45,7 +59,7 @@ namespace MinoVo.Social
 						onError(new Error { description = "No account for " + customId });
 					return;
 				}
-				user = new User { id = Guid.NewGuid().ToString("N"), customId = customId };
+				user = new User { playFabId = Guid.NewGuid().ToString("N"), customId = customId };
 				users[customId] = user;
 			}
 			localUser = user;
@@ -80,9 +94,62 @@ namespace MinoVo.Social
 	{
 		public static bool Initialized { get; private set; }
 
+		static readonly Dictionary<string, List<InboxItem>> inboxes = new Dictionary<string, List<InboxItem>>();
+
+		public class InboxItem
+		{
+			public enum Type
+			{
+				Gift
+			}
+
+			public Type type;
+			/// <summary>The sender's playFabId.</summary>
+			public string from;
+			public Dictionary<string, object> data;
+		}
+
+		public class Gift : InboxItem
+		{
+			public static Gift Create(Dictionary<string, object> data)
+			{
+				return new Gift { type = Type.Gift, data = data };
+			}
+		}
+
 		public static void init()
 		{
 			Initialized = true;
+		}
+
+		static bool SignedIn(Action<Error> onError)
+		{
+			if (Authorizer.localUser == null && onError != null)
+				onError(new Error { code = ErrorCode.NotLoggedIn, description = "Not signed in" });
+			return Authorizer.localUser != null;
+		}
+
+		/// <summary>The signed-in user's items of the given type, oldest first.</summary>
+		public static void GetInboxItems(InboxItem.Type type, Action<List<InboxItem>> onSuccess, Action<Error> onError)
+		{
+			if (!SignedIn(onError))
+				return;
+			List<InboxItem> items;
+			inboxes.TryGetValue(Authorizer.localUser.playFabId, out items);
+			if (onSuccess != null)
+				onSuccess(items == null ? new List<InboxItem>() : items.Where(item => item.type == type).ToList());
+		}
+
+		public static void SendGift(string toPlayFabId, Gift gift, Action onSuccess, Action<Error> onError)
+		{
+			if (!SignedIn(onError))
+				return;
+			List<InboxItem> items;
+			if (!inboxes.TryGetValue(toPlayFabId, out items))
+				inboxes[toPlayFabId] = items = new List<InboxItem>();
+			items.Add(new Gift { type = gift.type, from = Authorizer.localUser.playFabId, data = gift.data });
+			if (onSuccess != null)
+				onSuccess();
 		}
 	}
 }

@@ -1,0 +1,14 @@
+/// <summary>
+/// The messages the game sends to the player's objectives (PlayerObjectivesManager.TrackProgress).
+/// </summary>
+public static class ObjectiveMessages
+{
+	public const string SOCIAL_GIFT_SENT = "SOCIAL_GIFT_SENT";
+	public const string SOCIAL_THANKS_SENT = "SOCIAL_THANKS_SENT";
+	public const string SOCIAL_GIFT_RECEIVED = "SOCIAL_GIFT_RECEIVED";
+
+	public static string PurchaseIAP(IAPManager.IAPType type, string iapUid)
+	{
+		return string.Format("PURCHASE_IAP_{0}_{1}", type, iapUid);
+	}
+}
