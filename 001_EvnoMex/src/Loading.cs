@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using MinoVo.Social;
+using static MinoVo.Social;
 
 public class Loading : MonoBehaviour
 {

@@ -316,8 +316,8 @@ public class SocialGiftManager : ISocialGiftManager, ISocialGiftManagerPredicate
 	private Gift CreateGift(){
 
 		Gift gift = Gift.Create(new Dictionary<string, object>{
-			{"from_name", MinoVo.Social.Authorizer.localUser.displayName},
-			{"from_thumbnail", MinoVo.Social.Authorizer.localUser.thumbnail},
+			{"from_name", MinoVo.Social.localUser.displayName},
+			{"from_thumbnail", MinoVo.Social.localUser.thumbnail},
 			{"date", (long)timeManager.CurrentTimeStamp()}
 		});
 

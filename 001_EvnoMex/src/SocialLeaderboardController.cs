@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using MinoVo.Social;
+using static MinoVo.Social;
 
 /// <summary>
 /// Window listing global or friends rankings. Only one board is loaded and shown at a time, and the

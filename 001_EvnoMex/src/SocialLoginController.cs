@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.SocialPlatforms;
 using GooglePlayGames;
 using MinoVo;
-using MinoVo.Social;
+using static MinoVo.Social;
 using System;
 using MinoVoServices;
 using MinoVoConfig;

@@ -1,4 +1,4 @@
-using MinoVo.Social;
+using static MinoVo.Social;
 
 /// <summary>
 /// The player's social account: follows the social user once it is loaded.
