@@ -103,8 +103,15 @@ namespace GameServer
 				}
 				catch (Exception ex)
 				{
-					context.Response.StatusCode = 500;
-					Write(context, Encoding.UTF8.GetBytes(ex.Message));
+					// The client may be gone (the listener stopped mid-answer): then nothing is sent.
+					try
+					{
+						context.Response.StatusCode = 500;
+						Write(context, Encoding.UTF8.GetBytes(ex.Message));
+					}
+					catch (Exception)
+					{
+					}
 				}
 			}
 		}
