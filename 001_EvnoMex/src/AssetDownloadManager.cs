@@ -43,6 +43,11 @@ public class AssetDownloadManager : MonoBehaviour
 		queue.Add(new KeyValuePair<string, Priority>(filename, priority));
 	}
 
+	public void Cancel(string filename)
+	{
+		queue.RemoveAll(entry => entry.Key == filename);
+	}
+
 	public void StartDowloadProcess()
 	{
 		if (!started)

@@ -10,6 +10,7 @@ public class BuildingManager : IBuildingManager
 {
 	private IPlayer player;
 	private IDictionary[] buildingConfigs;
+	private Dictionary<string, BuildingState> buildingStates = new Dictionary<string, BuildingState>();
 
 	public BuildingManager(IConfig config, IPlayer player)
 	{
@@ -100,5 +101,65 @@ public class BuildingManager : IBuildingManager
 			}
 		}
 		return amount;
+	}
+
+	public void AddBuildingState(BuildingState buildingState, string uid)
+	{
+		buildingStates[uid] = buildingState;
+	}
+
+	/// <summary>
+	/// The building of the world with that config uid; null when there is none.
+	/// </summary>
+	public IBuildingState GetBuildingState(string uid)
+	{
+		BuildingState buildingState;
+		return buildingStates.TryGetValue(uid, out buildingState) && buildingState != null ? buildingState : null;
+	}
+
+	/// <summary>
+	/// The saved data of a building of the world, found by its unique id. A building the save does not
+	/// hold yet is an empty plot: new data named after the object, which is saved once built.
+	/// </summary>
+	public PBBuilding GetBuildingDO(BuildingState buildingState)
+	{
+		foreach (PBBuilding building in Buildings())
+		{
+			if (building.UniqueId == buildingState.uniqueId)
+			{
+				return building;
+			}
+		}
+		PBBuilding buildingDO = buildingState is ExplorerState ? new PBExplorerBuilding() : new PBBuilding();
+		buildingDO.Uid = buildingState.name;
+		buildingDO.UniqueId = buildingState.uniqueId;
+		return buildingDO;
+	}
+
+	/// <summary>
+	/// Writes a new building into the museum's save; the explorer's is saved apart.
+	/// </summary>
+	public void AddBuilding(PBBuilding building)
+	{
+		foreach (PBBuilding saved in Buildings())
+		{
+			if (saved == building)
+			{
+				return;
+			}
+		}
+		PBMuseum museum = player.PlayerDO.Museum ?? (player.PlayerDO.Museum = new PBMuseum());
+		if (building is PBExplorerBuilding)
+		{
+			museum.ExplorerBuilding = (PBExplorerBuilding)building;
+		}
+		else
+		{
+			if (museum.Buildings == null)
+			{
+				museum.Buildings = new List<PBBuilding>();
+			}
+			museum.Buildings.Add(building);
+		}
 	}
 }

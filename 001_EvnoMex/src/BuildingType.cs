@@ -5,4 +5,5 @@ public enum BuildingType
 	PARKING = 2,
 	BANK = 3,
 	LAB = 4,
+	EXPLORER = 5,
 }

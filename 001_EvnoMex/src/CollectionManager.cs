@@ -7,6 +7,20 @@ using PBGame;
 /// </summary>
 public class CollectionManager : ICollectionManager
 {
+	/// <summary>
+	/// A slot's state: seen, unlocked and not seen yet, or seen while it had no picture. Any other
+	/// state is a new picture not seen yet.
+	/// </summary>
+	private const int SLOT_STATE_SEEN = 0;
+	private const int SLOT_STATE_UNSEEN = 1;
+	private const int SLOT_STATE_NO_IMAGE_SEEN = 6;
+
+	public delegate void AnimalStateClearedHandler(Collection collection, string animalUid);
+	/// <summary>
+	/// Raised when an animal's news in the album have been seen.
+	/// </summary>
+	public event AnimalStateClearedHandler AnimalStateCleared;
+
 	private IPlayer player;
 	/// <summary>
 	/// The album slots the lock manager has unlocked, per collection uid.
@@ -95,5 +109,43 @@ public class CollectionManager : ICollectionManager
 			unlockedSlots[collectionUid] = new HashSet<int>();
 		}
 		unlockedSlots[collectionUid].Add(slot);
+	}
+
+	/// <summary>
+	/// An exhibit without a saved album gets an empty one, which is not saved.
+	/// </summary>
+	public Collection GetCollection(string exhibitUid)
+	{
+		PBMuseum museum = player.PlayerDO.Museum;
+		PBCollection collectionDO = null;
+		if (museum != null && museum.Collections != null)
+		{
+			museum.Collections.TryGetValue(exhibitUid, out collectionDO);
+		}
+		return new Collection(collectionDO ?? new PBCollection());
+	}
+
+	public bool HasUnlockedNewSlots(string exhibitUid)
+	{
+		foreach (PBCollectionSlot slot in Slots(exhibitUid))
+		{
+			if (slot.State == SLOT_STATE_UNSEEN)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool HasFillNewPictures(string exhibitUid)
+	{
+		foreach (PBCollectionSlot slot in Slots(exhibitUid))
+		{
+			if (slot.State != SLOT_STATE_SEEN && slot.State != SLOT_STATE_UNSEEN && slot.State != SLOT_STATE_NO_IMAGE_SEEN)
+			{
+				return true;
+			}
+		}
+		return false;
 	}
 }

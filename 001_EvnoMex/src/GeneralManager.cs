@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -18,8 +19,10 @@ public class GeneralManager : Singleton<GeneralManager>
 	public ILockManager LockManager { get; private set; }
 	public PlayerManager PlayerManager { get; private set; }
 	public IBuildingManager BuildingManager { get; private set; }
-	public ICollectionManager CollectionManager { get; private set; }
+	public CollectionManager CollectionManager { get; private set; }
 	public LuaManager LuaManager { get; private set; }
+	public TakeMeThere TakeMeThere { get; private set; }
+	public LocalNotificationManager LocalNotificationManager { get; private set; }
 
 	void Awake()
 	{
@@ -71,6 +74,8 @@ public class GeneralManager : Singleton<GeneralManager>
 		BuildingManager = new BuildingManager(Config, Player);
 		LuaManager = new LuaManager();
 		LuaManager.SetPlayer(Player);
+		TakeMeThere = new TakeMeThere();
+		LocalNotificationManager = new LocalNotificationManager(Player);
 
 		LockManager lockManager = new LockManager(Config);
 		lockManager.SetMuseum(new Museum(Player));
@@ -91,6 +96,60 @@ public class GeneralManager : Singleton<GeneralManager>
 		PlayerManager.SetRPCService(GetComponent<RPCService>());
 
 		StartCoroutine(LockManager.EvaluateAllLocksRoutine());
+	}
+
+	/// <summary>
+	/// A scene with buildings is the world: its context menu manager and each building get the
+	/// managers they require, and each building its saved data (an empty plot's when the save has
+	/// none). The buildings take the museum time gathered so far, slept time included, in their first
+	/// Update; from then on museum time is handed out frame by frame.
+	/// </summary>
+	void OnLevelWasLoaded(int level)
+	{
+		BuildingState[] buildingStates = FindObjectsOfType<BuildingState>();
+		if (Player == null || buildingStates.Length == 0)
+		{
+			return;
+		}
+		IDialogModalManager dialogModalManager = null;
+		foreach (MonoBehaviour behaviour in FindObjectsOfType<MonoBehaviour>())
+		{
+			if (behaviour is IDialogModalManager)
+			{
+				dialogModalManager = (IDialogModalManager)behaviour;
+			}
+		}
+		ContextMenuManager contextMenuManager = FindObjectOfType<ContextMenuManager>();
+		if (contextMenuManager != null)
+		{
+			contextMenuManager.SetDialogModalManager(dialogModalManager);
+		}
+		foreach (BuildingState buildingState in buildingStates)
+		{
+			buildingState.SetConfig(Config);
+			buildingState.SetMuseum(Player.Museum);
+			buildingState.SetPlayer(Player);
+			buildingState.SetPlayerManager(PlayerManager);
+			buildingState.SetTimeManager(TimeManager);
+			buildingState.SetLockManager(LockManager);
+			buildingState.SetBuildingManager(BuildingManager);
+			buildingState.SetContextMenuManager(contextMenuManager);
+			buildingState.SetDialogModalManager(dialogModalManager);
+			buildingState.SetLocalizationManager(LocalizationManager);
+			if (buildingState is IRPCServiceRequired)
+			{
+				((IRPCServiceRequired)buildingState).SetRPCService(GetComponent<RPCService>());
+			}
+			buildingState.SetBuildingDO(BuildingManager.GetBuildingDO(buildingState));
+			buildingState.Init();
+		}
+		StartCoroutine(ConsumeMuseumTimeAfterFirstUpdate());
+	}
+
+	private IEnumerator ConsumeMuseumTimeAfterFirstUpdate()
+	{
+		yield return null;
+		TimeManager.ConsumeMuseumTime();
 	}
 
 	public void RemoveComponent<T>() where T : Component

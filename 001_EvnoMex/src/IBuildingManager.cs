@@ -7,4 +7,8 @@ public interface IBuildingManager
 	bool HasBuilding(string uid);
 	int GetBuildingLevel(string uid);
 	int GetAmountBuildingsByType(int buildingType);
+	void AddBuildingState(BuildingState buildingState, string uid);
+	IBuildingState GetBuildingState(string uid);
+	PBGame.PBBuilding GetBuildingDO(BuildingState buildingState);
+	void AddBuilding(PBGame.PBBuilding building);
 }

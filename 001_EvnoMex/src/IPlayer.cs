@@ -8,6 +8,7 @@ public interface IPlayer
 	IDictionary<string, string> Flags { get; }
 	IWalletManager Wallet { get; }
 	IResourceManager Vault { get; }
+	IMuseum Museum { get; }
 	int RequiredFilesCurrentPriority { get; set; }
 	int CurrentLevel { get; }
 	float Level { get; set; }

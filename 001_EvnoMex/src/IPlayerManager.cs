@@ -1,3 +1,10 @@
 public interface IPlayerManager
 {
+	bool Spend(string currencyType, long amount);
+	bool Spend(PBConfig.Price price);
+	bool CanSpend(string currencyType, long amount);
+	bool CanConstructOrUpgrade();
+	void TakeWorker();
+	void ReturnWorker();
+	long GetResourceCostInPremium(string currencyType, long amount);
 }

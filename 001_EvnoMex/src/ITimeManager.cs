@@ -3,4 +3,5 @@ public interface ITimeManager
 	double LastServerTimeStamp { get; set; }
 	double InstallDate { set; }
 	void SetMuseumOfflineTime(float delta);
+	PassTime GetMuseumTime();
 }

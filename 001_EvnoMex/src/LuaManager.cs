@@ -15,11 +15,20 @@ public class LuaManager : IPlayerRequired
 	static LuaManager()
 	{
 		UserData.RegisterType<PBPlayer>();
+		UserData.RegisterType<ExplorerBuilding>();
 	}
 
 	public void SetPlayer(IPlayer player)
 	{
 		script.Globals["player"] = player.PlayerDO;
+	}
+
+	/// <summary>
+	/// The explorer's building, read by expressions as the global "explorer".
+	/// </summary>
+	public void SetExplorer(ExplorerBuilding explorerBuilding)
+	{
+		script.Globals["explorer"] = explorerBuilding;
 	}
 
 	public bool CachedEvaluateExpression(string expression)

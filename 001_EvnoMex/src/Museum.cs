@@ -31,4 +31,17 @@ public class Museum : IMuseum
 		}
 		MuseumDO.MiniLevelsUnlocked[levelUid] = true;
 	}
+
+	/// <summary>
+	/// No island names the museum's own, which is always open.
+	/// </summary>
+	public bool IsIslandUnlocked(string islandUid)
+	{
+		return string.IsNullOrEmpty(islandUid) || (MuseumDO.UnlockedIslands != null && MuseumDO.UnlockedIslands.Contains(islandUid));
+	}
+
+	public void AddValue(long value)
+	{
+		MuseumDO.Value += value;
+	}
 }

@@ -23,6 +23,19 @@ public static class NotificationCenter
 	public delegate void ArtifactFound(int museumValue, int playerXP);
 	public static event ArtifactFound OnArtifactFound;
 
+	public delegate void BuildingAdded(BuildingState buildingState, UnityEngine.GameObject gameObject);
+	public static event BuildingAdded OnBuildingAdded;
+
+	/// <summary>
+	/// Asks the camera to focus on a position; the callback runs once it has.
+	/// </summary>
+	public delegate void CameraFocusCallback();
+	public delegate void CameraFocus(UnityEngine.Vector3 position, CameraFocusCallback callback);
+	public static event CameraFocus OnCameraFocus;
+
+	public delegate void FloatingText(string message);
+	public static event FloatingText OnFloatingText;
+
 	public static void TriggerOnGooglePlayLogin()
 	{
 		if (OnGooglePlayLogin != null)
@@ -57,5 +70,29 @@ public static class NotificationCenter
 	{
 		if (OnPlayerLevelUp != null)
 			OnPlayerLevelUp(playerLevelConfig);
+	}
+
+	public static void TriggerOnConstructionFinished(IBuildingState buildingState)
+	{
+		if (OnConstructionFinished != null)
+			OnConstructionFinished(buildingState);
+	}
+
+	public static void TriggerOnBuildingAdded(BuildingState buildingState, UnityEngine.GameObject gameObject)
+	{
+		if (OnBuildingAdded != null)
+			OnBuildingAdded(buildingState, gameObject);
+	}
+
+	public static void TriggerOnCameraFocus(UnityEngine.Vector3 position, CameraFocusCallback callback)
+	{
+		if (OnCameraFocus != null)
+			OnCameraFocus(position, callback);
+	}
+
+	public static void TriggerOnFloatingText(string message)
+	{
+		if (OnFloatingText != null)
+			OnFloatingText(message);
 	}
 }

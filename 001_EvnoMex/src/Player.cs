@@ -16,6 +16,7 @@ public class Player : IPlayer
 
 	public IWalletManager Wallet { get; private set; }
 	public IResourceManager Vault { get; private set; }
+	public IMuseum Museum { get; private set; }
 
 	public IDictionary<string, int> Inventory
 	{
@@ -72,6 +73,7 @@ public class Player : IPlayer
 		}
 		Wallet = new WalletManager(playerDO.Wallet);
 		Vault = new ResourceManager(playerDO.Resources);
+		Museum = new Museum(this);
 	}
 
 	public void SetTimeManager(ITimeManager timeManager)

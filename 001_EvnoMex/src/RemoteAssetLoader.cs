@@ -57,6 +57,48 @@ public class RemoteAssetLoader : MonoBehaviour
 	}
 
 	/// <summary>
+	/// A load in progress; once cancelled, its asset is not handed on.
+	/// </summary>
+	public interface IRequest<T>
+	{
+		void Cancel();
+	}
+
+	private class Request<T> : IRequest<T>
+	{
+		public bool cancelled;
+
+		public void Cancel()
+		{
+			cancelled = true;
+		}
+	}
+
+	/// <summary>
+	/// Hands the asset to onLoaded on the next frame, as LoadAssetAsync does, unless the request is
+	/// cancelled before.
+	/// </summary>
+	public IRequest<T> LoadAssetOrAsyncDownload<T>(string filename, System.Action<Object> onLoaded, AssetDownloadManager.Priority priority) where T : Object
+	{
+		Request<T> request = new Request<T>();
+		LoadAssetAsync<T>(filename, asset => {
+			if (!request.cancelled)
+			{
+				onLoaded(asset);
+			}
+		});
+		return request;
+	}
+
+	/// <summary>
+	/// Takes a file off the download queue.
+	/// </summary>
+	public void CancelFileDownload(string filename)
+	{
+		assetDownloadManager.Cancel(filename);
+	}
+
+	/// <summary>
 	/// Queues the download of a file that is not cached yet.
 	/// </summary>
 	public void PreloadAsset(string filename, AssetDownloadManager.Priority priority)

@@ -22,4 +22,12 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 			return instance;
 		}
 	}
+
+	/// <summary>
+	/// Whether the instance exists and is not destroyed, without making one.
+	/// </summary>
+	public static bool IsAlive()
+	{
+		return instance != null || FindObjectOfType(typeof(T)) != null;
+	}
 }

@@ -5,6 +5,7 @@ namespace UnityEngine.UI
 	{
 		public Color color { get; set; } = Color.white;
 		public bool raycastTarget { get; set; } = true;
+		public RectTransform rectTransform { get { return transform as RectTransform; } }
 
 		protected virtual void Awake()
 		{

@@ -63,6 +63,15 @@ namespace UnityEngine
 			float scale = Screen.height / 2f / (orthographic ? orthographicSize : Mathf.Tan(fieldOfView * Mathf.Deg2Rad / 2f) * Mathf.Max(local.z, 1E-05f));
 			return new Vector3(Screen.width / 2f + local.x * scale, Screen.height / 2f + local.y * scale, local.z);
 		}
+
+		public Ray ScreenPointToRay(Vector3 position)
+		{
+			float unit = (orthographic ? orthographicSize : Mathf.Tan(fieldOfView * Mathf.Deg2Rad / 2f)) / (Screen.height / 2f);
+			Vector3 local = new Vector3((position.x - Screen.width / 2f) * unit, (position.y - Screen.height / 2f) * unit, orthographic ? 0f : 1f);
+			if (orthographic)
+				return new Ray(transform.TransformPoint(local), transform.forward);
+			return new Ray(transform.position, transform.TransformDirection(local));
+		}
 	}
 
 	public static class Screen

@@ -13,6 +13,9 @@ namespace UnityEngine
 	{
 		/// <summary>The distance along the ray (direction normalized) to where it enters this collider.</summary>
 		internal abstract bool Intersect(Vector3 origin, Vector3 direction, out float distance);
+
+		/// <summary>The world-space box around the collider.</summary>
+		public abstract Bounds bounds { get; }
 	}
 
 	/// <summary>A box of size around center, in the transform's space (so rotated and scaled with it).</summary>
@@ -20,6 +23,21 @@ namespace UnityEngine
 	{
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
+
+		public override Bounds bounds
+		{
+			get
+			{
+				Vector3 min = Vector3.one * float.PositiveInfinity, max = Vector3.one * float.NegativeInfinity;
+				for (int i = 0; i < 8; i++)
+				{
+					Vector3 corner = transform.TransformPoint(center + Vector3.Scale(size * 0.5f, new Vector3((i & 1) * 2 - 1, (i & 2) - 1, (i & 4) / 2 - 1)));
+					min = Vector3.Min(min, corner);
+					max = Vector3.Max(max, corner);
+				}
+				return new Bounds((min + max) * 0.5f, max - min);
+			}
+		}
 
 		internal override bool Intersect(Vector3 origin, Vector3 direction, out float distance)
 		{
@@ -51,6 +69,16 @@ namespace UnityEngine
 	{
 		public Vector3 center { get; set; }
 		public float radius { get; set; } = 0.5f;
+
+		public override Bounds bounds
+		{
+			get
+			{
+				Vector3 s = transform.lossyScale;
+				float r = radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z));
+				return new Bounds(transform.TransformPoint(center), Vector3.one * 2f * r);
+			}
+		}
 
 		internal override bool Intersect(Vector3 origin, Vector3 direction, out float distance)
 		{

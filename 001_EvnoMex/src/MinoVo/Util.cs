@@ -58,5 +58,34 @@ namespace MinoVo
 		{
 			return (DateTime.UtcNow - epoch).TotalSeconds;
 		}
+
+		/// <summary>
+		/// Seconds, rounded up, in days, hours, minutes and seconds: the largest units first, those
+		/// that are zero left out, at most maxUnits of them. 3725 gives "1h 2m 5s", and "1h 2m" with
+		/// two units; nothing left gives "0s".
+		/// </summary>
+		public static string SecondsToStringFormat(float seconds, TimeStringFormatType format, int maxUnits)
+		{
+			long left = (long)Math.Ceiling(Math.Max(0f, seconds));
+			long[] unitSeconds = { 86400, 3600, 60, 1 };
+			string[] unitNames = { "d", "h", "m", "s" };
+			List<string> parts = new List<string>();
+			for (int i = 0; i < unitSeconds.Length && parts.Count < maxUnits; i++)
+			{
+				long count = left / unitSeconds[i];
+				left %= unitSeconds[i];
+				if (count > 0)
+					parts.Add(count + unitNames[i]);
+			}
+			return parts.Count > 0 ? string.Join(" ", parts) : "0s";
+		}
+
+		/// <summary>
+		/// An amount with its thousands grouped: 1234567 gives "1,234,567".
+		/// </summary>
+		public static string FormatCurrency(long amount)
+		{
+			return amount.ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
+		}
 	}
 }

@@ -12,5 +12,11 @@ namespace PBConfig
 	{
 		[ProtoMember(1)] public string Name { get; set; }
 		[ProtoMember(2)] public IList<int> RegularCapacity { get; set; }
+		[ProtoMember(3)] public string Uid { get; set; }
+		[ProtoMember(4)] public string Island { get; set; }
+		[ProtoMember(5)] public IList<string> Prefabs { get; set; }
+		[ProtoMember(6)] public IList<Price> UpgradePrices { get; set; }
+		[ProtoMember(7)] public IList<int> UpgradeTimes { get; set; }
+		[ProtoMember(8)] public IList<long> MuseumValues { get; set; }
 	}
 }

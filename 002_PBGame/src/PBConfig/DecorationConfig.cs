@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ProtoBuf;
 
 namespace PBConfig
@@ -6,5 +7,11 @@ namespace PBConfig
 	public class DecorationConfig : PBConfig, IBuildingConfig
 	{
 		[ProtoMember(1)] public string Name { get; set; }
+		[ProtoMember(2)] public string Uid { get; set; }
+		[ProtoMember(3)] public string Island { get; set; }
+		[ProtoMember(4)] public IList<string> Prefabs { get; set; }
+		[ProtoMember(5)] public IList<Price> UpgradePrices { get; set; }
+		[ProtoMember(6)] public IList<int> UpgradeTimes { get; set; }
+		[ProtoMember(7)] public IList<long> MuseumValues { get; set; }
 	}
 }

@@ -1,11 +1,20 @@
+using System.Collections.Generic;
 using ProtoBuf;
 
 namespace PBConfig
 {
 	[ProtoContract]
-	public class ExhibitConfig : PBConfig, IBuildingConfig
+	public class ExhibitConfig : PBConfig, IBuildingConfig, ICollectConfig
 	{
 		[ProtoMember(1)] public string Name { get; set; }
 		[ProtoMember(2)] public string LevelName { get; set; }
+		[ProtoMember(3)] public string Uid { get; set; }
+		[ProtoMember(4)] public string Island { get; set; }
+		[ProtoMember(5)] public IList<string> Prefabs { get; set; }
+		[ProtoMember(6)] public IList<Price> UpgradePrices { get; set; }
+		[ProtoMember(7)] public IList<int> UpgradeTimes { get; set; }
+		[ProtoMember(8)] public IList<long> MuseumValues { get; set; }
+		[ProtoMember(9)] public IList<long> CollectAmounts { get; set; }
+		[ProtoMember(10)] public IList<float> CollectTimes { get; set; }
 	}
 }

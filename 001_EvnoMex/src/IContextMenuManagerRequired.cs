@@ -1,0 +1,4 @@
+public interface IContextMenuManagerRequired
+{
+	void SetContextMenuManager(IContextMenuManager contextManager);
+}

@@ -1,0 +1,4 @@
+public interface IDialogModalManagerRequired
+{
+	void SetDialogModalManager(IDialogModalManager manager);
+}

@@ -1,0 +1,4 @@
+public interface IDialogRequired
+{
+	void SetDialog(Dialog dialog);
+}

@@ -1,0 +1,4 @@
+public interface IPlayerManagerRequired
+{
+	void SetPlayerManager(IPlayerManager playerManager);
+}

@@ -1,0 +1,4 @@
+public interface ITimeManagerRequired
+{
+	void SetTimeManager(ITimeManager timeManager);
+}

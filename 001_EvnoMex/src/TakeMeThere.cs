@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Shortcuts that take the player to a place in the game: a building (by BUILDING_ID_KEY, with an
+/// optional LEVEL_KEY and ACTION_KEY) or the market. Whatever can handle a kind of target registers
+/// a listener for it; a listener returns true when the parameters were meant for it.
+/// </summary>
+public class TakeMeThere
+{
+	public enum TargetType
+	{
+		Building,
+		Market
+	}
+
+	public const string BUILDING_ID_KEY = "building";
+	public const string LEVEL_KEY = "level";
+	public const string ACTION_KEY = "action";
+
+	public const string FOCUS_ACTION = "focus";
+	public const string TOUR_ACTION = "tour";
+	public const string COLLECTION_ACTION = "collection";
+	public const string FRIENDS_ACTION = "friends";
+
+	public delegate bool Listener(IDictionary<string, object> targetParams);
+
+	private Dictionary<TargetType, List<Listener>> listeners = new Dictionary<TargetType, List<Listener>>();
+
+	public void RegisterListener(TargetType targetType, Listener listener)
+	{
+		if (!listeners.ContainsKey(targetType))
+		{
+			listeners[targetType] = new List<Listener>();
+		}
+		listeners[targetType].Add(listener);
+	}
+
+	public void DeregisterListener(TargetType targetType, Listener listener)
+	{
+		if (listeners.ContainsKey(targetType))
+		{
+			listeners[targetType].Remove(listener);
+		}
+	}
+}
