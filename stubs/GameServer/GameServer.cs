@@ -102,8 +102,15 @@ namespace GameServer
 				}
 				catch (Exception ex)
 				{
-					context.Response.StatusCode = 500;
-					Write(context, Encoding.UTF8.GetBytes(ex.Message));
+					try
+					{
+						context.Response.StatusCode = 500;
+						Write(context, Encoding.UTF8.GetBytes(ex.Message));
+					}
+					catch (Exception)
+					{
+						// The listener was stopped while answering: the response went with it.
+					}
 				}
 			}
 		}

@@ -1,0 +1,325 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using PBGame;
+using TouchScript.Gestures;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace EvnoMex.Tests
+{
+	public class BuildingTests : GameTest
+	{
+		const string Price100 = "{\"Currencies\": {\"regular\": 100}}", Price600 = "{\"Currencies\": {\"regular\": 600}}";
+		/// <summary>What the player's save holds when the world opens.</summary>
+		Action<PBMuseum> saved;
+
+		public BuildingTests()
+		{
+			Server.SetTable("ExhibitConfig", "{\"hall\": {\"Uid\": \"hall\", \"Name\": \"HALL\", \"Prefabs\": [\"Hall_0\", \"Hall_1\"], \"UpgradePrices\": ["
+				+ Price100 + "], \"UpgradeTimes\": [20], \"MuseumValues\": [0, 50], \"CollectAmounts\": [40], \"CollectTimes\": [0.05]}}");
+			Server.SetTable("ExplorerBuildingConfig", "{\"explorer\": {\"Uid\": \"explorer\", \"Name\": \"EXPLORER\", \"Prefabs\": [\"Explorer_0\", \"Explorer_1\", \"Explorer_2\"], "
+				+ "\"UpgradePrices\": [" + Price100 + ", " + Price600 + "], \"UpgradeTimes\": [10, 20], \"MuseumValues\": [0, 30, 70], \"PlayerXP\": [0, 120, 200]}}");
+			// Two seconds of construction cost one premium.
+			Server.SetTable("PlayerLevelConfig", "{\"0\": {\"Level\": 0, \"RequiredXP\": 0, \"ExchangeRates\": {\"time\": 2}},"
+				+ "\"1\": {\"Level\": 1, \"RequiredXP\": 100, \"ExchangeRates\": {\"time\": 2}}, \"2\": {\"Level\": 2, \"RequiredXP\": 250, \"ExchangeRates\": {\"time\": 2}}}");
+			Server.SetTable("BankConfig", "{\"Bank\": {\"RegularCapacity\": [0, 1000, 520]}}");
+			Engine.RegisterScene("World", BuildWorld);
+		}
+
+		/// <summary>The world scene: the camera with the map's controls, the context menus, a hall and an explorer plot, and the prefabs they load.</summary>
+		void BuildWorld()
+		{
+			if (saved != null)
+				saved(GeneralManager.Instance.Player.PlayerDO.Museum ?? (GeneralManager.Instance.Player.PlayerDO.Museum = new PBMuseum()));
+			var camera = new GameObject("Camera", typeof(Camera), typeof(TapGesture), typeof(WorldmapControls));
+			camera.tag = "MainCamera";
+			camera.transform.position = new Vector3(0, 0, -60);
+			new GameObject("ContextMenus", typeof(ContextMenuManager));
+			Place<ExhibitState>("hall", Vector3.zero).gameObject.AddComponent<BuildingCollect>();
+			Place<ExplorerState>("explorer", new Vector3(100, 0, 0));
+
+			var prefabs = new GameObject("Prefabs");
+			prefabs.SetActive(false);
+			var explorerPlot = Prefab(prefabs, "Explorer_0").AddComponent<BuildingConstructionEffect>();
+			explorerPlot.anchor = explorerPlot.transform;
+			GameObject scaffolding = Prefab(prefabs, "ConstructionEffect_P");
+			var scaffoldingController = scaffolding.AddComponent<ConstructionEffectController>();
+			Set(scaffoldingController, "particles", scaffolding.AddComponent<ParticlePlayground.PlaygroundParticlesC>());
+			foreach (string part in new[] { "buildingScaffolding", "bridgeScaffolding", "buildingScaffoldingParticleSource", "bridgeScaffoldingParticleSource" })
+				Set(scaffoldingController, part, Prefab(scaffolding, part));
+			foreach (string name in new[] { "Hall_0", "Hall_1", "Explorer_1", "Explorer_2", "SubmenuTitle__P", "BuildingUpgradedWorldEffect_Common_P", "BuildingUpgradedWorldEffect_Exhibit_P" })
+				Prefab(prefabs, name);
+			Prefab(prefabs, "CompleteTooltip_P").AddComponent<CompleteTooltip>();
+			Prefab(prefabs, "CollectTooltip_P").AddComponent<CollectTooltip>();
+			var construction = Prefab(prefabs, "ConstructionTooltip_P").AddComponent<ConstructionTooltip>();
+			construction.regionImageAnchor = construction.transform;
+			construction.progressBar = construction.gameObject.AddComponent<Slider>();
+			construction.titleLabel = construction.gameObject.AddComponent<Text>();
+			construction.timeLeftLabel = construction.gameObject.AddComponent<Text>();
+			construction.instantFinishLabel = construction.gameObject.AddComponent<Text>();
+
+			GameObject fx = Prefab(prefabs, "UpgradeFx");
+			var sub = fx.AddComponent<BuildingUpgradedEffectSubController>();
+			Set(sub, "root", fx);
+			Set(sub, "animator", fx.AddComponent<Animator>());
+			GameObject effect = Prefab(prefabs, "BuildingUpgradedEffect_P");
+			var effectController = effect.AddComponent<BuildingUpgradedEffectController>();
+			Set(effectController, "fxPrefab", fx);
+			Set(effectController, "fxContainer", Prefab(effect, "Container").transform);
+
+			GameObject menuObject = Prefab(prefabs, "Exhibit_Context_P");
+			var menu = menuObject.AddComponent<ExhibitContextMenu>();
+			menu.collectButton = Prefab(menuObject, "Collect").AddComponent<Button>();
+			menu.collectTextPanel = Prefab(menuObject, "CollectPanel");
+			menu.collectText = menu.collectTextPanel.AddComponent<Text>();
+			menu.upgradeButton = Prefab(menuObject, "Upgrade").AddComponent<Button>();
+			menu.normalView = Prefab(menuObject, "Normal");
+			menu.upgradingView = Prefab(menuObject, "Upgrading");
+			menu.regionImageAnchor = Prefab(menuObject, "Region").transform;
+			menu.newBadge = Prefab(menuObject, "New");
+			menu.slotInBadge = Prefab(menuObject, "SlotIn");
+		}
+
+		static T Place<T>(string uid, Vector3 position) where T : BuildingState
+		{
+			var go = new GameObject(uid);
+			go.transform.position = position;
+			go.AddComponent<BoxCollider>().size = new Vector3(4, 4, 4);
+			T state = go.AddComponent<T>();
+			state.uniqueId = uid + "-1";
+			return state;
+		}
+
+		static GameObject Prefab(GameObject parent, string name)
+		{
+			var go = new GameObject(name);
+			go.transform.SetParent(parent.transform);
+			Resources.Register(name, go);
+			return go;
+		}
+
+		static void Set(object target, string field, object value)
+		{
+			target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+		}
+
+		static void Tap(Vector3 world)
+		{
+			Camera.main.GetComponent<TapGesture>().Tap(Camera.main.WorldToScreenPoint(world));
+			RunFrames(1);
+		}
+
+		/// <summary>Starts the game; the world opens with what the save holds, and the buildings load their models.</summary>
+		void StartWorld(Action<PBMuseum> save = null)
+		{
+			saved = save;
+			StartGame();
+			RunFrames(2);
+		}
+
+		static T Find<T>() where T : Object
+		{
+			return Object.FindObjectOfType<T>();
+		}
+
+		static void FinishedHallAndBank(PBMuseum museum, int bankLevel)
+		{
+			museum.Bank = new PBBank { Uid = "Bank", UpgradeLevel = bankLevel };
+			museum.Buildings = new List<PBBuilding> { new PBBuilding { Uid = "hall", UniqueId = "hall-1", State = Building.FINISHED, UpgradeLevel = 1, CollectState = 1 } };
+		}
+
+		[Fact]
+		public void AConstructionTakesItsPriceAndAWorkerAndCompletesWithMuseumTime()
+		{
+			StartWorld();
+			ExplorerState explorer = Find<ExplorerState>();
+			IPlayer player = GeneralManager.Instance.Player;
+			var finished = new List<IBuildingState>();
+			explorer.OnConstructionFinished += finished.Add;
+
+			explorer.StartConstruction();
+			RunFrames(1);
+			Assert.NotNull(Find<ConstructionEffectController>());
+			Assert.True(explorer.IsUnderConstructionOrUpgrading());
+			Assert.Equal(400, player.Wallet.GetAmount("regular"));
+			Assert.Equal(1, player.Workers);
+			Assert.Same(explorer.BuildingDO, player.PlayerDO.Museum.ExplorerBuilding);
+
+			Engine.Run(9, 0.25f);
+			Assert.True(explorer.IsUnderConstructionOrUpgrading());
+			Engine.Run(2, 0.25f);
+			Assert.True(explorer.HasCompletedConstruction());
+			Assert.Equal(1, explorer.UpgradeLevel);
+			Assert.Equal(0, player.Workers);
+			Assert.Empty(finished);
+			Assert.NotNull(Find<ConstructionEffectController>());
+
+			Find<CompleteTooltip>().OnTap();
+			RunFrames(2);
+			Assert.Null(Find<ConstructionEffectController>());
+			Assert.True(explorer.IsFinished());
+			Assert.Equal(new IBuildingState[] { explorer }, finished);
+			Assert.Equal(120, GeneralManager.Instance.PlayerManager.CurrentXP);
+			Assert.Equal(30, player.Museum.Value);
+		}
+
+		[Fact]
+		public void AnUpgradeIsRefusedWhenLockedShortOfMoneyOrWorkersAndRaisesTheLevel()
+		{
+			Server.SetTable("LockItemConfig", "{\"l\": {\"Target\": \"explorer\", \"TargetType\": 0, \"Level\": \"2\", \"Type\": 0, \"Value_1\": \"1\"}}");
+			StartWorld(museum => museum.ExplorerBuilding = new PBExplorerBuilding { Uid = "explorer", UniqueId = "explorer-1", State = Building.FINISHED, UpgradeLevel = 1 });
+			ExplorerState explorer = Find<ExplorerState>();
+			ExplorerBuilding building = explorer.ExplorerBuilding;
+			PlayerManager playerManager = GeneralManager.Instance.PlayerManager;
+
+			Assert.Equal(StartUpgradeResult.LOCKED, building.StartUpgrade());
+			playerManager.AddXPToPlayer(100);
+			Assert.False(explorer.IsNextLevelLocked());
+			Assert.Equal(StartUpgradeResult.NOT_ENOUGH_MONEY, building.StartUpgrade());
+			playerManager.Collect("regular", 200);
+			playerManager.TakeWorker();
+			playerManager.TakeWorker();
+			Assert.Equal(StartUpgradeResult.NO_WORKERS_AVAILABLE, building.StartUpgrade());
+			Assert.True(explorer.IsFinished());
+			Assert.Equal(700, GeneralManager.Instance.Player.Wallet.GetAmount("regular"));
+
+			playerManager.ReturnWorker();
+			explorer.Upgrade();
+			Assert.True(explorer.IsUpgrading());
+			Assert.Equal(100, GeneralManager.Instance.Player.Wallet.GetAmount("regular"));
+			Engine.Run(21, 0.25f);
+			Assert.True(explorer.HasCompletedUpgrading());
+			Assert.Equal(2, explorer.UpgradeLevel);
+			Assert.False(explorer.UpgradeAvailable);
+		}
+
+		[Fact]
+		public void FastFinishCostsTheRemainingTimeInPremiumAndCompletesAtOnce()
+		{
+			StartWorld();
+			ExplorerState explorer = Find<ExplorerState>();
+			IPlayer player = GeneralManager.Instance.Player;
+			Assert.Equal(5, explorer.DirectFastFinishPrice);
+			explorer.StartConstruction();
+			Assert.Equal(5, explorer.FastFinishPrice);
+			Engine.Run(6, 0.25f);
+			Assert.Equal(2, explorer.FastFinishPrice);
+
+			explorer.OnInstantFinishConfirmation();
+			Assert.True(explorer.HasCompletedConstruction());
+			Assert.Equal(23, player.Wallet.GetAmount("premium"));
+			Assert.Equal(0, explorer.FastFinishPrice);
+			Assert.Equal(0, player.Workers);
+
+			// The next level made at once: its price and its whole time in premium, refused while short of either.
+			explorer.CompleteConstruction();
+			Assert.Equal(10, explorer.DirectFastFinishPrice);
+			explorer.ExplorerBuilding.FastFinish();
+			Assert.Equal(1, explorer.UpgradeLevel);
+			GeneralManager.Instance.PlayerManager.Collect("regular", 200);
+			explorer.ExplorerBuilding.FastFinish();
+			Assert.True(explorer.HasCompletedUpgrading());
+			Assert.Equal(2, explorer.UpgradeLevel);
+			Assert.Equal(13, player.Wallet.GetAmount("premium"));
+			Assert.Equal(0, player.Wallet.GetAmount("regular"));
+			Assert.Equal(0, player.Workers);
+		}
+
+		[Fact]
+		public void TouchingABuildingOpensItsContextMenuWhoseCollectButtonFillsTheWallet()
+		{
+			StartWorld(museum => FinishedHallAndBank(museum, 1));
+			ExhibitState hall = Find<ExhibitState>();
+
+			Tap(hall.transform.position);
+			ExhibitContextMenu menu = Find<ExhibitContextMenu>();
+			Assert.Equal("Exhibit_Context_P(Clone)", menu.gameObject.name);
+			Assert.Equal(new Vector3(0, 0, -60), Camera.main.transform.position);
+			Assert.Equal("+40", menu.collectText.text);
+
+			menu.OnCollectButton();
+			Assert.Equal(540, GeneralManager.Instance.Player.Wallet.GetAmount("regular"));
+			Assert.False(menu.gameObject.activeSelf);
+			Assert.Equal(0, hall.GetComponent<BuildingCollect>().CollectAmount());
+
+			Tap(hall.transform.position);
+			Assert.True(menu.gameObject.activeSelf);
+			Tap(new Vector3(50, 0, 0));
+			Assert.False(menu.gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void TheTooltipFollowsConstructionCompletionAndIncome()
+		{
+			StartWorld(museum => museum.Bank = new PBBank { Uid = "Bank", UpgradeLevel = 1 });
+			ExhibitState hall = Find<ExhibitState>();
+			Assert.False(hall.HasTooltip());
+
+			hall.StartConstruction();
+			RunFrames(2);
+			ConstructionTooltip construction = Find<ConstructionTooltip>();
+			Assert.Equal("20s", construction.timeLeftLabel.text);
+			Assert.Equal("10", construction.instantFinishLabel.text);
+
+			hall.OnInstantFinishConfirmation();
+			RunFrames(1);
+			Assert.Null(Find<ConstructionTooltip>());
+			Find<CompleteTooltip>().OnTap();
+			RunFrames(1);
+			Assert.False(hall.HasTooltip());
+
+			// The income fills in 0.05 minutes.
+			Engine.Run(4, 0.25f);
+			Find<CollectTooltip>().OnTap();
+			RunFrames(1);
+			Assert.False(hall.HasTooltip());
+			Assert.Equal(440, GeneralManager.Instance.Player.Wallet.GetAmount("regular"));
+		}
+
+		[Fact]
+		public void WhatTheBankCannotHoldStaysInTheBuilding()
+		{
+			StartWorld(museum => FinishedHallAndBank(museum, 2));
+			bool failed = false;
+			BuildingCollect.CollectFailed onFailed = () => failed = true;
+			BuildingCollect.OnCollectFailed += onFailed;
+			try
+			{
+				BuildingCollect collect = Find<ExhibitState>().GetComponent<BuildingCollect>();
+				collect.CollectNow();
+				Assert.True(failed);
+				Assert.Equal(520, GeneralManager.Instance.Player.Wallet.GetAmount("regular"));
+				Assert.Equal(20, collect.CollectAmount());
+			}
+			finally
+			{
+				BuildingCollect.OnCollectFailed -= onFailed;
+			}
+		}
+
+		[Fact]
+		public void AConstructionUnderWayIsSavedAndGoesOnAfterARestart()
+		{
+			StartWorld();
+			Find<ExplorerState>().StartConstruction();
+			Engine.Run(3, 0.25f);
+			GeneralManager.Instance.PlayerManager.Save();
+			string uid = RPCService.GetUID();
+			Assert.True(RunUntil(() => !string.IsNullOrEmpty(Server.GetSavedGame(uid))));
+			// The plot not built is not written into the save.
+			Assert.Null(GeneralManager.Instance.Player.PlayerDO.Museum.Buildings);
+
+			Restart();
+			Engine.RegisterScene("World", BuildWorld);
+			StartWorld();
+			ExplorerState explorer = Find<ExplorerState>();
+			Assert.True(explorer.IsUnderConstructionOrUpgrading());
+			Assert.InRange(explorer.ConstructionRemainingTime(), 1f, 8f);
+			Assert.Equal(1, GeneralManager.Instance.Player.Workers);
+			Assert.True(Find<ExhibitState>().IsEmpty());
+		}
+	}
+}
