@@ -5,4 +5,5 @@ public interface ITimeManager
 	void SetMuseumOfflineTime(float delta);
 	double CurrentTimeStamp();
 	System.DateTime GetCurrentDateTime();
+	PassTime GetMuseumTime();
 }

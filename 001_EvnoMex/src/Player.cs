@@ -8,7 +8,6 @@ public class Player : IPlayer
 {
 	private PBPlayer playerDO;
 	private ITimeManager timeManager;
-	private IMuseum museum;
 
 	public PBPlayer PlayerDO
 	{
@@ -17,6 +16,7 @@ public class Player : IPlayer
 
 	public IWalletManager Wallet { get; private set; }
 	public IResourceManager Vault { get; private set; }
+	public IMuseum Museum { get; private set; }
 
 	public IDictionary<string, int> Inventory
 	{
@@ -26,11 +26,6 @@ public class Player : IPlayer
 	public IDictionary<string, string> Flags
 	{
 		get { return playerDO.Flags ?? (playerDO.Flags = new Dictionary<string, string>()); }
-	}
-
-	public IMuseum Museum
-	{
-		get { return museum ?? (museum = new Museum(this)); }
 	}
 
 	private IDictionary<string, PBGiftInfo> GiftsPerUser
@@ -106,6 +101,7 @@ public class Player : IPlayer
 		}
 		Wallet = new WalletManager(playerDO.Wallet);
 		Vault = new ResourceManager(playerDO.Resources);
+		Museum = new Museum(this);
 	}
 
 	public void SetTimeManager(ITimeManager timeManager)
