@@ -21,6 +21,9 @@ public class CollectionManager : ICollectionManager
 	/// </summary>
 	public event AnimalStateClearedHandler AnimalStateCleared;
 
+	public delegate void AvailableSlotsChanged();
+	public event AvailableSlotsChanged OnAvailableSlotsChanged;
+
 	private IPlayer player;
 	/// <summary>
 	/// The album slots the lock manager has unlocked, per collection uid.
@@ -108,7 +111,20 @@ public class CollectionManager : ICollectionManager
 		{
 			unlockedSlots[collectionUid] = new HashSet<int>();
 		}
-		unlockedSlots[collectionUid].Add(slot);
+		if (unlockedSlots[collectionUid].Add(slot) && OnAvailableSlotsChanged != null)
+		{
+			OnAvailableSlotsChanged();
+		}
+	}
+
+	public int TotalAvailableSlots()
+	{
+		int count = 0;
+		foreach (HashSet<int> slots in unlockedSlots.Values)
+		{
+			count += slots.Count;
+		}
+		return count;
 	}
 
 	/// <summary>

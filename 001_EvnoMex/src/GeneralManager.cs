@@ -26,6 +26,13 @@ public class GeneralManager : Singleton<GeneralManager>
 	public IAPManager IAPManager { get; private set; }
 	public TakeMeThere TakeMeThere { get; private set; }
 	public LocalNotificationManager LocalNotificationManager { get; private set; }
+	public AchievementManager AchievementManager { get; private set; }
+	public QuestManager QuestManager { get; private set; }
+	public TicketManager TicketManager { get; private set; }
+	public FerrisWheelManager FerrisWheelManager { get; private set; }
+	public DailySnapManager DailySnapManager { get; private set; }
+	public PopcornManager PopcornManager { get; private set; }
+	public ModalQueue ModalQueue { get; private set; }
 
 	void Awake()
 	{
@@ -102,13 +109,20 @@ public class GeneralManager : Singleton<GeneralManager>
 		SocialGiftManager = new SocialGiftManager(Config, Player, TimeManager, PlayerObjectivesManager);
 		NotificationCenter.OnSocialUserLoaded += SocialGiftManager.Init;
 		IAPManager = new IAPManager(Config, Player, Player.Wallet, Player.Vault, GetComponent<RPCService>(), PlayerObjectivesManager, PlayerManager);
+		AchievementManager = new AchievementManager(Player);
+		QuestManager = new QuestManager(Config, Player);
+		TicketManager = new TicketManager(Player);
+		FerrisWheelManager = new FerrisWheelManager(Player, TimeManager);
+		DailySnapManager = new DailySnapManager(Config, Player, TimeManager);
+		PopcornManager = new PopcornManager(Config, Player, TimeManager);
+		ModalQueue = new ModalQueue();
 
 		StartCoroutine(LockManager.EvaluateAllLocksRoutine());
 	}
 
 	/// <summary>
-	/// The gift manager loads the inbox once the social user is loaded. The store's and the social
-	/// events are static, so this game's managers leave them when it is dropped.
+	/// The gift manager loads the inbox once the social user is loaded. The store's, the social and
+	/// the window events are static, so this game's managers leave them when it is dropped.
 	/// </summary>
 	void OnDestroy()
 	{
@@ -116,6 +130,7 @@ public class GeneralManager : Singleton<GeneralManager>
 		{
 			NotificationCenter.OnSocialUserLoaded -= SocialGiftManager.Init;
 			IAPManager.Reset();
+			ModalQueue.Reset();
 		}
 	}
 

@@ -4,7 +4,7 @@ using UnityEngine;
 /// A modal with a title, a message and up to two buttons. The main button reports 1, the
 /// secondary 2 and the close button 0. A temporary modal destroys itself once a button is pressed.
 /// </summary>
-public class GenericModalController : MonoBehaviour
+public class GenericModalController : WindowController
 {
 	public delegate void GenericModalResult(int buttonPressed);
 
@@ -25,11 +25,12 @@ public class GenericModalController : MonoBehaviour
 	{
 		GenericModalController modal = new GameObject("GenericModal").AddComponent<GenericModalController>();
 		modal.temporary = true;
-		modal.Show(title, message, callback, mainButtonText, secondaryButtonText, showCloseButton);
+		modal.Init(title, message, callback, mainButtonText, secondaryButtonText, showCloseButton);
+		modal.Show();
 		return modal;
 	}
 
-	public void Show(string title, string message, GenericModalResult callback, string mainButtonText, string secondaryButtonText = null, bool showCloseButton = true)
+	public void Init(string title, string message, GenericModalResult callback, string mainButtonText, string secondaryButtonText = null, bool showCloseButton = true)
 	{
 		Title = Localize(title);
 		Message = Localize(message);
@@ -37,13 +38,21 @@ public class GenericModalController : MonoBehaviour
 		SecondaryButtonText = string.IsNullOrEmpty(secondaryButtonText) ? null : Localize(secondaryButtonText);
 		ShowCloseButton = showCloseButton;
 		this.callback = callback;
-		gameObject.SetActive(true);
 	}
 
 	private static string Localize(string textId)
 	{
 		ILocalizationManager localization = Singleton<GeneralManager>.Instance.LocalizationManager;
 		return localization != null && !string.IsNullOrEmpty(textId) ? localization.getLocalizedText(textId) : textId;
+	}
+
+	/// <summary>
+	/// Back is the close button.
+	/// </summary>
+	public override bool OnBackButtonPressed()
+	{
+		OnButtonPressed(CLOSE_BUTTON);
+		return true;
 	}
 
 	/// <summary>
@@ -57,13 +66,10 @@ public class GenericModalController : MonoBehaviour
 		}
 		GenericModalResult result = callback;
 		callback = null;
+		Close();
 		if (temporary)
 		{
 			Destroy(gameObject);
-		}
-		else
-		{
-			gameObject.SetActive(false);
 		}
 		if (result != null)
 		{

@@ -3,6 +3,7 @@ public interface IBuildingState
 	event ConstructionFinished OnConstructionFinished;
 	PBConfig.IBuildingConfig BuildingConfig { get; }
 	long FastFinishPrice { get; }
+	bool UpgradeAvailable { get; }
 	int GetPlayerXP();
 	bool IsUnderConstructionOrUpgrading();
 	float ConstructionRemainingTime();

@@ -6,4 +6,6 @@ public interface ICollectionManager
 	int TotalSlotsWithMinMastery(int mastery);
 	int SlotsByExhibitAndMinMastery(string exhibitUid, int mastery);
 	void UnlockSlot(string collectionUid, int slot);
+	int TotalAvailableSlots();
+	event CollectionManager.AvailableSlotsChanged OnAvailableSlotsChanged;
 }

@@ -12,5 +12,18 @@ public interface IDialogModalManager
 	void ShowExplorerFavoritesModal(ExplorerState explorerState);
 	void ShowLabMenu(Lab lab, string cameraUid = null);
 	void ShowPremiumIAPModal(string source = "", string category = null);
+	void ShowSettingsModal();
+	void ShowDebugMapModal();
+	void ShowMarketModal();
+	void ShowAksFriendsModal();
+	void ShowFriendsModal();
+	void ShowInboxModal();
+	void ShowSocialLoginModal();
+	void ShowSocialSetupProfileModal();
+	void ShowSocialLeaderboardModal();
+	void ShowAchievementsModal(string achievementId = null);
+	void ShowDailySnapModal(string source = "HUD");
+	void ShowPopcornModal();
+	void ShowLevelUpModal(PBConfig.PlayerLevelConfig playerLevelConfig, bool enqueue = true);
 	void ShowPremiumConfirmation(long price, PremiumConfirmationController.ConfirmCallback okCallback = null, PremiumConfirmationController.CancelCallback cancelCallback = null);
 }

@@ -17,6 +17,10 @@ public interface IPlayer
 	float Level { get; set; }
 	long ExtraXP { get; set; }
 	int Workers { get; set; }
+	bool AdsEnabled { get; set; }
+	double TotalIAPPrice { get; }
+	PBPopcorn Popcorn { get; }
+	PBLeaderboard Leaderboard { get; }
 	void SetTimeManager(ITimeManager timeManager);
 	void CleanShownDialogs(float sleptTime);
 	long GetTimeSinceLastGift(string friendUid);

@@ -49,5 +49,6 @@ public class Museum : IMuseum
 	public void AddValue(long value)
 	{
 		MuseumDO.Value += value;
+		MuseumValueManager.TriggerOnMuseumValueChanged();
 	}
 }

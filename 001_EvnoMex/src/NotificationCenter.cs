@@ -10,6 +10,12 @@ public static class NotificationCenter
 	public static event Notification OnDayOfWeekChanged;
 	public static event Notification OnWeekOfYearChanged;
 	public static event Notification OnAllLocksEvaluated;
+	public static event Notification OnPlacementModeCanceled;
+	public static event Notification OnDailySnapStarted;
+	public static event Notification OnDailySnapEnded;
+
+	public delegate void PlacementMode(bool state);
+	public static event PlacementMode OnPlacementMode;
 
 	public delegate void PlayerLevelUp(PBConfig.PlayerLevelConfig playerLevelConfig);
 	public static event PlayerLevelUp OnPlayerLevelUp;
@@ -94,5 +100,17 @@ public static class NotificationCenter
 	{
 		if (OnFloatingText != null)
 			OnFloatingText(message);
+	}
+
+	public static void TriggerOnPlacementMode(bool state)
+	{
+		if (OnPlacementMode != null)
+			OnPlacementMode(state);
+	}
+
+	public static void TriggerOnPlacementModeCanceled()
+	{
+		if (OnPlacementModeCanceled != null)
+			OnPlacementModeCanceled();
 	}
 }

@@ -7,6 +7,16 @@ public static class ObjectiveMessages
 	public const string SOCIAL_THANKS_SENT = "SOCIAL_THANKS_SENT";
 	public const string SOCIAL_GIFT_RECEIVED = "SOCIAL_GIFT_RECEIVED";
 
+	public static string UnbarrenModalShown(string islandUid)
+	{
+		return string.Format("UNBARREN_MODAL_SHOWN_{0}", islandUid);
+	}
+
+	public static string OpenURL(string eventKey)
+	{
+		return string.Format("OPEN_URL_{0}", eventKey);
+	}
+
 	public static string PurchaseIAP(IAPManager.IAPType type, string iapUid)
 	{
 		return string.Format("PURCHASE_IAP_{0}_{1}", type, iapUid);

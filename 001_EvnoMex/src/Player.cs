@@ -88,6 +88,30 @@ public class Player : IPlayer
 		set { playerDO.Workers = value; }
 	}
 
+	public bool AdsEnabled
+	{
+		get { return playerDO.AdsEnabled; }
+		set { playerDO.AdsEnabled = value; }
+	}
+
+	/// <summary>
+	/// What the player has paid in in-app purchases, in USD.
+	/// </summary>
+	public double TotalIAPPrice
+	{
+		get { return playerDO.TotalIAPUSD; }
+	}
+
+	public PBPopcorn Popcorn
+	{
+		get { return playerDO.Popcorn ?? (playerDO.Popcorn = new PBPopcorn()); }
+	}
+
+	public PBLeaderboard Leaderboard
+	{
+		get { return playerDO.Leaderboard ?? (playerDO.Leaderboard = new PBLeaderboard()); }
+	}
+
 	public void SetProtoBufObject(PBPlayer pbPlayer)
 	{
 		playerDO = pbPlayer;

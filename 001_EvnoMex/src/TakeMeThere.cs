@@ -22,6 +22,23 @@ public class TakeMeThere
 	public const string COLLECTION_ACTION = "collection";
 	public const string FRIENDS_ACTION = "friends";
 
+	/// <summary>
+	/// The museum's actions open its windows: the store (SHOW_IAP_MODAL, optionally followed by a
+	/// separator and a category), a promotion (optionally followed by its id), and so on.
+	/// </summary>
+	public const string SHOW_IAP_MODAL = "show_iap";
+	public const string SHOW_IAP_PREMIUM = "premium_iap";
+	public const string SHOW_FEEDBACK_ACTION = "feedback";
+	public const string SHOW_INVITE_ACTION = "invite";
+	public const string SHOW_PROMOTION_ACTION = "promotion";
+	public const string SHOW_FRIENDS_LIST = "friends_list";
+	public const string SHOW_DAILYSNAP = "dailysnap";
+
+	/// <summary>
+	/// A market target names its category.
+	/// </summary>
+	public const string CATEGORY_KEY = "category";
+
 	public delegate bool Listener(IDictionary<string, object> targetParams);
 
 	private Dictionary<TargetType, List<Listener>> listeners = new Dictionary<TargetType, List<Listener>>();
@@ -33,6 +50,26 @@ public class TakeMeThere
 			listeners[targetType] = new List<Listener>();
 		}
 		listeners[targetType].Add(listener);
+	}
+
+	/// <summary>
+	/// Takes the player to the building; false when no listener handled it.
+	/// </summary>
+	public bool GoTo(string buildingId)
+	{
+		Dictionary<string, object> targetParams = new Dictionary<string, object>();
+		targetParams[BUILDING_ID_KEY] = buildingId;
+		if (listeners.ContainsKey(TargetType.Building))
+		{
+			foreach (Listener listener in listeners[TargetType.Building].ToArray())
+			{
+				if (listener(targetParams))
+				{
+					return true;
+				}
+			}
+		}
+		return false;
 	}
 
 	public void DeregisterListener(TargetType targetType, Listener listener)

@@ -17,6 +17,14 @@ public static class Tutorial
 	}
 
 	/// <summary>
+	/// The canvas group through which the tutorial stops a UI from taking touches.
+	/// </summary>
+	public static UnityEngine.CanvasGroup GetCanvasGroup(UnityEngine.Component component)
+	{
+		return component.GetComponent<UnityEngine.CanvasGroup>();
+	}
+
+	/// <summary>
 	/// A restart would drop the tutorial's progress, so the app restarts only outside it.
 	/// </summary>
 	public static bool ShouldRestartApp()

@@ -12,6 +12,9 @@ public class WalletManager : IWalletManager
 	/// </summary>
 	private static readonly string[] walletCurrencies = { "premium", "regular", "tickets" };
 
+	public delegate void WalletChanged();
+	public static event WalletChanged OnWalletChanged;
+
 	private IDictionary<string, PBWalletCurrency> wallet;
 
 	public WalletManager(IDictionary<string, PBWalletCurrency> wallet)
@@ -38,16 +41,19 @@ public class WalletManager : IWalletManager
 	public void IncSpentAmount(string currencyType, long amount)
 	{
 		GetCurrency(currencyType).Spent += amount;
+		WalletUpdated();
 	}
 
 	public void IncEarnedAmount(string currencyType, long amount)
 	{
 		GetCurrency(currencyType).Earned += amount;
+		WalletUpdated();
 	}
 
 	public void IncBoughtAmount(string currencyType, long amount)
 	{
 		GetCurrency(currencyType).Bought += amount;
+		WalletUpdated();
 	}
 
 	public long GetBoughtAndEarned(string currencyType)
@@ -59,10 +65,20 @@ public class WalletManager : IWalletManager
 	public void SetBoughtAmount(string currencyType, long amount)
 	{
 		GetCurrency(currencyType).Bought = amount;
+		WalletUpdated();
 	}
 
 	public void SetEarnedAmount(string currencyType, long amount)
 	{
 		GetCurrency(currencyType).Earned = amount;
+		WalletUpdated();
+	}
+
+	private static void WalletUpdated()
+	{
+		if (OnWalletChanged != null)
+		{
+			OnWalletChanged();
+		}
 	}
 }

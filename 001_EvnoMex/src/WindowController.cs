@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Base of the game's windows. Show activates the window and tells every listener; Close hides it.
-/// The dialog modal manager hands itself on when it creates the window.
+/// The dialog modal manager hands itself on when it creates the window. The back button closes a
+/// window unless it handles back itself.
 /// </summary>
 public class WindowController : MonoBehaviour, IWindow
 {
@@ -37,6 +38,15 @@ public class WindowController : MonoBehaviour, IWindow
 		{
 			OnWindowClose();
 		}
+	}
+
+	/// <summary>
+	/// Whether the back press was handled here.
+	/// </summary>
+	public virtual bool OnBackButtonPressed()
+	{
+		Close();
+		return true;
 	}
 
 	public virtual void OnShow()

@@ -25,6 +25,10 @@ public class WorldmapControls : MonoBehaviour
 	public static event WorldmapEvent OnWorldmapTouch;
 	public static event WorldmapEvent OnWorldmapInteract;
 	public static event WorldmapEvent OnWorldmapPan;
+	public static event WorldmapEvent OnWorldmapPanBegan;
+	public static event WorldmapEvent OnWorldmapPanEnded;
+	public static event WorldmapEvent OnAchipelagoView;
+	public static event WorldmapEvent OnIslandView;
 
 	public delegate void WorldmapZoom(float globalZoom, float islandZoom);
 	public static event WorldmapZoom OnWorldmapZoom;
@@ -62,6 +66,17 @@ public class WorldmapControls : MonoBehaviour
 		else if (OnWorldmapTouch != null)
 		{
 			OnWorldmapTouch();
+		}
+	}
+
+	/// <summary>
+	/// Leaves the island for the archipelago's view.
+	/// </summary>
+	public void ChangeToArchipelagoView()
+	{
+		if (OnAchipelagoView != null)
+		{
+			OnAchipelagoView();
 		}
 	}
 

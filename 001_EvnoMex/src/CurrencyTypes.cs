@@ -1,0 +1,9 @@
+/// <summary>
+/// What a HUD currency counter counts.
+/// </summary>
+public enum CurrencyTypes
+{
+	Regular,
+	Premium,
+	MuseumValue
+}

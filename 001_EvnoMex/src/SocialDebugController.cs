@@ -1,0 +1,6 @@
+/// <summary>
+/// The social platform's debug window.
+/// </summary>
+public class SocialDebugController : WindowController
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Invites friends to the game.
+/// </summary>
+public class SocialInviteFriendsController : WindowController
+{
+}

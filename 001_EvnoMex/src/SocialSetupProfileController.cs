@@ -1,0 +1,6 @@
+/// <summary>
+/// Sets up the player's social profile before friends and leaderboards open.
+/// </summary>
+public class SocialSetupProfileController : WindowController
+{
+}
