@@ -17,14 +17,19 @@ public class GenericModalController : MonoBehaviour
 	public string MainButtonText { get; private set; }
 	public string SecondaryButtonText { get; private set; }
 	public bool ShowCloseButton { get; private set; }
+	public bool Horizontal { get; private set; }
 
 	private GenericModalResult callback;
 	private bool temporary;
 
-	public static GenericModalController CreateTemporary(string title, string message, GenericModalResult callback = null, string mainButtonText = "OK", string secondaryButtonText = null, bool showCloseButton = true)
+	/// <summary>
+	/// The buttons are side by side unless horizontal is false, which stacks them.
+	/// </summary>
+	public static GenericModalController CreateTemporary(string title, string message, GenericModalResult callback = null, string mainButtonText = "OK", string secondaryButtonText = null, bool showCloseButton = true, bool horizontal = true)
 	{
 		GenericModalController modal = new GameObject("GenericModal").AddComponent<GenericModalController>();
 		modal.temporary = true;
+		modal.Horizontal = horizontal;
 		modal.Show(title, message, callback, mainButtonText, secondaryButtonText, showCloseButton);
 		return modal;
 	}

@@ -12,5 +12,8 @@ public interface IDialogModalManager
 	void ShowExplorerFavoritesModal(ExplorerState explorerState);
 	void ShowLabMenu(Lab lab, string cameraUid = null);
 	void ShowPremiumIAPModal(string source = "", string category = null);
+	void ShowSocialGiftsModal(PBGame.PBGift gift);
+	void ShowFriendsModal();
+	void ShowSocialInviteFriendsModal();
 	void ShowPremiumConfirmation(long price, PremiumConfirmationController.ConfirmCallback okCallback = null, PremiumConfirmationController.CancelCallback cancelCallback = null);
 }

@@ -2,6 +2,7 @@ public interface IMuseum
 {
 	long Value { get; }
 	PBGame.PBWorldDrops WorldDrops { get; set; }
+	PBGame.PBGift GetGiftById(string uid);
 	void AddMiniLevelUnlocked(string levelUid);
 	bool IsIslandUnlocked(string islandUid);
 	void AddValue(long value);

@@ -9,6 +9,7 @@ public interface IPlayer
 	IWalletManager Wallet { get; }
 	IResourceManager Vault { get; }
 	IMuseum Museum { get; }
+	PBLeaderboard Leaderboard { get; }
 	int NumGiftsSent { get; set; }
 	int NumGiftsThankyouSent { get; set; }
 	int NumGiftsAccepted { get; set; }

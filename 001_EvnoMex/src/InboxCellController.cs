@@ -3,6 +3,7 @@ using System;
 
 using UnityEngine.UI;
 using PBGame;
+using static MinoVo.Social;
 
 
 public class InboxCellController : MonoBehaviour {

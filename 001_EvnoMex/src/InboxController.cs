@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using PBGame;
+using static MinoVo.Social;
 
 public class InboxController : WindowController {
 	public GameObject cellPrefab;

@@ -29,6 +29,25 @@ public class Museum : IMuseum
 		set { MuseumDO.WorldDrops = value; }
 	}
 
+	/// <summary>
+	/// The saved gift with that uid, or null.
+	/// </summary>
+	public PBGift GetGiftById(string uid)
+	{
+		if (MuseumDO.Gifts == null)
+		{
+			return null;
+		}
+		foreach (PBGift gift in MuseumDO.Gifts)
+		{
+			if (gift.Uid == uid)
+			{
+				return gift;
+			}
+		}
+		return null;
+	}
+
 	public void AddMiniLevelUnlocked(string levelUid)
 	{
 		if (MuseumDO.MiniLevelsUnlocked == null)

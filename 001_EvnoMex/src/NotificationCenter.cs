@@ -95,4 +95,30 @@ public static class NotificationCenter
 		if (OnFloatingText != null)
 			OnFloatingText(message);
 	}
+
+	public static event Notification OnGooglePlayLogout;
+
+	public delegate void LeaderboardLoaded(MinoVo.Social.LeaderboardType type);
+	public static event LeaderboardLoaded OnLeaderboardLoaded;
+
+	public delegate void AcceptGift(PBGame.PBWorldDrop drop);
+	public static event AcceptGift OnAcceptGift;
+
+	public static void TriggerOnGooglePlayLogout()
+	{
+		if (OnGooglePlayLogout != null)
+			OnGooglePlayLogout();
+	}
+
+	public static void TriggerOnLeaderboardLoaded(MinoVo.Social.LeaderboardType type)
+	{
+		if (OnLeaderboardLoaded != null)
+			OnLeaderboardLoaded(type);
+	}
+
+	public static void TriggerOnAcceptGift(PBGame.PBWorldDrop drop)
+	{
+		if (OnAcceptGift != null)
+			OnAcceptGift(drop);
+	}
 }

@@ -28,6 +28,14 @@ public class Player : IPlayer
 		get { return playerDO.Flags ?? (playerDO.Flags = new Dictionary<string, string>()); }
 	}
 
+	/// <summary>
+	/// The player's last known leaderboard positions.
+	/// </summary>
+	public PBLeaderboard Leaderboard
+	{
+		get { return playerDO.Leaderboard ?? (playerDO.Leaderboard = new PBLeaderboard()); }
+	}
+
 	private IDictionary<string, PBGiftInfo> GiftsPerUser
 	{
 		get { return playerDO.GiftsPerUser ?? (playerDO.GiftsPerUser = new Dictionary<string, PBGiftInfo>()); }

@@ -20,11 +20,16 @@ public class RPCService : MonoBehaviour, IRPCService
 	private List<RPCRequest> requests = new List<RPCRequest>();
 
 	/// <summary>
-	/// A per-install id, created on first use and kept in PlayerPrefs.
+	/// A per-install id, created on first use and kept in PlayerPrefs; a user id set for the device
+	/// through MultiDevice (a recovered account) takes its place.
 	/// </summary>
 	public static string GetUID()
 	{
-		string uid = PlayerPrefs.GetString(UID_KEY, string.Empty);
+		string uid = MinoVoServices.MultiDevice.GetUserId();
+		if (string.IsNullOrEmpty(uid))
+		{
+			uid = PlayerPrefs.GetString(UID_KEY, string.Empty);
+		}
 		if (string.IsNullOrEmpty(uid))
 		{
 			uid = Guid.NewGuid().ToString("N");

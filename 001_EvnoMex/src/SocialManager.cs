@@ -1,10 +1,19 @@
+using System;
+using System.Collections.Generic;
+using GooglePlayGames;
+using UnityEngine;
 using static MinoVo.Social;
 
 /// <summary>
-/// The player's social account: follows the social user once it is loaded.
+/// The player's social account: follows the social user once it is loaded, links it with Facebook,
+/// Game Center and Google, and loads the leaderboards, ranked by album score.
 /// </summary>
-public class SocialManager
+public class SocialManager : ISocialManager
 {
+	private const string LEADERBOARD_STATISTIC = "AlbumScore";
+
+	private Dictionary<LeaderboardType, List<LeaderboardPlayerStats>> leaderboards = new Dictionary<LeaderboardType, List<LeaderboardPlayerStats>>();
+
 	public User LocalUser { get; private set; }
 
 	public void Init()
@@ -16,5 +25,83 @@ public class SocialManager
 	private void OnSocialUserLoaded()
 	{
 		LocalUser = Authorizer.localUser;
+	}
+
+	public void LoadLeaderboard(LeaderboardType type)
+	{
+		Leaderboards.GetLeaderboard(type, LEADERBOARD_STATISTIC, stats =>
+		{
+			leaderboards[type] = stats;
+			NotificationCenter.TriggerOnLeaderboardLoaded(type);
+		}, error => Debug.LogError(error.description));
+	}
+
+	/// <summary>
+	/// Null until the board has been loaded.
+	/// </summary>
+	public List<LeaderboardPlayerStats> GetLeaderboard(LeaderboardType type)
+	{
+		List<LeaderboardPlayerStats> stats;
+		leaderboards.TryGetValue(type, out stats);
+		return stats;
+	}
+
+	/// <summary>
+	/// Each link signs in to the platform, then links its account to the social user. An account
+	/// linked to another user asks whether to open the account info, and the answer goes to
+	/// onAlreadyLinked.
+	/// </summary>
+	public void LinkFacebookAccount(Action onLinked, GenericModalController.GenericModalResult onAlreadyLinked)
+	{
+		ActivityDimmer.Show();
+		Authorizer.FacebookLogin(() => Link(localUser.LinkFacebookAccount, onLinked, onAlreadyLinked), LinkFailed);
+	}
+
+	public void LinkGameCenterAccount(Action onLinked, GenericModalController.GenericModalResult onAlreadyLinked)
+	{
+		ActivityDimmer.Show();
+		UnityEngine.Social.localUser.Authenticate(success =>
+		{
+			if (success)
+				Link(localUser.LinkGameCenterAccount, onLinked, onAlreadyLinked);
+			else
+				LinkFailed(null);
+		});
+	}
+
+	public void LinkGoogleAccount(Action onLinked, GenericModalController.GenericModalResult onAlreadyLinked)
+	{
+		ActivityDimmer.Show();
+		PlayGamesPlatform.Instance.Authenticate(success =>
+		{
+			if (success)
+				Link(localUser.LinkGoogleAccount, () => { NotificationCenter.TriggerOnGooglePlayLogin(); onLinked(); }, onAlreadyLinked);
+			else
+				LinkFailed(null);
+		});
+	}
+
+	private void Link(Action<Action, Action<Error>> link, Action onLinked, GenericModalController.GenericModalResult onAlreadyLinked)
+	{
+		link(() =>
+		{
+			ActivityDimmer.Hide();
+			onLinked();
+		}, error =>
+		{
+			if (error.code != ErrorCode.AccountAlreadyLinked)
+			{
+				LinkFailed(error);
+				return;
+			}
+			ActivityDimmer.Hide();
+			GenericModalController.CreateTemporary("SETTINGS_ACCOUNT_ALREADY_LINKED", "SETTINGS_ACCOUNT_ALREADY_LINKED_DESC", onAlreadyLinked, "SETTINGS_ACCOUNT_INFO", "GENERIC_CANCEL");
+		});
+	}
+
+	private void LinkFailed(Error error)
+	{
+		ActivityDimmer.Hide();
+		GenericModalController.CreateTemporary("SETTINGS_LOGIN_FAILED", "SETTINGS_LOGIN_FAILED_DESC");
 	}
 }

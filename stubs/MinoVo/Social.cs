@@ -1,5 +1,6 @@
 // Stand-in for the MinoVo social platform client (sign-in, users, inbox): users are kept in memory
-// by their custom id; sign-in succeeds for any id and links nothing that the game does not hand it.
+// by their custom id; sign-in succeeds for any id and links nothing that the game does not hand it
+// (SocialAccounts.cs: platform sign-in and links; Leaderboards.cs: leaderboards and friends).
 // MinoVo.Social is a static class (the files both import it and read MinoVo.Social.localUser), its
 // parts nested in it. Each user's inbox is kept in memory by the user's playFabId: what is sent to a user, from the
 // signed-in user, is what that user's inbox returns once signed in.
@@ -27,7 +28,7 @@ namespace MinoVo
 			}
 		}
 
-		public class User
+		public partial class User
 		{
 			public string playFabId;
 			public string customId;
@@ -39,7 +40,9 @@ namespace MinoVo
 
 		public enum ErrorCode
 		{
-			NotLoggedIn
+			NotLoggedIn,
+			AccountNotFound,
+			AccountAlreadyLinked
 		}
 
 		public class Error
@@ -48,9 +51,9 @@ namespace MinoVo
 			public string description;
 		}
 
-		public static class Authorizer
+		public static partial class Authorizer
 		{
-			static readonly Dictionary<string, User> users = new Dictionary<string, User>();
+			internal static readonly Dictionary<string, User> users = new Dictionary<string, User>();
 
 			public static User localUser
 		{
@@ -132,7 +135,7 @@ namespace MinoVo
 				Initialized = true;
 			}
 
-			static bool SignedIn(Action<Error> onError)
+			internal static bool SignedIn(Action<Error> onError)
 			{
 				if (Authorizer.localUser == null && onError != null)
 					onError(new Error { code = ErrorCode.NotLoggedIn, description = "Not signed in" });
