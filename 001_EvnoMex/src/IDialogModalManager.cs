@@ -25,5 +25,7 @@ public interface IDialogModalManager
 	void ShowDailySnapModal(string source = "HUD");
 	void ShowPopcornModal();
 	void ShowLevelUpModal(PBConfig.PlayerLevelConfig playerLevelConfig, bool enqueue = true);
+	void ShowSocialGiftsModal(PBGame.PBGift gift);
+	void ShowSocialInviteFriendsModal();
 	void ShowPremiumConfirmation(long price, PremiumConfirmationController.ConfirmCallback okCallback = null, PremiumConfirmationController.CancelCallback cancelCallback = null);
 }

@@ -9,6 +9,7 @@ public interface IPlayer
 	IWalletManager Wallet { get; }
 	IResourceManager Vault { get; }
 	IMuseum Museum { get; }
+	PBLeaderboard Leaderboard { get; }
 	int NumGiftsSent { get; set; }
 	int NumGiftsThankyouSent { get; set; }
 	int NumGiftsAccepted { get; set; }
@@ -20,7 +21,6 @@ public interface IPlayer
 	bool AdsEnabled { get; set; }
 	double TotalIAPPrice { get; }
 	PBPopcorn Popcorn { get; }
-	PBLeaderboard Leaderboard { get; }
 	void SetTimeManager(ITimeManager timeManager);
 	void CleanShownDialogs(float sleptTime);
 	long GetTimeSinceLastGift(string friendUid);
