@@ -36,4 +36,74 @@ public class Collection
 		}
 		return pictures;
 	}
+
+	/// <summary>
+	/// The slot of the animal at that index, or null when it has none saved.
+	/// </summary>
+	public PBCollectionSlot GetSlot(string animalUid, int slotIdx)
+	{
+		PBAnimalCollection animal = GetAnimal(animalUid);
+		PBCollectionSlot slot = null;
+		if (animal != null && animal.Slots != null)
+		{
+			animal.Slots.TryGetValue(slotIdx, out slot);
+		}
+		return slot;
+	}
+
+	public bool IsSlotEmpty(string animalUid, int slotIdx)
+	{
+		PBCollectionSlot slot = GetSlot(animalUid, slotIdx);
+		return slot == null || slot.Picture == null;
+	}
+
+	public int NumberOfFilledSlots(string animalUid)
+	{
+		int filled = 0;
+		PBAnimalCollection animal = GetAnimal(animalUid);
+		if (animal != null && animal.Slots != null)
+		{
+			foreach (PBCollectionSlot slot in animal.Slots.Values)
+			{
+				if (slot.Picture != null)
+				{
+					filled++;
+				}
+			}
+		}
+		return filled;
+	}
+
+	public AnimalCollectionState GetAnimalCollectionState(string animalUid)
+	{
+		PBAnimalCollection animal = GetAnimal(animalUid);
+		return animal != null ? (AnimalCollectionState)animal.State : AnimalCollectionState.NONE;
+	}
+
+	/// <summary>
+	/// An animal the album has no record of yet gets one.
+	/// </summary>
+	public void SetAnimalCollectionState(string animalUid, AnimalCollectionState state)
+	{
+		PBAnimalCollection animal = GetAnimal(animalUid);
+		if (animal == null)
+		{
+			if (collectionDO.CollectionData == null)
+			{
+				collectionDO.CollectionData = new Dictionary<string, PBAnimalCollection>();
+			}
+			animal = collectionDO.CollectionData[animalUid] = new PBAnimalCollection { AnimalUid = animalUid };
+		}
+		animal.State = (int)state;
+	}
+
+	private PBAnimalCollection GetAnimal(string animalUid)
+	{
+		PBAnimalCollection animal = null;
+		if (collectionDO.CollectionData != null)
+		{
+			collectionDO.CollectionData.TryGetValue(animalUid, out animal);
+		}
+		return animal;
+	}
 }

@@ -1,11 +1,12 @@
 using System.Collections.Generic;
+using PBConfig;
 using PBGame;
 
 /// <summary>
 /// The player's album: per exhibit (region), each animal's slots with their pictures and mastery,
 /// as saved in PBMuseum.Collections.
 /// </summary>
-public class CollectionManager : ICollectionManager
+public class CollectionManager : ICollectionManager, IConfigRequired
 {
 	/// <summary>
 	/// A slot's state: seen, unlocked and not seen yet, or seen while it had no picture. Any other
@@ -22,6 +23,7 @@ public class CollectionManager : ICollectionManager
 	public event AnimalStateClearedHandler AnimalStateCleared;
 
 	private IPlayer player;
+	private IConfig config;
 	/// <summary>
 	/// The album slots the lock manager has unlocked, per collection uid.
 	/// </summary>
@@ -30,6 +32,11 @@ public class CollectionManager : ICollectionManager
 	public CollectionManager(IPlayer player)
 	{
 		this.player = player;
+	}
+
+	public void SetConfig(IConfig config)
+	{
+		this.config = config;
 	}
 
 	private IEnumerable<PBCollectionSlot> Slots(string exhibitUid)
@@ -147,5 +154,87 @@ public class CollectionManager : ICollectionManager
 			}
 		}
 		return false;
+	}
+
+	/// <summary>
+	/// The album pages of an exhibit, by animal uid.
+	/// </summary>
+	public IDictionary<string, CollectionConfig> GetCollectionConfig(string exhibitUid)
+	{
+		Dictionary<string, CollectionConfig> configs = new Dictionary<string, CollectionConfig>();
+		foreach (CollectionConfig collectionConfig in config.Get<CollectionConfig>().Values)
+		{
+			if (collectionConfig.ExhibitUid == exhibitUid)
+			{
+				configs[collectionConfig.AnimalUid] = collectionConfig;
+			}
+		}
+		return configs;
+	}
+
+	/// <summary>
+	/// A page's slot requirements, by slot index.
+	/// </summary>
+	public IList<IList<SlotConfig>> GetSlots(CollectionConfig collectionConfig)
+	{
+		List<IList<SlotConfig>> slots = new List<IList<SlotConfig>>();
+		if (collectionConfig.Slots != null)
+		{
+			foreach (SlotConfig slotConfig in collectionConfig.Slots)
+			{
+				while (slots.Count <= slotConfig.Slot)
+				{
+					slots.Add(new List<SlotConfig>());
+				}
+				slots[slotConfig.Slot].Add(slotConfig);
+			}
+		}
+		return slots;
+	}
+
+	/// <summary>
+	/// The indexes of the animal's slots that show in the album: those with a visible requirement.
+	/// </summary>
+	public List<int> GetVisibleSlots(string exhibitUid, string animalUid)
+	{
+		List<int> visibleSlots = new List<int>();
+		CollectionConfig collectionConfig;
+		if (GetCollectionConfig(exhibitUid).TryGetValue(animalUid, out collectionConfig))
+		{
+			IList<IList<SlotConfig>> slots = GetSlots(collectionConfig);
+			for (int i = 0; i < slots.Count; i++)
+			{
+				foreach (SlotConfig slotConfig in slots[i])
+				{
+					if (slotConfig.Visible)
+					{
+						visibleSlots.Add(i);
+						break;
+					}
+				}
+			}
+		}
+		return visibleSlots;
+	}
+
+	/// <summary>
+	/// -1 when none of the animal's slots shows: the animal is not in the album yet.
+	/// </summary>
+	public int GetTotalVisibleSlots(string exhibitUid, string animalUid)
+	{
+		int visibleSlots = GetVisibleSlots(exhibitUid, animalUid).Count;
+		return visibleSlots > 0 ? visibleSlots : -1;
+	}
+
+	/// <summary>
+	/// The slot's news have been seen: it counts as seen, with or without a picture.
+	/// </summary>
+	public void SetSlotSeen(CollectionConfig collectionConfig, PBCollectionSlot slot)
+	{
+		slot.State = slot.Picture != null ? SLOT_STATE_SEEN : SLOT_STATE_NO_IMAGE_SEEN;
+		if (AnimalStateCleared != null)
+		{
+			AnimalStateCleared(GetCollection(collectionConfig.ExhibitUid), collectionConfig.AnimalUid);
+		}
 	}
 }

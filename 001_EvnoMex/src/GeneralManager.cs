@@ -16,10 +16,11 @@ public class GeneralManager : Singleton<GeneralManager>
 	public IslandManager IslandManager { get; private set; }
 	public SocialManager SocialManager { get; private set; }
 	public MusicManager MusicManager { get; private set; }
-	public ILockManager LockManager { get; private set; }
+	public LockManager LockManager { get; private set; }
 	public PlayerManager PlayerManager { get; private set; }
 	public IBuildingManager BuildingManager { get; private set; }
 	public CollectionManager CollectionManager { get; private set; }
+	public ItemRewardManager ItemRewardManager { get; private set; }
 	public LuaManager LuaManager { get; private set; }
 	public PlayerObjectivesManager PlayerObjectivesManager { get; private set; }
 	public SocialGiftManager SocialGiftManager { get; private set; }
@@ -74,6 +75,8 @@ public class GeneralManager : Singleton<GeneralManager>
 		MusicManager.SetConfig(Config.Get<PBConfig.MusicConfig>() as System.Collections.Generic.Dictionary<string, PBConfig.MusicConfig>);
 
 		CollectionManager = new CollectionManager(Player);
+		CollectionManager.SetConfig(Config);
+		ItemRewardManager = new ItemRewardManager(Config);
 		BuildingManager = new BuildingManager(Config, Player);
 		LuaManager = new LuaManager();
 		LuaManager.SetPlayer(Player);
@@ -102,19 +105,22 @@ public class GeneralManager : Singleton<GeneralManager>
 		SocialGiftManager = new SocialGiftManager(Config, Player, TimeManager, PlayerObjectivesManager);
 		NotificationCenter.OnSocialUserLoaded += SocialGiftManager.Init;
 		IAPManager = new IAPManager(Config, Player, Player.Wallet, Player.Vault, GetComponent<RPCService>(), PlayerObjectivesManager, PlayerManager);
+		NotificationCenter.OnMuseumValueIncreased += Player.Museum.AddValue;
 
 		StartCoroutine(LockManager.EvaluateAllLocksRoutine());
 	}
 
 	/// <summary>
-	/// The gift manager loads the inbox once the social user is loaded. The store's and the social
-	/// events are static, so this game's managers leave them when it is dropped.
+	/// The gift manager loads the inbox once the social user is loaded, and the museum takes the museum
+	/// value announced. The store's, the social and the museum value events are static, so this game's
+	/// managers leave them when it is dropped.
 	/// </summary>
 	void OnDestroy()
 	{
 		if (SocialGiftManager != null)
 		{
 			NotificationCenter.OnSocialUserLoaded -= SocialGiftManager.Init;
+			NotificationCenter.OnMuseumValueIncreased -= Player.Museum.AddValue;
 			IAPManager.Reset();
 		}
 	}
@@ -180,6 +186,11 @@ public class GeneralManager : Singleton<GeneralManager>
 		{
 			Destroy(component);
 		}
+	}
+
+	public void LoadWorldmap()
+	{
+		Application.LoadLevel("World");
 	}
 
 	/// <summary>

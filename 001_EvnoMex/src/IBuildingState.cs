@@ -9,4 +9,20 @@ public interface IBuildingState
 	float ConstructionPercentage();
 	string GetRegionImage();
 	void FastFinish();
+	BuildingType BuildingType { get; }
+	int UpgradeLevel { get; }
+	bool UpgradeAvailable { get; }
+	ulong UpgradeTime { get; }
+	PBConfig.Price UpgradePrice { get; }
+	bool IsEmpty();
+	bool IsNextLevelLocked();
+	PBConfig.LockItemConfig NextLevelLockReason();
+	bool HasCompletedConstruction();
+	bool HasCompletedConstructionOrUpgrading();
+	void SetConstructionRemainingTime(float value);
+	void StartFixingRuins();
+	void Upgrade();
+	void DirectFastFinish();
+	void CompleteConstruction();
+	void CompleteUpgrade();
 }

@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using PBConfig;
+using PBGame;
+
 public interface ICollectionManager
 {
 	int NumOfPicturesPerRegion(string exhibitUid);
@@ -6,4 +10,10 @@ public interface ICollectionManager
 	int TotalSlotsWithMinMastery(int mastery);
 	int SlotsByExhibitAndMinMastery(string exhibitUid, int mastery);
 	void UnlockSlot(string collectionUid, int slot);
+	Collection GetCollection(string exhibitUid);
+	IDictionary<string, CollectionConfig> GetCollectionConfig(string exhibitUid);
+	IList<IList<SlotConfig>> GetSlots(CollectionConfig collectionConfig);
+	List<int> GetVisibleSlots(string exhibitUid, string animalUid);
+	int GetTotalVisibleSlots(string exhibitUid, string animalUid);
+	void SetSlotSeen(CollectionConfig collectionConfig, PBCollectionSlot slot);
 }

@@ -3,6 +3,8 @@
 /// </summary>
 public interface IDialogModalManager
 {
+	void ShowHud();
+	void HideHud();
 	void ShowUpgradeModal(IBuildingState buildingState);
 	void ShowAlbumCollection(string exhibitUid, string animalUid = null, int slotIdx = 0);
 	void ShowLevelSelectionModal(string exhibitUid, string levelUid = "");

@@ -5,4 +5,8 @@ public interface IMuseum
 	void AddMiniLevelUnlocked(string levelUid);
 	bool IsIslandUnlocked(string islandUid);
 	void AddValue(long value);
+	int NumberOfPicturesOfAnimal(string animalUid);
+	void IncNumTimesAlbumIsOpen(string exhibitUid);
+	void AddArtifact(string exhibitUid, string itemUid);
+	void AddGiftShopItem(string exhibitUid, string itemUid);
 }

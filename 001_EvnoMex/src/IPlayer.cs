@@ -17,6 +17,7 @@ public interface IPlayer
 	float Level { get; set; }
 	long ExtraXP { get; set; }
 	int Workers { get; set; }
+	bool AdsEnabled { get; set; }
 	void SetTimeManager(ITimeManager timeManager);
 	void CleanShownDialogs(float sleptTime);
 	long GetTimeSinceLastGift(string friendUid);

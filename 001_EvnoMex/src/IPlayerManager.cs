@@ -7,4 +7,6 @@ public interface IPlayerManager
 	void TakeWorker();
 	void ReturnWorker();
 	long GetResourceCostInPremium(string currencyType, long amount);
+	void Collect(string currencyType, long amount);
+	void AddXPToPlayer(long xp);
 }

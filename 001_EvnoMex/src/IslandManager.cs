@@ -31,4 +31,18 @@ public class IslandManager
 			island.WorkStartTime -= seconds;
 		}
 	}
+
+	/// <summary>
+	/// The island the exhibit stands on, or null for an exhibit in the museum's own grounds.
+	/// </summary>
+	public PBConfig.IslandConfig getIslandWithThisExhibit(string exhibitUid)
+	{
+		IConfig config = ConfigProvider.GetConfig();
+		PBConfig.ExhibitConfig exhibitConfig = config.Get<PBConfig.ExhibitConfig>()[exhibitUid] as PBConfig.ExhibitConfig;
+		if (exhibitConfig == null || string.IsNullOrEmpty(exhibitConfig.Island))
+		{
+			return null;
+		}
+		return config.Get<PBConfig.IslandConfig>()[exhibitConfig.Island] as PBConfig.IslandConfig;
+	}
 }

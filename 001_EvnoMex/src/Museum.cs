@@ -50,4 +50,53 @@ public class Museum : IMuseum
 	{
 		MuseumDO.Value += value;
 	}
+
+	public int NumberOfPicturesOfAnimal(string animalUid)
+	{
+		int pictures = 0;
+		if (MuseumDO.NumPicturesPerAnimal != null)
+		{
+			MuseumDO.NumPicturesPerAnimal.TryGetValue(animalUid, out pictures);
+		}
+		return pictures;
+	}
+
+	public void IncNumTimesAlbumIsOpen(string exhibitUid)
+	{
+		PBMuseumStat stats = MuseumDO.Stats ?? (MuseumDO.Stats = new PBMuseumStat());
+		stats.NumberOfTimesAlbumWasOpened++;
+		if (stats.NumberOfTimesAlbumWasOpenedByLevel == null)
+		{
+			stats.NumberOfTimesAlbumWasOpenedByLevel = new Dictionary<string, int>();
+		}
+		int times;
+		stats.NumberOfTimesAlbumWasOpenedByLevel.TryGetValue(exhibitUid, out times);
+		stats.NumberOfTimesAlbumWasOpenedByLevel[exhibitUid] = times + 1;
+	}
+
+	public void AddArtifact(string exhibitUid, string itemUid)
+	{
+		PBExhibitData exhibitData = ExhibitData(exhibitUid);
+		(exhibitData.Artifacts ?? (exhibitData.Artifacts = new List<string>())).Add(itemUid);
+	}
+
+	public void AddGiftShopItem(string exhibitUid, string itemUid)
+	{
+		PBExhibitData exhibitData = ExhibitData(exhibitUid);
+		(exhibitData.GiftShopItems ?? (exhibitData.GiftShopItems = new List<string>())).Add(itemUid);
+	}
+
+	private PBExhibitData ExhibitData(string exhibitUid)
+	{
+		if (MuseumDO.ExhibitsData == null)
+		{
+			MuseumDO.ExhibitsData = new Dictionary<string, PBExhibitData>();
+		}
+		PBExhibitData exhibitData;
+		if (!MuseumDO.ExhibitsData.TryGetValue(exhibitUid, out exhibitData))
+		{
+			exhibitData = MuseumDO.ExhibitsData[exhibitUid] = new PBExhibitData();
+		}
+		return exhibitData;
+	}
 }

@@ -22,6 +22,10 @@ public static class NotificationCenter
 
 	public delegate void ArtifactFound(int museumValue, int playerXP);
 	public static event ArtifactFound OnArtifactFound;
+	public static event ArtifactFound OnGiftShopItemFound;
+
+	public delegate void MuseumValueIncreased(long value);
+	public static event MuseumValueIncreased OnMuseumValueIncreased;
 
 	public delegate void BuildingAdded(BuildingState buildingState, UnityEngine.GameObject gameObject);
 	public static event BuildingAdded OnBuildingAdded;
@@ -76,6 +80,24 @@ public static class NotificationCenter
 	{
 		if (OnConstructionFinished != null)
 			OnConstructionFinished(buildingState);
+	}
+
+	public static void TriggerOnArtifactFound(int museumValue, int playerXP)
+	{
+		if (OnArtifactFound != null)
+			OnArtifactFound(museumValue, playerXP);
+	}
+
+	public static void TriggerOnGiftShopItemFound(int museumValue, int playerXP)
+	{
+		if (OnGiftShopItemFound != null)
+			OnGiftShopItemFound(museumValue, playerXP);
+	}
+
+	public static void TriggerOnMuseumValueIncreased(long value)
+	{
+		if (OnMuseumValueIncreased != null)
+			OnMuseumValueIncreased(value);
 	}
 
 	public static void TriggerOnBuildingAdded(BuildingState buildingState, UnityEngine.GameObject gameObject)

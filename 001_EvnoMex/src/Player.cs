@@ -88,6 +88,12 @@ public class Player : IPlayer
 		set { playerDO.Workers = value; }
 	}
 
+	public bool AdsEnabled
+	{
+		get { return playerDO.AdsEnabled; }
+		set { playerDO.AdsEnabled = value; }
+	}
+
 	public void SetProtoBufObject(PBPlayer pbPlayer)
 	{
 		playerDO = pbPlayer;

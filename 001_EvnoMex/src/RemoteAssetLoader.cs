@@ -50,6 +50,33 @@ public class RemoteAssetLoader : MonoBehaviour
 		StartCoroutine(LoadAsset<T>(filename, onLoaded));
 	}
 
+	/// <summary>
+	/// As LoadAssetAsync; when there is no such asset, onFailed (if given) runs instead of onLoaded.
+	/// </summary>
+	public void LoadAssetAsync<T>(string filename, System.Action<Object> onLoaded, AssetDownloadManager.Priority priority, System.Action onFailed) where T : Object
+	{
+		LoadAssetAsync<T>(filename, Loaded(onLoaded, onFailed));
+	}
+
+	public void LoadAssetAsync(string filename, System.Action<Object> onLoaded, AssetDownloadManager.Priority priority, System.Action onFailed)
+	{
+		LoadAssetAsync<Object>(filename, onLoaded, priority, onFailed);
+	}
+
+	private static System.Action<Object> Loaded(System.Action<Object> onLoaded, System.Action onFailed)
+	{
+		return asset => {
+			if (asset == null && onFailed != null)
+			{
+				onFailed();
+			}
+			else
+			{
+				onLoaded(asset);
+			}
+		};
+	}
+
 	private IEnumerator LoadAsset<T>(string filename, System.Action<Object> onLoaded) where T : Object
 	{
 		yield return null;
@@ -88,6 +115,15 @@ public class RemoteAssetLoader : MonoBehaviour
 			}
 		});
 		return request;
+	}
+
+	/// <summary>
+	/// An image (sprite or texture) loaded as LoadAssetOrAsyncDownload does, with onFailed as in
+	/// LoadAssetAsync.
+	/// </summary>
+	public IRequest<T> LoadImageAsync<T>(string filename, System.Action<Object> onLoaded, AssetDownloadManager.Priority priority, System.Action onFailed = null) where T : Object
+	{
+		return LoadAssetOrAsyncDownload<T>(filename, Loaded(onLoaded, onFailed), priority);
 	}
 
 	/// <summary>

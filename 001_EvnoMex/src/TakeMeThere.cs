@@ -42,4 +42,29 @@ public class TakeMeThere
 			listeners[targetType].Remove(listener);
 		}
 	}
+
+	/// <summary>
+	/// Goes to what lifts a lock: for a building lock, the building it names. Returns whether a
+	/// listener took the player there.
+	/// </summary>
+	public bool GoTo(PBConfig.LockItemConfig lockItem)
+	{
+		if (lockItem.Type != (int)LockItemType.Building && lockItem.Type != (int)LockItemType.BuildingLevel)
+		{
+			return false;
+		}
+		Dictionary<string, object> targetParams = new Dictionary<string, object>();
+		targetParams[BUILDING_ID_KEY] = lockItem.Value_1;
+		if (listeners.ContainsKey(TargetType.Building))
+		{
+			foreach (Listener listener in listeners[TargetType.Building].ToArray())
+			{
+				if (listener(targetParams))
+				{
+					return true;
+				}
+			}
+		}
+		return false;
+	}
 }

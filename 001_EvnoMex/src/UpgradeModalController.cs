@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using MinoVo;
-using MinoVo.Ads;
+using static MinoVo.Ads;
 using PBConfig;
 using PBGame;
 using UnityEngine.UI;

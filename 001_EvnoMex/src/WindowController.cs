@@ -39,6 +39,14 @@ public class WindowController : MonoBehaviour, IWindow
 		}
 	}
 
+	/// <summary>
+	/// Whether a touch outside the window closes it.
+	/// </summary>
+	protected virtual bool ShouldCloseWhenTouchingOutside()
+	{
+		return true;
+	}
+
 	public virtual void OnShow()
 	{
 	}

@@ -28,7 +28,7 @@ namespace MinoVo
 		}
 	}
 
-	public static class Ads
+	public static partial class Ads
 	{
 		public static string AppKey { get; private set; }
 

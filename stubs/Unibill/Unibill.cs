@@ -1,9 +1,9 @@
 // Stand-in for the Unibill app-store billing plug-in. Its store catalogue is made from the products
-// Initialise is given: each is titled with its own id and priced at one store price, 0.99 (USD);
-// it then reports ready. Every purchase ends cancelled, as if the buyer backed out, unless a test
-// has called Unibiller.CompletePurchasesInTests(true); then the purchase completes with a receipt
-// that names the product and a new order id, as the store's purchase data does. Nothing in the
-// game, the host or the stand-ins sets that.
+// Initialise is given: each is titled and described with its own id (also its LocalId) and priced at
+// one store price, 0.99 (USD); it then reports ready. Every purchase ends cancelled, as if the buyer
+// backed out, unless a test has called Unibiller.CompletePurchasesInTests(true); then the purchase
+// completes with a receipt that names the product and a new order id, as the store's purchase data
+// does. Nothing in the game, the host or the stand-ins sets that.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,7 +42,9 @@ public class PurchasableItem
 {
 	public string Id { get; internal set; }
 	public PurchaseType PurchaseType { get; internal set; }
+	public string LocalId { get; internal set; }
 	public string localizedTitle { get; internal set; }
+	public string localizedDescription { get; internal set; }
 	public string localizedPriceString { get; internal set; }
 	public decimal priceInLocalCurrency { get; internal set; }
 }
@@ -79,7 +81,9 @@ public static class Unibiller
 			{
 				Id = product.PlatformSpecificId,
 				PurchaseType = product.Type,
+				LocalId = product.PlatformSpecificId,
 				localizedTitle = product.PlatformSpecificId,
+				localizedDescription = product.PlatformSpecificId,
 				localizedPriceString = "$" + StorePrice,
 				priceInLocalCurrency = StorePrice
 			});

@@ -24,6 +24,12 @@ namespace UnityEngine
 			return assets.TryGetValue(path, out asset) && asset ? asset : null;
 		}
 
+		/// <summary>Nothing is held apart from what is registered, so there is nothing to unload.</summary>
+		public static AsyncOperation UnloadUnusedAssets()
+		{
+			return new AsyncOperation();
+		}
+
 		public static T Load<T>(string path) where T : Object
 		{
 			T asset = Load(path) as T;

@@ -20,6 +20,22 @@ namespace MinoVo
 			return new T();
 		}
 
+		/// <summary>
+		/// The value, or a new T when there is none.
+		/// </summary>
+		public static T GET<T>(T value) where T : new()
+		{
+			return value != null ? value : new T();
+		}
+
+		/// <summary>
+		/// The Resources path of a currency's or resource's icon sprite.
+		/// </summary>
+		public static string GetIconForCurrency(string currencyType)
+		{
+			return "Icons/Icon_" + currencyType;
+		}
+
 		public static void SetTimeManager(ITimeManager manager)
 		{
 			timeManager = manager;
@@ -86,6 +102,23 @@ namespace MinoVo
 		public static string FormatCurrency(long amount)
 		{
 			return amount.ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// An amount shortened with K, M or B and at most one decimal: 1500 gives "1.5K", 2000000
+		/// gives "2M"; under a thousand it is written in full.
+		/// </summary>
+		public static string NumberToShortNotationFormat(long amount)
+		{
+			string[] suffixes = { "", "K", "M", "B" };
+			double value = amount;
+			int i = 0;
+			while (Math.Abs(value) >= 1000 && i < suffixes.Length - 1)
+			{
+				value /= 1000;
+				i++;
+			}
+			return (Math.Truncate(value * 10) / 10).ToString("0.#", System.Globalization.CultureInfo.InvariantCulture) + suffixes[i];
 		}
 	}
 }

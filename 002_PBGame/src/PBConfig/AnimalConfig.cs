@@ -5,5 +5,6 @@ namespace PBConfig
 	[ProtoContract]
 	public class AnimalConfig : PBConfig
 	{
+		[ProtoMember(1)] public string Name { get; set; }
 	}
 }

@@ -16,5 +16,9 @@ namespace PBConfig
 		[ProtoMember(8)] public IList<long> MuseumValues { get; set; }
 		[ProtoMember(9)] public IList<long> CollectAmounts { get; set; }
 		[ProtoMember(10)] public IList<float> CollectTimes { get; set; }
+		[ProtoMember(11)] public IList<string> UpgradeThumbnails { get; set; }
+		[ProtoMember(12)] public IList<string> CompleteFlavorText { get; set; }
+		[ProtoMember(13)] public IList<IconsConfig> UnlockIcons { get; set; }
+		[ProtoMember(14)] public IList<int> PicSlots { get; set; }
 	}
 }

@@ -14,5 +14,8 @@ namespace PBConfig
 		[ProtoMember(6)] public IList<int> UpgradeTimes { get; set; }
 		[ProtoMember(7)] public IList<long> MuseumValues { get; set; }
 		[ProtoMember(8)] public IList<int> PlayerXP { get; set; }
+		[ProtoMember(9)] public IList<string> UpgradeThumbnails { get; set; }
+		[ProtoMember(10)] public IList<string> CompleteFlavorText { get; set; }
+		[ProtoMember(11)] public IList<IconsConfig> UnlockIcons { get; set; }
 	}
 }

@@ -6,7 +6,8 @@ namespace PBConfig
 	/// <summary>
 	/// An in-app purchase: its store product id, category and order in it, and what it gives. Type
 	/// is an IAPManager.IAPType: an Amount of premium or regular currency, or a bundle whose Reward
-	/// names each currency or resource with its amount.
+	/// names each currency or resource with its amount. The store shows it when Visible; DiscountOfId
+	/// names the offer whose price it cuts.
 	/// </summary>
 	[ProtoContract]
 	public class IAPConfig : PBConfig
@@ -19,5 +20,10 @@ namespace PBConfig
 		[ProtoMember(6)] public int Amount { get; set; }
 		[ProtoMember(7)] public IDictionary<string, string> Reward { get; set; }
 		[ProtoMember(8)] public double PriceUSD { get; set; }
+		[ProtoMember(9)] public bool Visible { get; set; }
+		[ProtoMember(10)] public string Icon { get; set; }
+		[ProtoMember(11)] public string DiscountOfId { get; set; }
+		[ProtoMember(12)] public string SaleBadgeText { get; set; }
+		[ProtoMember(13)] public string DealBadgeText { get; set; }
 	}
 }

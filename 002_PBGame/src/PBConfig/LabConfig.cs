@@ -13,5 +13,8 @@ namespace PBConfig
 		[ProtoMember(5)] public IList<Price> UpgradePrices { get; set; }
 		[ProtoMember(6)] public IList<int> UpgradeTimes { get; set; }
 		[ProtoMember(7)] public IList<long> MuseumValues { get; set; }
+		[ProtoMember(8)] public IList<string> UpgradeThumbnails { get; set; }
+		[ProtoMember(9)] public IList<string> CompleteFlavorText { get; set; }
+		[ProtoMember(10)] public IList<IconsConfig> UnlockIcons { get; set; }
 	}
 }
