@@ -9,7 +9,8 @@ namespace EvnoMex.Tests
 	{
 		static readonly Font JapaneseFont = Resources.Load<Font>("Rounded JA");
 
-		static void RegisterDefaultFonts()
+		/// <summary>The fonts are read once, by the first label woken: every test making labels registers these.</summary>
+		internal static void RegisterDefaultFonts()
 		{
 			var prefab = new GameObject("LocalizedFontDefault_P");
 			prefab.AddComponent<LocalizedFontDefault>().localizedFont = new[] { new LocalizedFont { language = SystemLanguage.Japanese, font = JapaneseFont } };
