@@ -2,12 +2,42 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// An image on the same object whose sprite is loaded by name; no name leaves it blank.
+/// Loads a downloadable sprite into the Image on its object. Clear empties the image and drops a
+/// load still under way, so a late sprite cannot replace a newer one.
 /// </summary>
 public class AsyncImage : MonoBehaviour
 {
-	public void Load(string imageName)
+	private RemoteAssetLoader.IRequest<Sprite> request;
+
+	public void Load(string filename)
 	{
-		GetComponent<Image>().sprite = string.IsNullOrEmpty(imageName) ? null : Resources.Load<Sprite>(imageName);
+		Clear();
+		request = Singleton<GeneralManager>.Instance.GetComponent<RemoteAssetLoader>().LoadImageAsync<Sprite>(filename, OnLoaded, AssetDownloadManager.Priority.HIGHEST);
+	}
+
+	public void Clear()
+	{
+		CancelRequest();
+		GetComponent<Image>().sprite = null;
+	}
+
+	private void OnLoaded(Object asset)
+	{
+		request = null;
+		GetComponent<Image>().sprite = asset as Sprite;
+	}
+
+	private void CancelRequest()
+	{
+		if (request != null)
+		{
+			request.Cancel();
+			request = null;
+		}
+	}
+
+	private void OnDestroy()
+	{
+		CancelRequest();
 	}
 }

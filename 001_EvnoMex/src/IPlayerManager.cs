@@ -11,4 +11,6 @@ public interface IPlayerManager
 	long GetResourceCostInPremium(string currencyType, long amount);
 	float XPProgress();
 	float GetRegularCurrencyCapacityPercentage();
+	void Collect(string currencyType, long amount);
+	void AddXPToPlayer(long xp);
 }

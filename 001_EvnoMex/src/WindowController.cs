@@ -49,6 +49,14 @@ public class WindowController : MonoBehaviour, IWindow
 		return true;
 	}
 
+	/// <summary>
+	/// Whether a touch outside the window closes it.
+	/// </summary>
+	protected virtual bool ShouldCloseWhenTouchingOutside()
+	{
+		return true;
+	}
+
 	public virtual void OnShow()
 	{
 	}

@@ -68,6 +68,7 @@ namespace EvnoMex.Tests
 			Assert.Equal("3", board.mePositionText.text);
 			Assert.Equal(new[] { "Me (you)", "12", "4", "300" }, new[] { board.meNameText.text, board.meCaptainsPicsText.text, board.meMasteriesText.text, board.meScoreText.text });
 			Assert.True(board.meStats.activeSelf);
+			RunFrames(1);
 			Assert.Equal("Social_Avatar_03", board.meAvatarImage.GetComponent<Image>().sprite.name);
 			Assert.False(board.leaderboardLoadingActivity.activeSelf);
 
