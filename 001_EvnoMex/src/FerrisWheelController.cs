@@ -5,6 +5,15 @@
 public class FerrisWheelController : WindowController
 {
 	private FerrisWheelManager ferrisWheelManager;
+	private MuseumHUD museumHUD;
+	private ArchipelagoHUD archipelagoHUD;
+
+	public void Init(IPlayerManager playerManager, IPlayer player, FerrisWheelManager ferrisWheelManager, MuseumHUD museumHUD, ArchipelagoHUD archipelagoHUD)
+	{
+		this.ferrisWheelManager = ferrisWheelManager;
+		this.museumHUD = museumHUD;
+		this.archipelagoHUD = archipelagoHUD;
+	}
 
 	public bool ShouldShow()
 	{

@@ -43,6 +43,12 @@ public class ModalQueue
 		WindowController.OnWindowShow -= OnWindowShow;
 	}
 
+	public void Enqueue(DialogModalManager.ModalAction action)
+	{
+		action.SetDialogModalManager(dialogModalManager);
+		Enqueue(action.Show);
+	}
+
 	private void Enqueue(System.Action show)
 	{
 		queue.Enqueue(show);

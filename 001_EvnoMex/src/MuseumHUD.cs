@@ -334,9 +334,9 @@ public class MuseumHUD : MonoBehaviour
 		playerLevelText.text = player.CurrentLevel.ToString("#,##0");
 
 		// Get total resource amount
-		int stone = vaultManager.GetAmount("stone");
-		int ice = vaultManager.GetAmount("ice");
-		int clay = vaultManager.GetAmount("clay");
+		long stone = vaultManager.GetAmount("stone");
+		long ice = vaultManager.GetAmount("ice");
+		long clay = vaultManager.GetAmount("clay");
 
 		resourceStoneText.text = stone.ToString("#,##0");
 		resourceIceText.text = ice.ToString("#,##0");

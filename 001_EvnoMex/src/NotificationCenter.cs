@@ -137,6 +137,8 @@ public static class NotificationCenter
 	}
 
 	public static event Notification OnGooglePlayLogout;
+	public static event Notification OnInboxItemsUpdated;
+	public static event Notification OnLeaderboardsLoaded;
 
 	public delegate void LeaderboardLoaded(MinoVo.Social.LeaderboardType type);
 	public static event LeaderboardLoaded OnLeaderboardLoaded;
@@ -148,6 +150,12 @@ public static class NotificationCenter
 	{
 		if (OnGooglePlayLogout != null)
 			OnGooglePlayLogout();
+	}
+
+	public static void TriggerOnLeaderboardsLoaded()
+	{
+		if (OnLeaderboardsLoaded != null)
+			OnLeaderboardsLoaded();
 	}
 
 	public static void TriggerOnLeaderboardLoaded(MinoVo.Social.LeaderboardType type)

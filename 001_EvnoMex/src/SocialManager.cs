@@ -29,11 +29,59 @@ public class SocialManager : ISocialManager
 
 	public void LoadLeaderboard(LeaderboardType type)
 	{
+		LoadLeaderboard(type, null);
+	}
+
+	private void LoadLeaderboard(LeaderboardType type, Action onLoaded)
+	{
 		Leaderboards.GetLeaderboard(type, LEADERBOARD_STATISTIC, stats =>
 		{
 			leaderboards[type] = stats;
 			NotificationCenter.TriggerOnLeaderboardLoaded(type);
+			if (onLoaded != null)
+				onLoaded();
 		}, error => Debug.LogError(error.description));
+	}
+
+	/// <summary>
+	/// Loads the global and the friends board; once both are in, the leaderboards are loaded.
+	/// </summary>
+	public void LoadLeaderboards()
+	{
+		int pending = 2;
+		Action onLoaded = () =>
+		{
+			if (--pending == 0)
+				NotificationCenter.TriggerOnLeaderboardsLoaded();
+		};
+		LoadLeaderboard(LeaderboardType.Global, onLoaded);
+		LoadLeaderboard(LeaderboardType.Friends, onLoaded);
+	}
+
+	/// <summary>
+	/// The social buttons are shown once the social user is loaded.
+	/// </summary>
+	public bool ShouldShowSocialButton()
+	{
+		return LocalUser != null;
+	}
+
+	public bool HasFriendRequest()
+	{
+		bool hasRequest = false;
+		if (LocalUser != null)
+		{
+			Inbox.GetInboxItems(Inbox.InboxItem.Type.FriendRequest, items => hasRequest = items.Count > 0, null);
+		}
+		return hasRequest;
+	}
+
+	/// <summary>
+	/// Asks Facebook friends to play; the request carries where it was sent from.
+	/// </summary>
+	public void SendInvite(string source)
+	{
+		FB.AppRequest(GeneralManager.Instance.LocalizationManager.getLocalizedText("SOCIAL_INVITE_MESSAGE"), data: source);
 	}
 
 	/// <summary>

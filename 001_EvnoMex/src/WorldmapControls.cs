@@ -36,6 +36,7 @@ public class WorldmapControls : MonoBehaviour
 	public float focusDistance = 60;
 
 	private TapGesture tapGesture;
+	private MuseumHUD hud;
 
 	void Awake()
 	{
@@ -67,6 +68,11 @@ public class WorldmapControls : MonoBehaviour
 		{
 			OnWorldmapTouch();
 		}
+	}
+
+	public void SetHUD(MuseumHUD hud)
+	{
+		this.hud = hud;
 	}
 
 	/// <summary>

@@ -1,5 +1,6 @@
 // Stand-in for the Facebook SDK's FB: a login signs in the Facebook account the device holds
-// (FB.DeviceAccount, not SDK API, which a test may set); with none, the login fails.
+// (FB.DeviceAccount, not SDK API, which a test may set); with none, the login fails. App requests
+// (invites) go to the SDK's own dialog, which is not drawn.
 public static class FB
 {
 	static string account;
@@ -25,5 +26,10 @@ public static class FB
 	public static void Logout()
 	{
 		UserId = null;
+	}
+
+	/// <summary>The request dialog is the SDK's own UI: none is drawn and no one is asked.</summary>
+	public static void AppRequest(string message, string data = "")
+	{
 	}
 }

@@ -19,6 +19,8 @@ namespace MinoVo
 		{
 			public User user;
 			public Dictionary<string, int> stats;
+			/// <summary>1 for the top of the board.</summary>
+			public int position;
 		}
 
 		public static class Friends
@@ -74,6 +76,8 @@ namespace MinoVo
 					.Select(user => new LeaderboardPlayerStats { user = user, stats = new Dictionary<string, int>(statistics[user.playFabId]) })
 					.OrderByDescending(entry => entry.stats[statisticName])
 					.ToList();
+				for (int i = 0; i < board.Count; i++)
+					board[i].position = i + 1;
 				if (onSuccess != null)
 					onSuccess(board);
 			}

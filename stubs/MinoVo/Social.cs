@@ -42,7 +42,8 @@ namespace MinoVo
 		{
 			NotLoggedIn,
 			AccountNotFound,
-			AccountAlreadyLinked
+			AccountAlreadyLinked,
+			DifferentFacebookAccount
 		}
 
 		public class Error
@@ -107,13 +108,17 @@ namespace MinoVo
 		{
 			public static bool Initialized { get; private set; }
 
+			/// <summary>Raised when friend requests reach the signed-in user; no other device sends any here.</summary>
+			public static event Action OnNewFriendRequests;
+
 			static readonly Dictionary<string, List<InboxItem>> inboxes = new Dictionary<string, List<InboxItem>>();
 
 			public class InboxItem
 			{
 				public enum Type
 				{
-					Gift
+					Gift,
+					FriendRequest
 				}
 
 				public Type type;

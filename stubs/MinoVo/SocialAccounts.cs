@@ -60,6 +60,34 @@ namespace MinoVo
 				Link(SignedInId(PlayGamesPlatform.Instance.localUser), user => user.googleId, id => googleId = id, onSuccess, onError);
 			}
 
+			/// <summary>A profile is set up once the user has a display name.</summary>
+			public bool HasSetupProfile()
+			{
+				return !string.IsNullOrEmpty(displayName);
+			}
+
+			public bool IsLinkedWithAnyPlatform()
+			{
+				return !string.IsNullOrEmpty(facebookId) || !string.IsNullOrEmpty(gameCenterId) || !string.IsNullOrEmpty(googleId);
+			}
+
+			/// <summary>Linked to Facebook, while the app is not logged in to that account.</summary>
+			public bool DoesNeedFacebookLogin()
+			{
+				return !string.IsNullOrEmpty(facebookId) && FB.UserId != facebookId;
+			}
+
+			/// <summary>Logs the app in to the device's Facebook account, which must be the linked one.</summary>
+			public void RecoverFacebookLogin(Action onSuccess, Action<Error> onError)
+			{
+				if (!FB.Login())
+					Fail(onError, ErrorCode.NotLoggedIn, "No Facebook account on the device");
+				else if (FB.UserId != facebookId)
+					Fail(onError, ErrorCode.DifferentFacebookAccount, "Another Facebook account");
+				else if (onSuccess != null)
+					onSuccess();
+			}
+
 			public void UnlinkGoogleAccount(Action onSuccess, Action<Error> onError)
 			{
 				googleId = null;

@@ -10,8 +10,7 @@ using Object = UnityEngine.Object;
 namespace EvnoMex.Tests
 {
 	/// <summary>
-	/// The social login window. Left out of the build with SocialLoginController.cs until
-	/// DialogModalManager.cs, which it calls, is in the build.
+	/// The social login window.
 	/// </summary>
 	public class SocialLoginTests : GameTest
 	{
