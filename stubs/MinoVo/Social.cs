@@ -140,11 +140,13 @@ namespace MinoVo
 				Initialized = true;
 			}
 
+			/// <summary>A user the platform does not hold (no playFabId) is not signed in.</summary>
 			internal static bool SignedIn(Action<Error> onError)
 			{
-				if (Authorizer.localUser == null && onError != null)
+				bool signedIn = Authorizer.localUser != null && Authorizer.localUser.playFabId != null;
+				if (!signedIn && onError != null)
 					onError(new Error { code = ErrorCode.NotLoggedIn, description = "Not signed in" });
-				return Authorizer.localUser != null;
+				return signedIn;
 			}
 
 			/// <summary>The signed-in user's items of the given type, oldest first.</summary>

@@ -103,6 +103,12 @@ namespace UnityEngine
 			down.Add(key);
 		}
 
+		internal static void Reset()
+		{
+			down.Clear();
+			frame = -1;
+		}
+
 		public static bool GetKeyDown(KeyCode key)
 		{
 			return frame == Time.frameCount - 1 && down.Contains(key) || frame == Time.frameCount && down.Contains(key);

@@ -85,7 +85,7 @@ namespace UnityEngine
 			Engine.RequestScene(index.ToString());
 		}
 
-		public static bool quitRequested { get; private set; }
+		public static bool quitRequested { get; internal set; }
 
 		public static void Quit()
 		{

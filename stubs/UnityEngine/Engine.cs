@@ -234,6 +234,8 @@ namespace UnityEngine
 			keptOnLoad.Clear();
 			scenes.Clear();
 			requestedScene = null;
+			Application.quitRequested = false;
+			Input.Reset();
 			Time.Reset();
 			PlayerPrefs.Reload();
 		}

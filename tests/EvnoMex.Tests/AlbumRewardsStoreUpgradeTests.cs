@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using PBGame;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,35 +11,25 @@ namespace EvnoMex.Tests
 {
 	public class AlbumRewardsStoreUpgradeTests : GameTest
 	{
-		/// <summary>Until the dialog modal manager is in the build: records the HUD being hidden and shown.</summary>
-		public class HudRecorder : System.Reflection.DispatchProxy
+		/// <summary>What happens in the game as the world opens, before its objects wake.</summary>
+		Action world;
+
+		public AlbumRewardsStoreUpgradeTests()
 		{
-			public bool HudShown = true;
-
-			public static HudRecorder Create()
+			Engine.RegisterScene("World", () =>
 			{
-				return (HudRecorder)(object)Create<IDialogModalManager, HudRecorder>();
-			}
-
-			protected override object Invoke(System.Reflection.MethodInfo method, object[] args)
-			{
-				if (method.Name != "ShowHud" && method.Name != "HideHud")
-					throw new NotSupportedException(method.Name);
-				HudShown = method.Name == "ShowHud";
-				return null;
-			}
+				if (world != null)
+					world();
+				ModalScene.Build();
+			});
 		}
 
-		GameObject prefabs;
-
-		/// <summary>Starts the game and keeps an inactive holder for the prefabs a window instantiates.</summary>
-		void Start()
+		/// <summary>Starts the game; the world opens with the dialog modal manager.</summary>
+		DialogModalManager Start()
 		{
 			StartGame();
-			LocalizationAndMusicTests.RegisterDefaultFonts();
-			prefabs = new GameObject("Prefabs");
-			Object.DontDestroyOnLoad(prefabs);
-			prefabs.SetActive(false);
+			RunFrames(2);
+			return DialogModalManager.instance;
 		}
 
 		const string LionSlots = "\"Slots\": [{\"Slot\": 0, \"Visible\": true}, {\"Slot\": 1, \"Visible\": true}, {\"Slot\": 2, \"Visible\": true}, {\"Slot\": 3}], "
@@ -50,9 +39,9 @@ namespace EvnoMex.Tests
 		/// <summary>
 		/// The hall's album: the lion (one picture taken, not seen yet), the zebra (none) and an animal
 		/// with no visible slot; the lion's third slot waits for player level 9. The album window is
-		/// built and opened.
+		/// opened through the dialog modal manager.
 		/// </summary>
-		CollectionController OpenAlbum(HudRecorder hud)
+		CollectionController OpenAlbum()
 		{
 			Server.SetTable("CollectionConfig", "{\"hall_lion\": {\"Uid\": \"hall_lion\", \"ExhibitUid\": \"hall\", \"AnimalUid\": \"lion\", \"Order\": 1, \"Description\": \"LION_DESC\", " + LionSlots + "},"
 				+ "\"hall_zebra\": {\"Uid\": \"hall_zebra\", \"ExhibitUid\": \"hall\", \"AnimalUid\": \"zebra\", \"Order\": 2, \"Slots\": [{\"Slot\": 0, \"Visible\": true}], \"SlotTitles\": [\"ZEBRA_1\"]},"
@@ -62,35 +51,31 @@ namespace EvnoMex.Tests
 			Server.SetTable("LockItemConfig", "{\"l\": {\"Target\": \"hall_lion\", \"TargetType\": 3, \"Level\": \"3\", \"Type\": 0, \"Value_1\": \"9\"}}");
 			Server.SetTable("LockReasonConfig", "{\"p\": {\"Uid\": \"PLAYER\", \"Type\": 0}}");
 			Server.SetTable("TextConfigEN", "{\"LOCKREASON_PLAYER_DESC\": {\"Text\": \"Reach level {0}\"}}");
-			Start();
+			DialogModalManager manager = Start();
 			PBMuseum museum = GeneralManager.Instance.Player.PlayerDO.Museum ?? (GeneralManager.Instance.Player.PlayerDO.Museum = new PBMuseum());
 			museum.NumPicturesPerAnimal = new Dictionary<string, int> { { "lion", 1 } };
 			var lion = new PBAnimalCollection { AnimalUid = "lion", State = (int)AnimalCollectionState.NEW_IMAGES, Slots = new Dictionary<int, PBCollectionSlot> { { 0, new PBCollectionSlot { Picture = new PBPicture { Filename = "lion_photo" }, State = 2 } } } };
 			museum.Collections = new Dictionary<string, PBCollection> { { "hall", new PBCollection { CollectionData = new Dictionary<string, PBAnimalCollection> { { "lion", lion } } } } };
 
-			CollectionController album = Build<CollectionController>("Album", null, false);
-			album.cellPrefab = Build<CollectionAnimalCellController>("AnimalCell", prefabs.transform).gameObject;
-			album.requirementCellPrefab = Build<CollectionRequirementCellController>("SlotCell", prefabs.transform).gameObject;
-			album.scrollContent.AddComponent<ContentSizeFitter>();
-			album.horizontalCellList.content = album.requirementsScrollContent.transform;
-			album.exhibitUid = "hall";
-			album.SetDialogModalManager((IDialogModalManager)(object)hud);
-			album.Init(GeneralManager.Instance.Player.Museum, GeneralManager.Instance.Config);
-			album.Show();
+			manager.ShowAlbumCollection("hall");
 			RunFrames(30);
-			return album;
+			return manager.GetCollectionController();
+		}
+
+		static bool HudShown()
+		{
+			return DialogModalManager.instance.GetWorldHUDController().gameObject.activeSelf;
 		}
 
 		[Fact]
 		public void TheAlbumListsTheExhibitsAnimalsLockedOrNotAndFillsTheSelectedAnimalsSlots()
 		{
-			var hud = HudRecorder.Create();
-			CollectionController album = OpenAlbum(hud);
-			Assert.False(hud.HudShown);
+			CollectionController album = OpenAlbum();
+			Assert.False(HudShown());
 			Assert.Equal(1, GeneralManager.Instance.Player.PlayerDO.Museum.Stats.NumberOfTimesAlbumWasOpenedByLevel["hall"]);
 
 			// Animals in config order, the one with no visible slot left out; the first is selected.
-			List<CollectionAnimalCellController> animals = Cells<CollectionAnimalCellController>(album.scrollContent);
+			List<CollectionAnimalCellController> animals = ModalScene.Cells<CollectionAnimalCellController>(album.scrollContent);
 			Assert.Equal(2, animals.Count);
 			Assert.False(animals[0].silhouette.activeSelf);
 			Assert.Equal("1/3", animals[0].slotsText.text);
@@ -122,8 +107,7 @@ namespace EvnoMex.Tests
 		[Fact]
 		public void ASlotsBadgeMarksItSeenAndOpensItsDetailWhichReturnsToTheAlbum()
 		{
-			var hud = HudRecorder.Create();
-			CollectionController album = OpenAlbum(hud);
+			CollectionController album = OpenAlbum();
 			var cleared = new List<string>();
 			GeneralManager.Instance.CollectionManager.AnimalStateCleared += (collection, animalUid) => cleared.Add(animalUid);
 			CollectionRequirementCellController slot = album.horizontalCellList.GetCells()[0].GetComponent<CollectionRequirementCellController>();
@@ -133,7 +117,7 @@ namespace EvnoMex.Tests
 			Assert.Equal(0, lion.Slots[0].State);
 			Assert.Equal((int)AnimalCollectionState.NONE, lion.State);
 			Assert.Equal(new[] { "lion" }, cleared);
-			Assert.False(Cells<CollectionAnimalCellController>(album.scrollContent)[0].newPictureBadge.activeSelf);
+			Assert.False(ModalScene.Cells<CollectionAnimalCellController>(album.scrollContent)[0].newPictureBadge.activeSelf);
 			CollectionRequirementDetailController detail = album.detailPanel;
 			Assert.True(detail.gameObject.activeSelf);
 			Assert.Equal("LION_1", detail.titleText.textId);
@@ -149,7 +133,7 @@ namespace EvnoMex.Tests
 			Assert.True(detail.gameObject.activeSelf);
 			detail.OnCloseAllButton();
 			Assert.False(album.gameObject.activeSelf);
-			Assert.True(hud.HudShown);
+			Assert.True(HudShown());
 		}
 
 		static string Reward(string uid, string level, string category, string currency, int amount, int value, int xp)
@@ -169,12 +153,12 @@ namespace EvnoMex.Tests
 			LevelSession session = new GameObject("LevelSession").AddComponent<LevelSession>();
 			session.levelUid = "hall_1";
 			session.exhibitUid = "hall";
-			ItemRewardController rewards = Build<ItemRewardController>("ItemRewards", null, false);
+			ItemRewardController rewards = ModalScene.Build<ItemRewardController>("ItemRewards", null, false);
 			rewards.archipelagoButton.SetActive(false);
 			rewards.replaykitButton.SetActive(false);
 			rewards.threeRewardsPanel.SetActive(false);
 			for (int i = 0; i < 3; i++)
-				Build<ItemRewardCellController>("Cell" + i, rewards.threeRewardsPanel.transform);
+				ModalScene.Build<ItemRewardCellController>("Cell" + i, rewards.threeRewardsPanel.transform);
 			rewards.gameObject.SetActive(true);
 			RunFrames(2);
 			return rewards;
@@ -243,7 +227,7 @@ namespace EvnoMex.Tests
 			return string.Format("\"{0}\": {{\"Uid\": \"{0}\", \"GoogleId\": \"store.{0}\", \"Category\": \"{1}\", \"Order\": {2}, \"Type\": {3}, \"Amount\": 100, \"Icon\": \"{0}\"{4}}}", uid, category, order, type, more);
 		}
 
-		/// <summary>The store window, opened with the store's categories: premium, bundles (visible if asked) and a hidden one.</summary>
+		/// <summary>The store window, opened through the dialog modal manager, with the store's categories: premium, bundles (visible if asked) and a hidden one.</summary>
 		IAPController OpenStore(bool bundlesVisible = true)
 		{
 			Server.SetTable("IAPCategoryConfig", "{\"premium\": {\"Uid\": \"premium\", \"Order\": 1, \"Visible\": true, \"Title\": \"IAP_PREMIUM\", \"Thumbnail\": \"premium\"},"
@@ -252,17 +236,9 @@ namespace EvnoMex.Tests
 			Server.SetTable("IAPConfig", "{" + Offer("small", "premium", 1, 0, ", \"Visible\": true") + ", " + Offer("sale", "premium", 2, 0, ", \"Visible\": true, \"DiscountOfId\": \"small\", \"SaleBadgeText\": \"IAP_SALE\"") + ", "
 				+ Offer("hidden", "premium", 3, 0) + ", " + Offer("bundle", "bundles", 1, 2, ", \"Visible\": true") + ", " + Offer("vault", "secret", 1, 0, ", \"Visible\": true") + "}");
 			Server.SetTable("TextConfigEN", "{\"IAP_SALE\": {\"Text\": \"Sale!\"}}");
-			Start();
-			IAPController store = Build<IAPController>("Store", null, false);
-			IAPCellController cell = Build<IAPCellController>("Offer", prefabs.transform);
-			cell.scratchedPriceObject.SetActive(false);
-			cell.saleBadgeObject.SetActive(false);
-			cell.ribbonBadgeObject.SetActive(false);
-			store.cellPrefab = cell.gameObject;
-			store.catCellPrefab = Build<IAPCategoryCell>("Category", prefabs.transform).gameObject;
-			store.Show();
+			Start().ShowPremiumIAPModal("HUD");
 			RunFrames(10);
-			return store;
+			return Object.FindObjectOfType<IAPController>();
 		}
 
 		[Fact]
@@ -270,11 +246,11 @@ namespace EvnoMex.Tests
 		{
 			IAPController store = OpenStore();
 			Assert.True(store.categoriesGrid.activeSelf);
-			Assert.Equal(2, Cells<IAPCategoryCell>(store.categoriesGrid).Count);
+			Assert.Equal(2, ModalScene.Cells<IAPCategoryCell>(store.categoriesGrid).Count);
 			Assert.Equal("IAP_PREMIUM", store.titleText.textId);
 
 			// Store prices are 0.99: whole and cents apart; the sale shows the price of the offer it cuts.
-			List<IAPCellController> offers = Cells<IAPCellController>(store.grid);
+			List<IAPCellController> offers = ModalScene.Cells<IAPCellController>(store.grid);
 			Assert.Equal(2, offers.Count);
 			IAPCellController small = offers[0], sale = offers[1];
 			Assert.Equal("store.small", small.name.text);
@@ -303,10 +279,10 @@ namespace EvnoMex.Tests
 			Assert.Null(Object.FindObjectOfType<ActivityDimmer>());
 
 			// Another category: its offers in place of these; a bundle shows no amount.
-			Cells<IAPCategoryCell>(store.categoriesGrid)[1].Select();
+			ModalScene.Cells<IAPCategoryCell>(store.categoriesGrid)[1].Select();
 			RunFrames(10);
 			Assert.Equal("IAP_BUNDLES", store.titleText.textId);
-			IAPCellController bundle = Assert.Single(Cells<IAPCellController>(store.grid));
+			IAPCellController bundle = Assert.Single(ModalScene.Cells<IAPCellController>(store.grid));
 			Assert.False(bundle.amount.gameObject.activeSelf || bundle.currencyIcon.gameObject.activeSelf);
 		}
 
@@ -315,13 +291,13 @@ namespace EvnoMex.Tests
 		{
 			IAPController store = OpenStore(false);
 			Assert.False(store.categoriesGrid.activeSelf);
-			Assert.Equal(2, Cells<IAPCellController>(store.grid).Count);
+			Assert.Equal(2, ModalScene.Cells<IAPCellController>(store.grid).Count);
 		}
 
 		/// <summary>
 		/// The world with the hall built to level 1 of 2, an empty garden plot, and the player holding
 		/// enough coins for the hall's next level, which may wait for the garden; the upgrade window is
-		/// built and opened for the hall.
+		/// opened for the hall through the dialog modal manager.
 		/// </summary>
 		UpgradeModalController OpenUpgradeModal(out ExhibitState hall, bool lockedByGarden = false)
 		{
@@ -335,7 +311,7 @@ namespace EvnoMex.Tests
 				Server.SetTable("LockReasonConfig", "{\"b\": {\"Uid\": \"BUILDINGLEVEL\", \"Type\": 5}}");
 				Server.SetTable("TextConfigEN", "{\"LOCKREASON_BUILDINGLEVEL_DESC\": {\"Text\": \"Build {0} to level {1}\"}, \"GARDEN\": {\"Text\": \"Garden\"}}");
 			}
-			Engine.RegisterScene("World", () => {
+			world = () => {
 				GeneralManager.Instance.Player.PlayerDO.Museum = new PBMuseum { Buildings = new List<PBBuilding> { new PBBuilding { Uid = "hall", UniqueId = "hall-1", State = Building.FINISHED, UpgradeLevel = 1 } } };
 				foreach (string uid in new[] { "hall", "garden" })
 				{
@@ -346,19 +322,13 @@ namespace EvnoMex.Tests
 				}
 				foreach (string name in new[] { "Hall_0", "Hall_1", "Hall_2" })
 					Resources.Register(name, new GameObject(name));
-			});
-			Start();
-			RunFrames(2);
+			};
+			DialogModalManager manager = Start();
 			hall = Object.FindObjectsOfType<ExhibitState>().Single(b => b.uniqueId == "hall-1");
 			GeneralManager.Instance.PlayerManager.Collect("regular", 200);
-			UpgradeModalController modal = Build<UpgradeModalController>("UpgradeModal", null, false);
-			var unlocks = new GameObject("Unlocks");
-			unlocks.transform.SetParent(modal.transform, false);
-			modal.unlockIconsPanel.transform.SetParent(unlocks.transform, false);
-			modal.SetBuildingState(hall);
-			modal.Show();
+			manager.ShowUpgradeModal(hall);
 			RunFrames(2);
-			return modal;
+			return manager.GetUpgradeModalController();
 		}
 
 		[Fact]
@@ -407,60 +377,12 @@ namespace EvnoMex.Tests
 			Assert.Equal(100, GeneralManager.Instance.Player.Wallet.GetAmount("regular"));
 
 			// Shown again while the upgrade runs: the time left and the instant finish price.
-			modal.Show();
+			DialogModalManager.instance.ShowUpgradeModal(hall);
 			Assert.True(modal.upgradingView.activeSelf);
 			Assert.False(modal.normalView.activeSelf || modal.pricePanel.activeSelf);
 			Assert.Equal("40s", modal.remainingTimeLabel.text);
 			Assert.Equal(hall.FastFinishPrice.ToString(), modal.instantFinishPrice.text);
 			modal.Close();
-		}
-
-		/// <summary>
-		/// What a prefab holds: an object with the component, and for each of the game's component,
-		/// object and material fields a child (or value) of its own, filled the same way.
-		/// </summary>
-		static T Build<T>(string name, Transform parent, bool active = true) where T : Component
-		{
-			var go = new GameObject(name, typeof(RectTransform));
-			go.SetActive(active);
-			go.transform.SetParent(parent, false);
-			if (typeof(T) == typeof(AsyncImage))
-				go.AddComponent<Image>();
-			if (typeof(T) == typeof(AsyncRawImage))
-				go.AddComponent<RawImage>();
-			T component = typeof(T) == typeof(Transform) ? (T)(Component)go.transform : go.AddComponent<T>();
-			if (component is Text text)
-				text.font = Resources.Load<Font>("Arial");
-			Fill(component, go.transform);
-			return component;
-		}
-
-		static void Fill(object target, Transform parent)
-		{
-			MethodInfo build = typeof(AlbumRewardsStoreUpgradeTests).GetMethod(nameof(Build), BindingFlags.NonPublic | BindingFlags.Static);
-			foreach (FieldInfo field in target.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-			{
-				Type type = field.FieldType;
-				if (field.DeclaringType.Assembly != typeof(GeneralManager).Assembly)
-					continue;
-				if (type == typeof(GameObject))
-					field.SetValue(target, Build<Transform>(field.Name, parent).gameObject);
-				else if (typeof(Component).IsAssignableFrom(type))
-					field.SetValue(target, build.MakeGenericMethod(type).Invoke(null, new object[] { field.Name, parent, true }));
-				else if (type == typeof(Material))
-					field.SetValue(target, new Material());
-				else if (type.IsValueType && type.Assembly == typeof(GeneralManager).Assembly && !type.IsEnum)
-				{
-					object value = field.GetValue(target);
-					Fill(value, parent);
-					field.SetValue(target, value);
-				}
-			}
-		}
-
-		static List<T> Cells<T>(GameObject content) where T : Component
-		{
-			return Enumerable.Range(0, content.transform.childCount).Select(i => content.transform.GetChild(i).GetComponent<T>()).Where(c => c != null).ToList();
 		}
 	}
 }

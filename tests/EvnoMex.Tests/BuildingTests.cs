@@ -18,8 +18,8 @@ namespace EvnoMex.Tests
 
 		public BuildingTests()
 		{
-			Server.SetTable("ExhibitConfig", "{\"hall\": {\"Uid\": \"hall\", \"Name\": \"HALL\", \"Prefabs\": [\"Hall_0\", \"Hall_1\"], \"UpgradePrices\": ["
-				+ Price100 + "], \"UpgradeTimes\": [20], \"MuseumValues\": [0, 50], \"CollectAmounts\": [40], \"CollectTimes\": [0.05]}}");
+			Server.SetTable("ExhibitConfig", "{\"hall\": {\"Uid\": \"hall\", \"Name\": \"HALL\", \"Prefabs\": [\"Hall_0\", \"Hall_1\", \"Hall_2\"], \"UpgradePrices\": ["
+				+ Price100 + ", " + Price600 + "], \"UpgradeTimes\": [20, 40], \"MuseumValues\": [0, 50, 80], \"CollectAmounts\": [40, 70], \"CollectTimes\": [0.05, 0.05], \"PicSlots\": [2, 4]}}");
 			Server.SetTable("ExplorerBuildingConfig", "{\"explorer\": {\"Uid\": \"explorer\", \"Name\": \"EXPLORER\", \"Prefabs\": [\"Explorer_0\", \"Explorer_1\", \"Explorer_2\"], "
 				+ "\"UpgradePrices\": [" + Price100 + ", " + Price600 + "], \"UpgradeTimes\": [10, 20], \"MuseumValues\": [0, 30, 70], \"PlayerXP\": [0, 120, 200]}}");
 			// Two seconds of construction cost one premium.
@@ -29,7 +29,7 @@ namespace EvnoMex.Tests
 			Engine.RegisterScene("World", BuildWorld);
 		}
 
-		/// <summary>The world scene: the camera with the map's controls, the context menus, a hall and an explorer plot, and the prefabs they load.</summary>
+		/// <summary>The world scene: the camera with the map's controls, the context menus, a hall and an explorer plot, the prefabs they load, and the dialog modal manager.</summary>
 		void BuildWorld()
 		{
 			if (saved != null)
@@ -50,7 +50,7 @@ namespace EvnoMex.Tests
 			Set(scaffoldingController, "particles", scaffolding.AddComponent<ParticlePlayground.PlaygroundParticlesC>());
 			foreach (string part in new[] { "buildingScaffolding", "bridgeScaffolding", "buildingScaffoldingParticleSource", "bridgeScaffoldingParticleSource" })
 				Set(scaffoldingController, part, Prefab(scaffolding, part));
-			foreach (string name in new[] { "Hall_0", "Hall_1", "Explorer_1", "Explorer_2", "SubmenuTitle__P", "BuildingUpgradedWorldEffect_Common_P", "BuildingUpgradedWorldEffect_Exhibit_P" })
+			foreach (string name in new[] { "Hall_0", "Hall_1", "Hall_2", "Explorer_1", "Explorer_2", "SubmenuTitle__P", "BuildingUpgradedWorldEffect_Common_P", "BuildingUpgradedWorldEffect_Exhibit_P" })
 				Prefab(prefabs, name);
 			Prefab(prefabs, "CompleteTooltip_P").AddComponent<CompleteTooltip>();
 			Prefab(prefabs, "CollectTooltip_P").AddComponent<CollectTooltip>();
@@ -81,6 +81,7 @@ namespace EvnoMex.Tests
 			menu.regionImageAnchor = Prefab(menuObject, "Region").transform;
 			menu.newBadge = Prefab(menuObject, "New");
 			menu.slotInBadge = Prefab(menuObject, "SlotIn");
+			ModalScene.Build();
 		}
 
 		static T Place<T>(string uid, Vector3 position) where T : BuildingState
@@ -208,7 +209,11 @@ namespace EvnoMex.Tests
 			Engine.Run(6, 0.25f);
 			Assert.Equal(2, explorer.FastFinishPrice);
 
-			explorer.OnInstantFinishConfirmation();
+			explorer.FastFinish();
+			PremiumConfirmationController confirmation = Find<PremiumConfirmationController>();
+			Assert.Equal("2", confirmation.priceText.text);
+			Assert.True(explorer.IsUnderConstructionOrUpgrading());
+			confirmation.OnConfirmButtonClicked();
 			Assert.True(explorer.HasCompletedConstruction());
 			Assert.Equal(23, player.Wallet.GetAmount("premium"));
 			Assert.Equal(0, explorer.FastFinishPrice);
@@ -249,6 +254,13 @@ namespace EvnoMex.Tests
 			Assert.True(menu.gameObject.activeSelf);
 			Tap(new Vector3(50, 0, 0));
 			Assert.False(menu.gameObject.activeSelf);
+
+			// Its upgrade button opens the upgrade window for the hall.
+			Tap(hall.transform.position);
+			menu.OnUpgradeButton();
+			Assert.False(menu.gameObject.activeSelf);
+			Assert.True(DialogModalManager.instance.GetUpgradeModalController().gameObject.activeSelf);
+			Assert.Equal("600", DialogModalManager.instance.GetUpgradeModalController().coinsAmount.text);
 		}
 
 		[Fact]

@@ -19,18 +19,9 @@ namespace EvnoMex.Tests
 			return platform + "-" + Guid.NewGuid().ToString("N");
 		}
 
-		static T Part<T>(GameObject parent, string name) where T : Component
+		public SocialLoginTests()
 		{
-			var go = new GameObject(name);
-			go.transform.SetParent(parent.transform, false);
-			return go.AddComponent<T>();
-		}
-
-		static Button PlatformButton(GameObject window, string name)
-		{
-			Button button = Part<Button>(window, name);
-			Part<LocalizedText>(button.gameObject, "Label");
-			return button;
+			Engine.RegisterScene("World", () => ModalScene.Build());
 		}
 
 		static LocalizedText Label(Button button)
@@ -38,20 +29,11 @@ namespace EvnoMex.Tests
 			return button.GetComponentInChildren<LocalizedText>();
 		}
 
+		/// <summary>The login window, opened through the dialog modal manager.</summary>
 		static SocialLoginController LoginWindow()
 		{
-			LocalizationAndMusicTests.RegisterDefaultFonts();
-			var window = new GameObject("SocialLogin_Panel");
-			window.SetActive(false);
-			var login = window.AddComponent<SocialLoginController>();
-			login.facebookButton = PlatformButton(window, "Facebook");
-			login.gameCenterButton = PlatformButton(window, "GameCenter");
-			login.googleButton = PlatformButton(window, "Google");
-			login.recoverAccountButton = Part<Button>(window, "Recover").gameObject;
-			login.accountTitle = Part<LocalizedText>(window, "Title");
-			login.accountDesc = Part<LocalizedText>(window, "Description");
-			login.Show();
-			return login;
+			DialogModalManager.instance.ShowSocialLoginModal();
+			return Object.FindObjectOfType<SocialLoginController>();
 		}
 
 		static GenericModalController Modal(string title)
@@ -125,6 +107,12 @@ namespace EvnoMex.Tests
 			Assert.Null(Authorizer.localUser.facebookId);
 			Assert.Equal("SOCIAL_LOGIN_FACEBOOK", Label(login.facebookButton).textId);
 			Assert.True(login.gameObject.activeSelf);
+
+			// Asking for the account info closes the window for the settings' account panel.
+			login.OnFacebookButton();
+			Press(Modal("SETTINGS_ACCOUNT_ALREADY_LINKED"), 1);
+			Assert.False(login.gameObject.activeSelf);
+			Assert.True(Object.FindObjectOfType<SettingsController>().recoverPanel.activeSelf);
 		}
 
 		[Fact]

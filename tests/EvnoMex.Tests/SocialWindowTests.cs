@@ -26,26 +26,16 @@ namespace EvnoMex.Tests
 			return user;
 		}
 
-		static SocialLeaderboardController LeaderboardWindow()
+		public SocialWindowTests()
 		{
-			var window = new GameObject("SocialLeaderboard_Panel");
-			window.SetActive(false);
-			var board = window.AddComponent<SocialLeaderboardController>();
-			board.globalLeaderboardToggle = Part<Toggle>(window, "Global");
-			board.friendsLeaderboardToggle = Part<Toggle>(window, "Friends");
-			board.loopVerticalScrollRect = Part<LoopVerticalScrollRect>(window, "List");
-			board.meStats = new GameObject("Me");
-			board.meStats.transform.SetParent(window.transform, false);
-			board.mePositionText = Part<Text>(board.meStats, "Position");
-			board.meNameText = Part<Text>(board.meStats, "Name");
-			board.meCaptainsPicsText = Part<Text>(board.meStats, "CaptainPics");
-			board.meMasteriesText = Part<Text>(board.meStats, "Masteries");
-			board.meScoreText = Part<Text>(board.meStats, "Score");
-			board.meAvatarImage = Part<AsyncImage>(board.meStats, "Avatar");
-			board.meAvatarImage.gameObject.AddComponent<Image>();
-			board.leaderboardLoadingActivity = Part<Image>(window, "Loading").gameObject;
-			board.Init(GeneralManager.Instance.Player);
-			return board;
+			Engine.RegisterScene("World", () => ModalScene.Build());
+		}
+
+		/// <summary>The leaderboard, opened through the dialog modal manager.</summary>
+		static SocialLeaderboardController OpenLeaderboard()
+		{
+			DialogModalManager.instance.ShowSocialLeaderboardModal();
+			return UnityEngine.Object.FindObjectOfType<SocialLeaderboardController>();
 		}
 
 		[Fact]
@@ -60,15 +50,14 @@ namespace EvnoMex.Tests
 			Leaderboards.UpdatePlayerStatistics(new Dictionary<string, int> { { "AlbumScore", 300 }, { "TotalCaptainPictures", 12 }, { "TotalMasteries", 4 } }, null, null);
 			Friends.Add(friend.playFabId, null, null);
 
-			SocialLeaderboardController board = LeaderboardWindow();
-			board.Show();
+			SocialLeaderboardController board = OpenLeaderboard();
 			Assert.Equal(LeaderboardType.Global, board.activeLeaderboardType);
 			Assert.True(board.loopVerticalScrollRect.totalCount >= 3);
 			// Only this test's users score above the player.
 			Assert.Equal("3", board.mePositionText.text);
 			Assert.Equal(new[] { "Me (you)", "12", "4", "300" }, new[] { board.meNameText.text, board.meCaptainsPicsText.text, board.meMasteriesText.text, board.meScoreText.text });
 			Assert.True(board.meStats.activeSelf);
-			RunFrames(1);
+			RunFrames(2);
 			Assert.Equal("Social_Avatar_03", board.meAvatarImage.GetComponent<Image>().sprite.name);
 			Assert.False(board.leaderboardLoadingActivity.activeSelf);
 
@@ -93,8 +82,7 @@ namespace EvnoMex.Tests
 			IPlayer player = GeneralManager.Instance.Player;
 			player.Leaderboard.LastPositionInGlobal = 7;
 
-			SocialLeaderboardController board = LeaderboardWindow();
-			board.Show();
+			SocialLeaderboardController board = OpenLeaderboard();
 			Assert.True(board.loopVerticalScrollRect.totalCount >= 1);
 			Assert.False(board.meStats.activeSelf);
 			board.Close();
