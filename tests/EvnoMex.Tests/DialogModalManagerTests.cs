@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using PBGame;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -47,6 +49,23 @@ namespace EvnoMex.Tests
 			RunFrames(1);
 			Assert.Equal("1", Shown<LevelUpController>().levelText.text);
 			Assert.False(GeneralManager.Instance.PlayerManager.IsLevelUpModalPending());
+		}
+
+		/// <summary>The locks are evaluated a few frames after the world opens; the login windows follow.</summary>
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void AtLoginTheFerrisWheelShowsUnlessPlayedTodayAndThenARunningPromotion(bool playedToday)
+		{
+			Server.SetTable("LockItemConfig", "{" + string.Join(", ", Enumerable.Range(0, 10).Select(i => "\"l" + i + "\": {\"Target\": \"plot" + i + "\", \"TargetType\": 0, \"Level\": \"1\", \"Type\": 0, \"Value_1\": \"5\"}")) + "}");
+			Server.SetTable("PromotionModalConfig", "{\"spring\": {\"Duration\": 3600}}");
+			if (playedToday)
+				beforeWorld = () => GeneralManager.Instance.Player.PlayerDO.FerrisWheel = new PBFerrisWheel { NumTimesPlayed = 1, LastTimePlayed = (long)GeneralManager.Instance.TimeManager.CurrentTimeStamp() };
+			StartWorld();
+			RunFrames(15);
+			Assert.Equal(!playedToday, Shown<FerrisWheelController>() != null);
+			Assert.Equal(playedToday, Shown<PromotionModalController>() != null);
+			Assert.Equal(playedToday, GeneralManager.Instance.Player.PlayerDO.Promotions != null && GeneralManager.Instance.Player.PlayerDO.Promotions.ContainsKey("spring"));
 		}
 
 		[Fact]
