@@ -141,15 +141,15 @@ public class GeneralManager : Singleton<GeneralManager>
 	}
 
 	/// <summary>
-	/// A scene with buildings is the world: its context menu manager and each building get the
-	/// managers they require, and each building its saved data (an empty plot's when the save has
-	/// none). The buildings take the museum time gathered so far, slept time included, in their first
-	/// Update; from then on museum time is handed out frame by frame.
+	/// A scene loaded once the player is logged in is the world: its context menu manager and each
+	/// building get the managers they require, and each building its saved data (an empty plot's when
+	/// the save has none). The buildings take the museum time gathered so far, slept time included, in
+	/// their first Update; from then on museum time is handed out frame by frame.
 	/// </summary>
 	void OnLevelWasLoaded(int level)
 	{
 		BuildingState[] buildingStates = FindObjectsOfType<BuildingState>();
-		if (Player == null || buildingStates.Length == 0)
+		if (Player == null)
 		{
 			return;
 		}
@@ -185,13 +185,18 @@ public class GeneralManager : Singleton<GeneralManager>
 			buildingState.SetBuildingDO(BuildingManager.GetBuildingDO(buildingState));
 			buildingState.Init();
 		}
-		StartCoroutine(ConsumeMuseumTimeAfterFirstUpdate());
+		StartCoroutine(AfterWorldFirstUpdate());
 	}
 
-	private IEnumerator ConsumeMuseumTimeAfterFirstUpdate()
+	/// <summary>
+	/// Once the world's objects have started, the museum time gathered so far is consumed and the
+	/// locks are evaluated again, so the world's listeners hear that all locks are evaluated.
+	/// </summary>
+	private IEnumerator AfterWorldFirstUpdate()
 	{
 		yield return null;
 		TimeManager.ConsumeMuseumTime();
+		yield return StartCoroutine(LockManager.EvaluateAllLocksRoutine());
 	}
 
 	public void RemoveComponent<T>() where T : Component

@@ -30,6 +30,12 @@ namespace EvnoMex.Tests
 			return DialogModalManager.instance;
 		}
 
+		/// <summary>The Ferris Wheel, played today, does not come up at login.</summary>
+		static void PlayedFerrisWheelToday()
+		{
+			GeneralManager.Instance.Player.PlayerDO.FerrisWheel = new PBFerrisWheel { NumTimesPlayed = 1, LastTimePlayed = (long)GeneralManager.Instance.TimeManager.CurrentTimeStamp() };
+		}
+
 		static T Shown<T>() where T : WindowController
 		{
 			return Object.FindObjectOfType<T>();
@@ -51,16 +57,15 @@ namespace EvnoMex.Tests
 			Assert.False(GeneralManager.Instance.PlayerManager.IsLevelUpModalPending());
 		}
 
-		/// <summary>The locks are evaluated a few frames after the world opens; the login windows follow.</summary>
+		/// <summary>The locks are evaluated once the world has started; the login windows follow.</summary>
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]
 		public void AtLoginTheFerrisWheelShowsUnlessPlayedTodayAndThenARunningPromotion(bool playedToday)
 		{
-			Server.SetTable("LockItemConfig", "{" + string.Join(", ", Enumerable.Range(0, 10).Select(i => "\"l" + i + "\": {\"Target\": \"plot" + i + "\", \"TargetType\": 0, \"Level\": \"1\", \"Type\": 0, \"Value_1\": \"5\"}")) + "}");
 			Server.SetTable("PromotionModalConfig", "{\"spring\": {\"Duration\": 3600}}");
 			if (playedToday)
-				beforeWorld = () => GeneralManager.Instance.Player.PlayerDO.FerrisWheel = new PBFerrisWheel { NumTimesPlayed = 1, LastTimePlayed = (long)GeneralManager.Instance.TimeManager.CurrentTimeStamp() };
+				beforeWorld = PlayedFerrisWheelToday;
 			StartWorld();
 			RunFrames(15);
 			Assert.Equal(!playedToday, Shown<FerrisWheelController>() != null);
@@ -71,6 +76,7 @@ namespace EvnoMex.Tests
 		[Fact]
 		public void BackGoesToTheTopmostWindowAndWithNoneOpenAsksToQuit()
 		{
+			beforeWorld = PlayedFerrisWheelToday;
 			DialogModalManager manager = StartWorld();
 			bool confirmed = false, cancelled = false;
 			manager.ShowSettingsModal();
