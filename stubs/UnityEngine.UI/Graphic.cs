@@ -5,7 +5,6 @@ namespace UnityEngine.UI
 	public abstract class Graphic : MonoBehaviour
 	{
 		public Color color { get; set; } = Color.white;
-		public bool raycastTarget { get; set; } = true;
 		public Material material { get; set; }
 		public RectTransform rectTransform { get { return transform as RectTransform; } }
 

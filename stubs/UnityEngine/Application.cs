@@ -17,13 +17,6 @@ namespace UnityEngine
 		LinuxEditor = 16
 	}
 
-	public enum NetworkReachability
-	{
-		NotReachable,
-		ReachableViaCarrierDataNetwork,
-		ReachableViaLocalAreaNetwork
-	}
-
 	public static class Application
 	{
 		static string persistentPath = Path.Combine(Path.GetTempPath(), "EvnoMex");
@@ -49,18 +42,11 @@ namespace UnityEngine
 		}
 
 		public static string streamingAssetsPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
-		public static string dataPath { get { return AppContext.BaseDirectory; } }
-		public static string temporaryCachePath { get { return Path.GetTempPath(); } }
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-		public static bool isEditor { get { return false; } }
-		public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
 		public static string version { get; set; } = "1.0.0";
-		public static string bundleIdentifier { get; set; } = "com.example.museum";
 		public static string loadedLevelName { get; set; } = "Loading";
 		public static bool isPlaying { get { return true; } }
-		public static int targetFrameRate { get; set; } = -1;
-		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
 		/// <summary>The last URL asked to open; nothing is opened.</summary>
 		public static string lastOpenedURL { get; private set; }
@@ -105,6 +91,5 @@ namespace UnityEngine
 	public static class AudioListener
 	{
 		public static float volume { get; set; } = 1f;
-		public static bool pause { get; set; }
 	}
 }

@@ -41,7 +41,6 @@ namespace UnityEngine
 		public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
 		public bool CompareTag(string tag) { return owner.CompareTag(tag); }
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.BroadcastMessage(methodName, value, options); }
 
 		internal override void DestroyNow()
 		{
@@ -99,12 +98,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		public Coroutine StartCoroutine(string methodName)
-		{
-			var routine = (IEnumerator)GetType().GetMethod(methodName, Messages.Flags, null, Type.EmptyTypes, null).Invoke(this, null);
-			return StartCoroutine(routine);
-		}
-
 		public void StopCoroutine(Coroutine routine)
 		{
 			if (routine != null)
@@ -126,56 +119,5 @@ namespace UnityEngine
 				co.Stop();
 		}
 
-		public void Invoke(string methodName, float time)
-		{
-			StartCoroutine(InvokeLater(methodName, time, -1f));
-		}
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			StartCoroutine(InvokeLater(methodName, time, repeatRate));
-		}
-
-		public void CancelInvoke()
-		{
-			foreach (Coroutine co in coroutines.ToArray())
-			{
-				if (co.InvokeName != null)
-					co.Stop();
-			}
-		}
-
-		public void CancelInvoke(string methodName)
-		{
-			foreach (Coroutine co in coroutines.ToArray())
-			{
-				if (co.InvokeName == methodName)
-					co.Stop();
-			}
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return coroutines.Exists(co => co.InvokeName == methodName);
-		}
-
-		IEnumerator InvokeLater(string methodName, float time, float repeatRate)
-		{
-			coroutines[coroutines.Count - 1].InvokeName = methodName;
-			yield return new WaitForSeconds(time);
-			do
-			{
-				Messages.Call(this, methodName, null);
-				if (repeatRate < 0f)
-					yield break;
-				yield return new WaitForSeconds(repeatRate);
-			}
-			while (true);
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
-		}
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for Unity's coroutines: yield null, WaitForSeconds (scaled time), WaitForEndOfFrame,
-// a nested IEnumerator or Coroutine, and custom yield instructions (keepWaiting).
+// a nested IEnumerator or Coroutine, and custom yield instructions (keepWaiting, such as WWW).
 using System.Collections;
 using System.Collections.Generic;
 
@@ -15,7 +15,6 @@ namespace UnityEngine
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		object waitingOn;
 		int yieldFrame;
-		internal string InvokeName;
 		internal IEnumerator Routine { get; private set; }
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
@@ -43,14 +42,8 @@ namespace UnityEngine
 				return false;
 			if (waitingOn is WaitForSeconds)
 				return Time.time >= ((WaitForSeconds)waitingOn).until;
-			if (waitingOn is WaitForSecondsRealtime)
-				return Time.realtimeSinceStartup >= ((WaitForSecondsRealtime)waitingOn).until;
 			if (waitingOn is Coroutine)
 				return ((Coroutine)waitingOn).Finished;
-			if (waitingOn is CustomYieldInstruction)
-				return !((CustomYieldInstruction)waitingOn).keepWaiting;
-			if (waitingOn is AsyncOperation)
-				return ((AsyncOperation)waitingOn).isDone;
 			return true;
 		}
 
@@ -88,8 +81,6 @@ namespace UnityEngine
 				}
 				if (current is WaitForSeconds)
 					((WaitForSeconds)current).until = Time.time + ((WaitForSeconds)current).seconds;
-				if (current is WaitForSecondsRealtime)
-					((WaitForSecondsRealtime)current).until = Time.realtimeSinceStartup + ((WaitForSecondsRealtime)current).seconds;
 				waitingOn = current;
 				yieldFrame = Time.frameCount;
 				if (current is Coroutine && ((Coroutine)current).Finished)
@@ -108,19 +99,6 @@ namespace UnityEngine
 		{
 			this.seconds = seconds;
 		}
-	}
-
-	public class WaitForSecondsRealtime : CustomYieldInstruction
-	{
-		internal readonly float seconds;
-		internal float until;
-
-		public WaitForSecondsRealtime(float time)
-		{
-			seconds = time;
-		}
-
-		public override bool keepWaiting { get { return Time.realtimeSinceStartup < until; } }
 	}
 
 	public sealed class WaitForEndOfFrame : YieldInstruction
@@ -143,33 +121,4 @@ namespace UnityEngine
 		}
 	}
 
-	public class WaitUntil : CustomYieldInstruction
-	{
-		readonly System.Func<bool> predicate;
-
-		public WaitUntil(System.Func<bool> predicate)
-		{
-			this.predicate = predicate;
-		}
-
-		public override bool keepWaiting { get { return !predicate(); } }
-	}
-
-	public class WaitWhile : CustomYieldInstruction
-	{
-		readonly System.Func<bool> predicate;
-
-		public WaitWhile(System.Func<bool> predicate)
-		{
-			this.predicate = predicate;
-		}
-
-		public override bool keepWaiting { get { return predicate(); } }
-	}
-
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone { get; internal set; } = true;
-		public float progress { get { return isDone ? 1f : 0f; } }
-	}
 }

@@ -240,12 +240,6 @@ namespace UnityEngine
 			PlayerPrefs.Reload();
 		}
 
-		/// <summary>Sends OnApplicationPause to every active behaviour.</summary>
-		public static void Pause(bool paused)
-		{
-			foreach (MonoBehaviour b in ActiveBehaviours().ToArray())
-				Messages.Call(b, "OnApplicationPause", paused);
-		}
 	}
 
 	/// <summary>Calls a message by name, public or private, as Unity does.</summary>

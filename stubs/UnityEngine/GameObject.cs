@@ -208,13 +208,6 @@ namespace UnityEngine
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in transform)
-				child.gameObject.BroadcastMessage(methodName, value, options);
-		}
-
 		public static GameObject Find(string name)
 		{
 			return Engine.AllObjects().FirstOrDefault(go => go.name == name && go.activeInHierarchy);

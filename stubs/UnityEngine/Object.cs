@@ -14,11 +14,6 @@ namespace UnityEngine
 
 		public string name { get; set; }
 
-		public int GetInstanceID()
-		{
-			return instanceId;
-		}
-
 		public override string ToString()
 		{
 			return name + " (" + GetType().FullName + ")";

@@ -25,9 +25,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>Nothing is held apart from what is registered, so there is nothing to unload.</summary>
-		public static AsyncOperation UnloadUnusedAssets()
+		public static void UnloadUnusedAssets()
 		{
-			return new AsyncOperation();
 		}
 
 		public static T Load<T>(string path) where T : Object

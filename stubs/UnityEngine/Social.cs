@@ -38,11 +38,6 @@ namespace UnityEngine.SocialPlatforms.Impl
 				callback(authenticated);
 		}
 
-		/// <summary>Not Unity API: signs the app out of the device's account.</summary>
-		public void SignOut()
-		{
-			authenticated = false;
-		}
 	}
 }
 
