@@ -9,6 +9,5 @@ namespace BundleIndex
 	public class BundleIndexConfig : PBConfig.PBConfig
 	{
 		[ProtoMember(1)] public string Url { get; set; }
-		[ProtoMember(2)] public string Hash { get; set; }
 	}
 }
