@@ -2,42 +2,12 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Loads a downloadable texture into the RawImage on its object. Clear empties the image and drops a
-/// load still under way, so a late texture cannot replace a newer one.
+/// Loads a downloadable texture into the RawImage on its object.
 /// </summary>
-public class AsyncRawImage : MonoBehaviour
+public class AsyncRawImage : AsyncAssetImage<Texture>
 {
-	private RemoteAssetLoader.IRequest<Texture> request;
-
-	public void Load(string filename)
+	protected override void SetAsset(Texture asset)
 	{
-		Clear();
-		request = Singleton<GeneralManager>.Instance.GetComponent<RemoteAssetLoader>().LoadImageAsync<Texture>(filename, OnLoaded, AssetDownloadManager.Priority.HIGHEST);
-	}
-
-	public void Clear()
-	{
-		CancelRequest();
-		GetComponent<RawImage>().texture = null;
-	}
-
-	private void OnLoaded(Object asset)
-	{
-		request = null;
-		GetComponent<RawImage>().texture = asset as Texture;
-	}
-
-	private void CancelRequest()
-	{
-		if (request != null)
-		{
-			request.Cancel();
-			request = null;
-		}
-	}
-
-	private void OnDestroy()
-	{
-		CancelRequest();
+		GetComponent<RawImage>().texture = asset;
 	}
 }

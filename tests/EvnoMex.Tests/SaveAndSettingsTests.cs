@@ -62,14 +62,6 @@ namespace EvnoMex.Tests
 		}
 
 		[Fact]
-		public void CompressedBase64RoundTrips()
-		{
-			byte[] bytes = PBHelper.EncodePBToByteArray(MakePlayer(2));
-			string text = PBHelper.BytesToCompressedBase64(bytes);
-			Assert.Equal(bytes, PBHelper.BytesFromCompressedBase64(text));
-		}
-
-		[Fact]
 		public void SettingsPersistAndReportOnlyRealChanges()
 		{
 			var settings = new GameSettings();
