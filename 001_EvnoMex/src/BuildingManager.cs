@@ -130,14 +130,14 @@ public class BuildingManager : IBuildingManager
 				return building;
 			}
 		}
-		PBBuilding buildingDO = buildingState is ExplorerState ? new PBExplorerBuilding() : new PBBuilding();
+		PBBuilding buildingDO = buildingState is ExplorerState ? new PBExplorerBuilding() : buildingState is BankState ? new PBBank() : new PBBuilding();
 		buildingDO.Uid = buildingState.name;
 		buildingDO.UniqueId = buildingState.uniqueId;
 		return buildingDO;
 	}
 
 	/// <summary>
-	/// Writes a new building into the museum's save; the explorer's is saved apart.
+	/// Writes a new building into the museum's save; the explorer's and the bank's are saved apart.
 	/// </summary>
 	public void AddBuilding(PBBuilding building)
 	{
@@ -152,6 +152,10 @@ public class BuildingManager : IBuildingManager
 		if (building is PBExplorerBuilding)
 		{
 			museum.ExplorerBuilding = (PBExplorerBuilding)building;
+		}
+		else if (building is PBBank)
+		{
+			museum.Bank = (PBBank)building;
 		}
 		else
 		{

@@ -25,11 +25,12 @@ namespace EvnoMex.Tests
 			// Two seconds of construction cost one premium.
 			Server.SetTable("PlayerLevelConfig", "{\"0\": {\"Level\": 0, \"RequiredXP\": 0, \"ExchangeRates\": {\"time\": 2}},"
 				+ "\"1\": {\"Level\": 1, \"RequiredXP\": 100, \"ExchangeRates\": {\"time\": 2}}, \"2\": {\"Level\": 2, \"RequiredXP\": 250, \"ExchangeRates\": {\"time\": 2}}}");
-			Server.SetTable("BankConfig", "{\"Bank\": {\"RegularCapacity\": [0, 1000, 520]}}");
+			Server.SetTable("BankConfig", "{\"Bank\": {\"RegularCapacity\": [0, 1000, 520], \"Name\": \"BANK\", \"Prefabs\": [\"Bank_0\", \"Bank_1\"], \"UpgradePrices\": [" + Price100 + "], \"UpgradeTimes\": [10]}}");
+			Server.SetTable("ParkingLotConfig", "{\"parking\": {\"Uid\": \"parking\", \"Name\": \"PARKING\", \"Prefabs\": [\"Parking_0\", \"Parking_1\"], \"UpgradePrices\": [" + Price100 + ", " + Price600 + "], \"UpgradeTimes\": [10, 20], \"MaxVisitors\": [30, 45]}}");
 			Engine.RegisterScene("World", BuildWorld);
 		}
 
-		/// <summary>The world scene: the camera with the map's controls, the context menus, a hall and an explorer plot, the prefabs they load, and the dialog modal manager.</summary>
+		/// <summary>The world scene: the camera with the map's controls, the context menus, a hall, an explorer, a bank and a parking plot, the prefabs they load, and the dialog modal manager.</summary>
 		void BuildWorld()
 		{
 			if (saved != null)
@@ -40,6 +41,8 @@ namespace EvnoMex.Tests
 			new GameObject("ContextMenus", typeof(ContextMenuManager));
 			Place<ExhibitState>("hall", Vector3.zero).gameObject.AddComponent<BuildingCollect>();
 			Place<ExplorerState>("explorer", new Vector3(100, 0, 0));
+			Place<BankState>("Bank", new Vector3(-100, 0, 0));
+			Place<ParkingLotState>("parking", new Vector3(0, 100, 0));
 
 			var prefabs = new GameObject("Prefabs");
 			prefabs.SetActive(false);
@@ -50,7 +53,7 @@ namespace EvnoMex.Tests
 			Set(scaffoldingController, "particles", scaffolding.AddComponent<ParticlePlayground.PlaygroundParticlesC>());
 			foreach (string part in new[] { "buildingScaffolding", "bridgeScaffolding", "buildingScaffoldingParticleSource", "bridgeScaffoldingParticleSource" })
 				Set(scaffoldingController, part, Prefab(scaffolding, part));
-			foreach (string name in new[] { "Hall_0", "Hall_1", "Hall_2", "Explorer_1", "Explorer_2", "SubmenuTitle__P", "BuildingUpgradedWorldEffect_Common_P", "BuildingUpgradedWorldEffect_Exhibit_P" })
+			foreach (string name in new[] { "Hall_0", "Hall_1", "Hall_2", "Explorer_1", "Explorer_2", "SubmenuTitle__P", "BuildingUpgradedWorldEffect_Common_P", "BuildingUpgradedWorldEffect_Exhibit_P", "Bank_0", "Bank_1", "Parking_0", "Parking_1" })
 				Prefab(prefabs, name);
 			Prefab(prefabs, "CompleteTooltip_P").AddComponent<CompleteTooltip>();
 			Prefab(prefabs, "CollectTooltip_P").AddComponent<CollectTooltip>();
@@ -81,6 +84,11 @@ namespace EvnoMex.Tests
 			menu.regionImageAnchor = Prefab(menuObject, "Region").transform;
 			menu.newBadge = Prefab(menuObject, "New");
 			menu.slotInBadge = Prefab(menuObject, "SlotIn");
+			var parkingMenu = Prefab(prefabs, "ParkingLot_Context_P").AddComponent<ParkingLotContextMenu>();
+			parkingMenu.upgradeButton = Prefab(parkingMenu.gameObject, "Upgrade").AddComponent<Button>();
+			parkingMenu.normalView = Prefab(parkingMenu.gameObject, "Normal");
+			parkingMenu.upgradingView = Prefab(parkingMenu.gameObject, "Upgrading");
+			parkingMenu.regionImageAnchor = Prefab(parkingMenu.gameObject, "Region").transform;
 			ModalScene.Build();
 		}
 
@@ -310,6 +318,40 @@ namespace EvnoMex.Tests
 			{
 				BuildingCollect.OnCollectFailed -= onFailed;
 			}
+		}
+
+		[Fact]
+		public void ABankBuiltOnItsPlotRaisesTheRegularCapSoAnExhibitsIncomeCanBeCollected()
+		{
+			StartWorld(museum => museum.Buildings = new List<PBBuilding> { new PBBuilding { Uid = "hall", UniqueId = "hall-1", State = Building.FINISHED, UpgradeLevel = 1, CollectState = 1 } });
+			IPlayer player = GeneralManager.Instance.Player;
+			BuildingCollect collect = Find<ExhibitState>().GetComponent<BuildingCollect>();
+			collect.CollectNow();
+			Assert.Equal(500, player.Wallet.GetAmount("regular"));
+
+			BankState bank = Find<BankState>();
+			Tap(bank.transform.position);
+			RunFrames(1);
+			DialogModalManager.instance.GetUpgradeModalController().OnUpgradeButton();
+			Engine.Run(11, 0.25f);
+			Find<CompleteTooltip>().OnTap();
+			Assert.Same(bank.BuildingDO, player.PlayerDO.Museum.Bank);
+			Assert.Equal(1000, GeneralManager.Instance.PlayerManager.GetCurrentBankCapacity());
+			collect.CollectNow();
+			Assert.Equal(440, player.Wallet.GetAmount("regular"));
+		}
+
+		[Fact]
+		public void TheParkingLotsContextMenuOpensTheUpgradeWindowWithItsFigures()
+		{
+			StartWorld(museum => museum.Buildings = new List<PBBuilding> { new PBBuilding { Uid = "parking", UniqueId = "parking-1", State = Building.FINISHED, UpgradeLevel = 1 } });
+			Tap(Find<ParkingLotState>().transform.position);
+			Find<ParkingLotContextMenu>().OnUpgradeButton();
+			UpgradeModalController modal = DialogModalManager.instance.GetUpgradeModalController();
+			Assert.True(modal.gameObject.activeSelf && modal.statsView_1.activeSelf);
+			Assert.Equal("UPGRADE_VISITORS", modal.extraStatLabel.textId);
+			Assert.Equal(new[] { "30", "+15", "600" }, new[] { modal.extraStatPrevLabel.text, modal.extraStatNextLabel.text, modal.coinsAmount.text });
+			modal.Close();
 		}
 
 		[Fact]
