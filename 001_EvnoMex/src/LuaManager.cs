@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using MoonSharp.Interpreter;
 using PBGame;
+using UnityEngine;
 
 /// <summary>
 /// Evaluates the Lua predicate expressions that lock items and configs carry, such as
 /// "player.Level >= 3". The expressions read the player's save as the global "player". Each
-/// expression is compiled once and run again on every evaluation.
+/// expression is compiled once and run again on every evaluation. One that cannot be evaluated is
+/// logged and counts as not met.
 /// </summary>
 public class LuaManager : IPlayerRequired
 {
@@ -14,7 +16,11 @@ public class LuaManager : IPlayerRequired
 
 	static LuaManager()
 	{
-		UserData.RegisterType<PBPlayer>();
+		foreach (System.Type type in typeof(PBPlayer).Assembly.GetTypes())
+		{
+			if (type.Namespace == "PBGame" && type.IsDefined(typeof(ProtoBuf.ProtoContractAttribute), false))
+				UserData.RegisterType(type);
+		}
 		UserData.RegisterType<ExplorerBuilding>();
 	}
 
@@ -33,12 +39,20 @@ public class LuaManager : IPlayerRequired
 
 	public bool CachedEvaluateExpression(string expression)
 	{
-		DynValue function;
-		if (!compiledExpressions.TryGetValue(expression, out function))
+		try
 		{
-			function = script.LoadString("return " + expression);
-			compiledExpressions[expression] = function;
+			DynValue function;
+			if (!compiledExpressions.TryGetValue(expression, out function))
+			{
+				function = script.LoadString("return " + expression);
+				compiledExpressions[expression] = function;
+			}
+			return script.Call(function).CastToBool();
 		}
-		return script.Call(function).CastToBool();
+		catch (InterpreterException e)
+		{
+			Debug.LogWarning("Predicate \"" + expression + "\" cannot be evaluated: " + e.Message);
+			return false;
+		}
 	}
 }

@@ -152,6 +152,23 @@ namespace EvnoMex.Tests
 		}
 
 		[Fact]
+		public void APredicateReadsTheSavesObjectsAndOneThatCannotBeEvaluatedCountsAsUnmet()
+		{
+			// Before the world has set the explorer, the first predicate cannot be evaluated.
+			Server.SetTable("LockItemConfig", "{"
+				+ "\"l1\": {\"Target\": \"pier\", \"TargetType\": 0, \"Level\": \"0\", \"Type\": 8, \"Value_1\": \"explorer.UpgradeLevel >= 1\"},"
+				+ "\"l2\": {\"Target\": \"hall\", \"TargetType\": 0, \"Level\": \"0\", \"Type\": 8, \"Value_1\": \"player.Museum.Value >= 50\"}}");
+			PlayerManager playerManager = StartPlayerManager();
+			ILockManager lockManager = GeneralManager.Instance.LockManager;
+			Assert.True(lockManager.IsLocked("hall"));
+
+			GeneralManager.Instance.Player.Museum.AddValue(50);
+			playerManager.AddXPToPlayer(300);
+			Assert.False(lockManager.IsLocked("hall"));
+			Assert.True(lockManager.IsLocked("pier"));
+		}
+
+		[Fact]
 		public void ACyclicChainOfBuildingRequirementsStillEnds()
 		{
 			Server.SetTable("LockItemConfig", "{"
