@@ -135,6 +135,7 @@ public class GeneralManager : Singleton<GeneralManager>
 		{
 			NotificationCenter.OnSocialUserLoaded -= SocialGiftManager.Init;
 			NotificationCenter.OnMuseumValueIncreased -= Player.Museum.AddValue;
+			NotificationCenter.OnPlayerLevelUp -= LockManager.OnPlayerLevelUp;
 			IAPManager.Reset();
 			ModalQueue.Reset();
 		}
