@@ -99,7 +99,8 @@ public class BuildingCollect : MonoBehaviour
 			return;
 		}
 		playerManager.Collect(CURRENCY, collected);
-		buildingState.BuildingDO.CollectRemainingTime = FullTime * (1 - (float)(amount - collected) / FullAmount);
+		// What is left is kept as time; half a unit more, so that CollectAmount's truncation gives it back exactly.
+		buildingState.BuildingDO.CollectRemainingTime = FullTime * (1 - (amount - collected + 0.5f) / FullAmount);
 		buildingState.SetShowCollectTooltip(false);
 	}
 }

@@ -301,10 +301,11 @@ namespace EvnoMex.Tests
 			try
 			{
 				BuildingCollect collect = Find<ExhibitState>().GetComponent<BuildingCollect>();
+				GeneralManager.Instance.Player.Wallet.IncSpentAmount("regular", 17);
 				collect.CollectNow();
 				Assert.True(failed);
 				Assert.Equal(520, GeneralManager.Instance.Player.Wallet.GetAmount("regular"));
-				Assert.Equal(20, collect.CollectAmount());
+				Assert.Equal(3, collect.CollectAmount());
 			}
 			finally
 			{
