@@ -139,5 +139,20 @@ namespace EvnoMex.Tests
 			RunFrames(1);
 			Assert.Equal("IAP_BUNDLES", Shown<IAPController>().titleText.textId);
 		}
+
+		[Fact]
+		public void TheSettingsMusicSwitchMutesTheMusicAndIsKeptAcrossARestart()
+		{
+			StartWorld().ShowSettingsModal();
+			Assert.True(Shown<SettingsController>().musicToggle.isOn);
+			Shown<SettingsController>().musicToggle.isOn = false;
+			Assert.All(GeneralManager.Instance.MusicManager.GetComponents<AudioSource>(), s => Assert.True(s.mute));
+
+			Restart();
+			Engine.RegisterScene("World", () => ModalScene.Build());
+			StartWorld().ShowSettingsModal();
+			Assert.False(Shown<SettingsController>().musicToggle.isOn);
+			Assert.All(GeneralManager.Instance.MusicManager.GetComponents<AudioSource>(), s => Assert.True(s.mute));
+		}
 	}
 }
