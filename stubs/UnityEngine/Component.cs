@@ -13,7 +13,13 @@ namespace UnityEngine
 		internal void Attach(GameObject go)
 		{
 			owner = go;
-			name = go.name;
+		}
+
+		/// <summary>A component's name is its game object's.</summary>
+		public override string name
+		{
+			get { return owner.name; }
+			set { owner.name = value; }
 		}
 
 		internal void MarkDestroyed()

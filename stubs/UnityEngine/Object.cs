@@ -12,7 +12,7 @@ namespace UnityEngine
 		readonly int instanceId = nextId++;
 		internal bool destroyed;
 
-		public string name { get; set; }
+		public virtual string name { get; set; }
 
 		public override string ToString()
 		{
