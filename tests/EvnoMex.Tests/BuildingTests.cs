@@ -34,7 +34,7 @@ namespace EvnoMex.Tests
 		{
 			if (saved != null)
 				saved(GeneralManager.Instance.Player.PlayerDO.Museum ?? (GeneralManager.Instance.Player.PlayerDO.Museum = new PBMuseum()));
-			var camera = new GameObject("Camera", typeof(Camera), typeof(TapGesture), typeof(WorldmapControls));
+			var camera = new GameObject("Camera", typeof(Camera), typeof(TapGesture), typeof(ScreenTransformGesture), typeof(WorldmapControls));
 			camera.tag = "MainCamera";
 			camera.transform.position = new Vector3(0, 0, -60);
 			new GameObject("ContextMenus", typeof(ContextMenuManager));
@@ -119,6 +119,8 @@ namespace EvnoMex.Tests
 			saved = save;
 			StartGame();
 			RunFrames(2);
+			// The world opens on the archipelago; a tap on the hall's island enters the island view.
+			Tap(Vector3.zero);
 		}
 
 		static T Find<T>() where T : Object
@@ -332,6 +334,46 @@ namespace EvnoMex.Tests
 			Assert.InRange(explorer.ConstructionRemainingTime(), 1f, 8f);
 			Assert.Equal(1, GeneralManager.Instance.Player.Workers);
 			Assert.True(Find<ExhibitState>().IsEmpty());
+		}
+
+		[Fact]
+		public void TheWorldOpensOnTheArchipelagoWithoutTheHUDAndATapOnAnIslandFocusesItWithTheHUD()
+		{
+			StartGame();
+			RunFrames(2);
+			GameObject rootHUD = DialogModalManager.instance.GetWorldHUDController().rootHUD;
+			Assert.False(rootHUD.activeSelf);
+
+			Tap(new Vector3(50, 0, 0));
+			Assert.False(rootHUD.activeSelf);
+			Tap(Find<ExplorerState>().transform.position);
+			Assert.True(rootHUD.activeSelf);
+			Assert.Equal(new Vector3(100, 0, -60), Camera.main.transform.position);
+		}
+
+		[Fact]
+		public void ADragMovesTheCameraAndHidesTheHUDWhoseIdleTimeRestartsWhenItEnds()
+		{
+			StartWorld();
+			MuseumHUD hud = DialogModalManager.instance.GetWorldHUDController();
+			var drag = Camera.main.GetComponent<ScreenTransformGesture>();
+
+			drag.Begin(new Vector2(640, 360));
+			drag.Move(new Vector2(540, 400));
+			RunFrames(1);
+			Assert.False(hud.rootHUD.activeSelf);
+			// The hall stays under the touch.
+			Vector3 hall = Camera.main.WorldToScreenPoint(Vector3.zero);
+			Assert.Equal(540, hall.x, 2);
+			Assert.Equal(400, hall.y, 2);
+
+			drag.End();
+			RunFrames(1);
+			Assert.True(hud.rootHUD.activeSelf);
+			Engine.Step(hud.secondsToHide - 1);
+			Assert.True(hud.rootHUD.activeSelf);
+			Engine.Step(2);
+			Assert.False(hud.rootHUD.activeSelf);
 		}
 	}
 }
