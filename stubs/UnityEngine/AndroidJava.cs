@@ -51,9 +51,6 @@ namespace UnityEngine
 		const string PermissionsPlugin = "com.minovo.permissions.Util";
 		const string Requested = "REQUESTED", Granted = "PERMISSION_GRANTED", Denied = "PERMISSION_DENIED";
 
-		/// <summary>Tells the MinoVo permissions stand-in of an answer, as the plug-in tells its own C# side.</summary>
-		internal static event Action<string, bool> PermissionAnswered;
-
 		static readonly Dictionary<string, Dictionary<string, string>> installs = new Dictionary<string, Dictionary<string, string>>();
 
 		/// <summary>This install's permissions by id: requested, granted or denied.</summary>
@@ -104,8 +101,6 @@ namespace UnityEngine
 			if (!Permissions.TryGetValue(permission, out status) || status != Requested)
 				return false;
 			Permissions[permission] = grant ? Granted : Denied;
-			if (PermissionAnswered != null)
-				PermissionAnswered(permission, grant);
 			GameObject receiver = GameObject.Find("AndroidPermissionManager");
 			if (receiver != null)
 			{

@@ -163,5 +163,35 @@ namespace EvnoMex.Tests
 			Assert.Equal(uid, RPCService.GetUID());
 			Assert.Null(GameObject.Find("ActivityDimmer"));
 		}
+
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void OnAndroidGoogleAsksForTheAccountsPermissionThroughThePermissionManager(bool grant)
+		{
+			Application.platform = RuntimePlatform.Android;
+			try
+			{
+				StartGame();
+				string googleId = NewId("google");
+				((LocalUser)PlayGamesPlatform.Instance.localUser).deviceAccount = googleId;
+				SocialLoginController login = LoginWindow();
+				login.OnGoogleButton();
+				Assert.Null(Authorizer.localUser.googleId);
+
+				Assert.True(AndroidDevice.AnswerPermissionRequest("android.permission.GET_ACCOUNTS", grant));
+				if (grant)
+					Assert.Equal(googleId, Authorizer.localUser.googleId);
+				else
+				{
+					Press(Modal("PERMISSION_DENIED_LINKGOOGLE_TITLE"), 2);
+					Assert.Null(Authorizer.localUser.googleId);
+				}
+			}
+			finally
+			{
+				Application.platform = RuntimePlatform.LinuxPlayer;
+			}
+		}
 	}
 }
