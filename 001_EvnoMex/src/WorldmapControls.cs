@@ -60,9 +60,14 @@ public class WorldmapControls : MonoBehaviour
 		Ray ray = Camera.main.ScreenPointToRay(tapGesture.ScreenPosition);
 		RaycastHit hit;
 		BuildingState building = Physics.Raycast(ray.origin, ray.direction, out hit) ? hit.transform.GetComponentInParent<BuildingState>() : null;
+		IslandDropsManager islandDrops = building == null && hit.transform != null ? hit.transform.GetComponentInParent<IslandDropsManager>() : null;
 		if (building != null)
 		{
 			building.Touch();
+		}
+		else if (islandDrops != null && islandDrops.HoldsDrop(hit.transform))
+		{
+			islandDrops.TouchDrop(hit.transform);
 		}
 		else if (OnWorldmapTouch != null)
 		{

@@ -81,6 +81,11 @@ namespace EvnoMex.Tests
 			menu.regionImageAnchor = Prefab(menuObject, "Region").transform;
 			menu.newBadge = Prefab(menuObject, "New");
 			menu.slotInBadge = Prefab(menuObject, "SlotIn");
+			var island = new GameObject("IslandDrops").AddComponent<IslandDropsManager>();
+			island.transform.position = new Vector3(0, 20, 0);
+			island.dropPrefab = Prefab(prefabs, "Gift_P");
+			island.dropPrefab.AddComponent<BoxCollider>().size = new Vector3(4, 4, 4);
+			new GameObject("WorldDrops").AddComponent<WorldDropsManager>().islands = new[] { island };
 			ModalScene.Build();
 		}
 
@@ -332,6 +337,47 @@ namespace EvnoMex.Tests
 			Assert.InRange(explorer.ConstructionRemainingTime(), 1f, 8f);
 			Assert.Equal(1, GeneralManager.Instance.Player.Workers);
 			Assert.True(Find<ExhibitState>().IsEmpty());
+		}
+
+		[Fact]
+		public void AFriendsGiftLiesInTheWorldAndPaysOnceWhenTappedAndAccepted()
+		{
+			Server.SetTable("SocialGiftRewardConfig", "{\"default\": {\"Uid\": \"default\", \"RegularWeight\": 1, \"Regular\": [10, 11]},"
+				+ "\"start\": {\"Uid\": \"start\", \"PlayerLevel\": 0, \"PremiumWeight\": 1, \"Premium\": [4, 5]}}");
+			MinoVo.Social.User receiver = null;
+			MinoVo.Social.Authorizer.LoginWithCustomID("player-" + Guid.NewGuid().ToString("N"), user => receiver = user, null, true);
+			StartGame();
+			MinoVo.Social.localUser.displayName = "Ann";
+			GeneralManager.Instance.SocialGiftManager.SendGift(receiver);
+			string sender = MinoVo.Social.localUser.playFabId;
+
+			Restart();
+			PlayerPrefs.SetString("RPCService/UID", receiver.customId);
+			PlayerPrefs.Save();
+			Engine.RegisterScene("World", BuildWorld);
+			StartWorld();
+			IPlayer player = GeneralManager.Instance.Player;
+			PBWorldDrop drop = Assert.Single(player.Museum.WorldDrops.Drops);
+			Assert.Equal(new[] { sender, "Ann" }, new[] { drop.Data["from"], drop.Data["from_name"] });
+			long premium = player.Wallet.GetAmount("premium");
+			Tap(new Vector3(0, 20, 0));
+			SocialGiftStackController window = Find<SocialGiftStackController>();
+			Assert.Equal("Ann", window.fromNameText.text);
+			window.OnAcceptButton();
+			RunFrames(1);
+			Assert.Equal(premium + 4, player.Wallet.GetAmount("premium"));
+			Assert.Empty(player.Museum.WorldDrops.Drops);
+			Tap(new Vector3(0, 20, 0));
+			Assert.Null(Find<SocialGiftStackController>());
+
+			string uid = RPCService.GetUID(), before = Server.GetSavedGame(uid);
+			GeneralManager.Instance.PlayerManager.Save();
+			Assert.True(RunUntil(() => Server.GetSavedGame(uid) != before));
+			Restart();
+			Engine.RegisterScene("World", BuildWorld);
+			StartWorld();
+			Assert.Single(GeneralManager.Instance.SocialGiftManager.Gifts);
+			Assert.Empty(GeneralManager.Instance.Player.Museum.WorldDrops.Drops);
 		}
 	}
 }

@@ -71,6 +71,7 @@ namespace EvnoMex.Tests
 				Build<LocalizedText>("Label", button.transform);
 			Resources.Register("Screens/SocialLeaderboard_Panel", Build<SocialLeaderboardController>("SocialLeaderboard_Panel", holder.transform).gameObject);
 			Resources.Register("Screens/Popcorn_Panel", Build<PopcornController>("Popcorn_Panel", holder.transform).gameObject);
+			Resources.Register("Screens/SocialGiftStackModal_P", Build<SocialGiftStackController>("SocialGiftStackModal_P", holder.transform).gameObject);
 
 			managerObject.SetActive(true);
 			return manager;
