@@ -103,9 +103,14 @@ public class WorldmapControls : MonoBehaviour
 			OnWorldmapInteract();
 		}
 		BuildingState building = isHit ? hit.transform.GetComponentInParent<BuildingState>() : null;
+		IslandDropsManager islandDrops = building == null && isHit ? hit.transform.GetComponentInParent<IslandDropsManager>() : null;
 		if (building != null)
 		{
 			building.Touch();
+		}
+		else if (islandDrops != null && islandDrops.HoldsDrop(hit.transform))
+		{
+			islandDrops.TouchDrop(hit.transform);
 		}
 		else if (OnWorldmapTouch != null)
 		{
