@@ -21,4 +21,53 @@ public class CameraUpgradeController : WindowController
 		}
 		CurrentCamera = cameraUid;
 	}
+
+	public void OnZoomUpgradeButton()
+	{
+		Upgrade("Zoom");
+	}
+
+	public void OnStabilityUpgradeButton()
+	{
+		Upgrade("Stability");
+	}
+
+	public void OnCapacityUpgradeButton()
+	{
+		Upgrade("Capacity");
+	}
+
+	/// <summary>
+	/// Raises the attribute of the current camera one level, up to the last level its config gives
+	/// XP for, and announces the new level.
+	/// </summary>
+	private void Upgrade(string attribute)
+	{
+		if (CurrentCamera == null)
+		{
+			return;
+		}
+		PBGame.PBCamera camera = Singleton<GeneralManager>.Instance.Player.PlayerDO.Cameras[CurrentCamera];
+		PBConfig.CameraConfig cameraConfig = Singleton<GeneralManager>.Instance.Config.Get<PBConfig.CameraConfig>()[CurrentCamera] as PBConfig.CameraConfig;
+		int level;
+		switch (attribute)
+		{
+		case "Zoom":
+			if (camera.Zoom >= cameraConfig.ZoomPlayerXP.Count)
+				return;
+			level = ++camera.Zoom;
+			break;
+		case "Stability":
+			if (camera.Stability >= cameraConfig.StabilityPlayerXP.Count)
+				return;
+			level = ++camera.Stability;
+			break;
+		default:
+			if (camera.Capacity >= cameraConfig.CapacityPlayerXP.Count)
+				return;
+			level = ++camera.Capacity;
+			break;
+		}
+		NotificationCenter.TriggerOnCameraUpgraded(cameraConfig, attribute, level);
+	}
 }

@@ -98,6 +98,7 @@ public class GeneralManager : Singleton<GeneralManager>
 		lockManager.SetLuaManager(LuaManager);
 		lockManager.Init();
 		LockManager = lockManager;
+		LockManager.OnIslandUnlocked += IslandManager.UnlockIsland;
 
 		GameObject playerManagerObject = new GameObject("PlayerManager");
 		playerManagerObject.transform.SetParent(transform);

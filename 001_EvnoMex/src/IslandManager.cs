@@ -17,6 +17,28 @@ public class IslandManager
 	}
 
 	/// <summary>
+	/// Takes the lock manager's island event: the island joins the museum's unlocked islands, and
+	/// the first time it does its unlock is announced with the island's config.
+	/// </summary>
+	public void UnlockIsland(string islandUid)
+	{
+		PBMuseum museum = player.PlayerDO.Museum ?? (player.PlayerDO.Museum = new PBMuseum());
+		if (museum.UnlockedIslands == null)
+		{
+			museum.UnlockedIslands = new List<string>();
+		}
+		if (museum.UnlockedIslands.Contains(islandUid))
+		{
+			return;
+		}
+		museum.UnlockedIslands.Add(islandUid);
+		if (OnIslandUnlocked != null)
+		{
+			OnIslandUnlocked(ConfigProvider.GetConfig().Get<PBConfig.IslandConfig>()[islandUid] as PBConfig.IslandConfig);
+		}
+	}
+
+	/// <summary>
 	/// Debug: moves the start of the work on every island back by the given seconds.
 	/// </summary>
 	public void DebugSkipTime(int seconds)

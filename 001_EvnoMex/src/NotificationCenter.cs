@@ -82,6 +82,12 @@ public static class NotificationCenter
 			OnPlayerLevelUp(playerLevelConfig);
 	}
 
+	public static void TriggerOnCameraUpgraded(PBConfig.CameraConfig cameraConfig, string updatedAttribute, int cameraLevel)
+	{
+		if (OnCameraUpgraded != null)
+			OnCameraUpgraded(cameraConfig, updatedAttribute, cameraLevel);
+	}
+
 	public static void TriggerOnConstructionFinished(IBuildingState buildingState)
 	{
 		if (OnConstructionFinished != null)

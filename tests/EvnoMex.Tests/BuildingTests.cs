@@ -264,6 +264,68 @@ namespace EvnoMex.Tests
 		}
 
 		[Fact]
+		public void AnIslandLockOpeningUnlocksTheIslandAddsItsXPAndShowsThePlotsFootprint()
+		{
+			Server.SetTable("ExhibitConfig", "{\"hall\": {\"Uid\": \"hall\", \"Island\": \"isle\", \"Prefabs\": [\"Hall_0\"]}}");
+			Server.SetTable("IslandConfig", "{\"isle\": {\"Uid\": \"isle\", \"PlayerXP\": 40}}");
+			Server.SetTable("LockItemConfig", "{\"l\": {\"Target\": \"isle\", \"TargetType\": 5, \"Type\": 0, \"Value_1\": \"1\"}}");
+			StartWorld();
+			ExhibitState hall = Find<ExhibitState>();
+			Assert.Equal(0, hall.transform.childCount);
+
+			GeneralManager.Instance.PlayerManager.AddXPToPlayer(100);
+			RunFrames(1);
+			Assert.Equal(new[] { "isle" }, GeneralManager.Instance.Player.PlayerDO.Museum.UnlockedIslands);
+			Assert.Equal(140, GeneralManager.Instance.PlayerManager.CurrentXP);
+			Assert.Equal("Hall_0(Clone)", hall.transform.GetChild(0).gameObject.name);
+		}
+
+		/// <summary>Starts the world with a finished lab and a camera at the given zoom level, and opens the lab window from the lab's context menu.</summary>
+		CameraUpgradeController OpenLab(int zoom)
+		{
+			Server.SetTable("LabConfig", "{\"lab\": {\"Uid\": \"lab\", \"Prefabs\": [\"Lab_0\", \"Lab_1\"]}}");
+			Server.SetTable("CameraConfig", "{\"cam\": {\"ZoomPlayerXP\": [30, 60], \"StabilityPlayerXP\": [5], \"CapacityPlayerXP\": [5]}}");
+			StartWorld(museum =>
+			{
+				museum.Buildings = new List<PBBuilding> { new PBBuilding { Uid = "lab", UniqueId = "lab-1", State = Building.FINISHED, UpgradeLevel = 1 } };
+				GeneralManager.Instance.Player.PlayerDO.Cameras = new Dictionary<string, PBCamera> { { "cam", new PBCamera { Zoom = zoom } } };
+				Place<LabState>("lab", new Vector3(-30, 0, 0));
+				var prefabs = new GameObject("LabPrefabs");
+				prefabs.SetActive(false);
+				Prefab(prefabs, "Lab_1");
+				GameObject menuObject = Prefab(prefabs, "Lab_Context_P");
+				var menu = menuObject.AddComponent<LabContextMenu>();
+				menu.normalView = Prefab(menuObject, "Normal");
+				menu.upgradingView = Prefab(menuObject, "Upgrading");
+				menu.regionImageAnchor = Prefab(menuObject, "Region").transform;
+			});
+			Tap(new Vector3(-30, 0, 0));
+			Find<LabContextMenu>().OnBuildButton();
+			CameraUpgradeController lab = DialogModalManager.instance.GetCameraUpgradeController();
+			Assert.True(lab.gameObject.activeSelf);
+			return lab;
+		}
+
+		[Fact]
+		public void TheLabUpgradesTheCamerasZoomWhichIsSavedAndAddsItsXP()
+		{
+			OpenLab(0).OnZoomUpgradeButton();
+			Assert.Equal(1, GeneralManager.Instance.Player.PlayerDO.Cameras["cam"].Zoom);
+			Assert.Equal(30, GeneralManager.Instance.PlayerManager.CurrentXP);
+			Engine.Run(3, 0.25f);
+			GeneralManager.Instance.PlayerManager.Save();
+			Assert.Equal(1, LocalGameSave.Load(0).Cameras["cam"].Zoom);
+		}
+
+		[Fact]
+		public void ACameraAttributeAtItsLastConfiguredLevelIsNotRaised()
+		{
+			OpenLab(2).OnZoomUpgradeButton();
+			Assert.Equal(2, GeneralManager.Instance.Player.PlayerDO.Cameras["cam"].Zoom);
+			Assert.Equal(0, GeneralManager.Instance.PlayerManager.CurrentXP);
+		}
+
+		[Fact]
 		public void TheTooltipFollowsConstructionCompletionAndIncome()
 		{
 			StartWorld(museum => museum.Bank = new PBBank { Uid = "Bank", UpgradeLevel = 1 });
