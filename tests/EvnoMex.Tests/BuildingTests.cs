@@ -35,7 +35,7 @@ namespace EvnoMex.Tests
 		{
 			if (saved != null)
 				saved(GeneralManager.Instance.Player.PlayerDO.Museum ?? (GeneralManager.Instance.Player.PlayerDO.Museum = new PBMuseum()));
-			var camera = new GameObject("Camera", typeof(Camera), typeof(TapGesture), typeof(WorldmapControls));
+			var camera = new GameObject("Camera", typeof(Camera), typeof(TapGesture), typeof(ScreenTransformGesture), typeof(WorldmapControls));
 			camera.tag = "MainCamera";
 			camera.transform.position = new Vector3(0, 0, -60);
 			new GameObject("ContextMenus", typeof(ContextMenuManager));
@@ -89,6 +89,11 @@ namespace EvnoMex.Tests
 			parkingMenu.normalView = Prefab(parkingMenu.gameObject, "Normal");
 			parkingMenu.upgradingView = Prefab(parkingMenu.gameObject, "Upgrading");
 			parkingMenu.regionImageAnchor = Prefab(parkingMenu.gameObject, "Region").transform;
+			var island = new GameObject("IslandDrops").AddComponent<IslandDropsManager>();
+			island.transform.position = new Vector3(0, 20, 0);
+			island.dropPrefab = Prefab(prefabs, "Gift_P");
+			island.dropPrefab.AddComponent<BoxCollider>().size = new Vector3(4, 4, 4);
+			new GameObject("WorldDrops").AddComponent<WorldDropsManager>().islands = new[] { island };
 			ModalScene.Build();
 		}
 
@@ -127,6 +132,8 @@ namespace EvnoMex.Tests
 			saved = save;
 			StartGame();
 			RunFrames(2);
+			// The world opens on the archipelago; a tap on the hall's island enters the island view.
+			Tap(Vector3.zero);
 		}
 
 		static T Find<T>() where T : Object
@@ -272,6 +279,68 @@ namespace EvnoMex.Tests
 		}
 
 		[Fact]
+		public void AnIslandLockOpeningUnlocksTheIslandAddsItsXPAndShowsThePlotsFootprint()
+		{
+			Server.SetTable("ExhibitConfig", "{\"hall\": {\"Uid\": \"hall\", \"Island\": \"isle\", \"Prefabs\": [\"Hall_0\"]}}");
+			Server.SetTable("IslandConfig", "{\"isle\": {\"Uid\": \"isle\", \"PlayerXP\": 40}}");
+			Server.SetTable("LockItemConfig", "{\"l\": {\"Target\": \"isle\", \"TargetType\": 5, \"Type\": 0, \"Value_1\": \"1\"}}");
+			StartWorld();
+			ExhibitState hall = Find<ExhibitState>();
+			Assert.Equal(0, hall.transform.childCount);
+
+			GeneralManager.Instance.PlayerManager.AddXPToPlayer(100);
+			RunFrames(1);
+			Assert.Equal(new[] { "isle" }, GeneralManager.Instance.Player.PlayerDO.Museum.UnlockedIslands);
+			Assert.Equal(140, GeneralManager.Instance.PlayerManager.CurrentXP);
+			Assert.Equal("Hall_0(Clone)", hall.transform.GetChild(0).gameObject.name);
+		}
+
+		/// <summary>Starts the world with a finished lab and a camera at the given zoom level, and opens the lab window from the lab's context menu.</summary>
+		CameraUpgradeController OpenLab(int zoom)
+		{
+			Server.SetTable("LabConfig", "{\"lab\": {\"Uid\": \"lab\", \"Prefabs\": [\"Lab_0\", \"Lab_1\"]}}");
+			Server.SetTable("CameraConfig", "{\"cam\": {\"ZoomPlayerXP\": [30, 60], \"StabilityPlayerXP\": [5], \"CapacityPlayerXP\": [5]}}");
+			StartWorld(museum =>
+			{
+				museum.Buildings = new List<PBBuilding> { new PBBuilding { Uid = "lab", UniqueId = "lab-1", State = Building.FINISHED, UpgradeLevel = 1 } };
+				GeneralManager.Instance.Player.PlayerDO.Cameras = new Dictionary<string, PBCamera> { { "cam", new PBCamera { Zoom = zoom } } };
+				Place<LabState>("lab", new Vector3(-30, 0, 0));
+				var prefabs = new GameObject("LabPrefabs");
+				prefabs.SetActive(false);
+				Prefab(prefabs, "Lab_1");
+				GameObject menuObject = Prefab(prefabs, "Lab_Context_P");
+				var menu = menuObject.AddComponent<LabContextMenu>();
+				menu.normalView = Prefab(menuObject, "Normal");
+				menu.upgradingView = Prefab(menuObject, "Upgrading");
+				menu.regionImageAnchor = Prefab(menuObject, "Region").transform;
+			});
+			Tap(new Vector3(-30, 0, 0));
+			Find<LabContextMenu>().OnBuildButton();
+			CameraUpgradeController lab = DialogModalManager.instance.GetCameraUpgradeController();
+			Assert.True(lab.gameObject.activeSelf);
+			return lab;
+		}
+
+		[Fact]
+		public void TheLabUpgradesTheCamerasZoomWhichIsSavedAndAddsItsXP()
+		{
+			OpenLab(0).OnZoomUpgradeButton();
+			Assert.Equal(1, GeneralManager.Instance.Player.PlayerDO.Cameras["cam"].Zoom);
+			Assert.Equal(30, GeneralManager.Instance.PlayerManager.CurrentXP);
+			Engine.Run(3, 0.25f);
+			GeneralManager.Instance.PlayerManager.Save();
+			Assert.Equal(1, LocalGameSave.Load(0).Cameras["cam"].Zoom);
+		}
+
+		[Fact]
+		public void ACameraAttributeAtItsLastConfiguredLevelIsNotRaised()
+		{
+			OpenLab(2).OnZoomUpgradeButton();
+			Assert.Equal(2, GeneralManager.Instance.Player.PlayerDO.Cameras["cam"].Zoom);
+			Assert.Equal(0, GeneralManager.Instance.PlayerManager.CurrentXP);
+		}
+
+		[Fact]
 		public void TheTooltipFollowsConstructionCompletionAndIncome()
 		{
 			StartWorld(museum => museum.Bank = new PBBank { Uid = "Bank", UpgradeLevel = 1 });
@@ -309,10 +378,11 @@ namespace EvnoMex.Tests
 			try
 			{
 				BuildingCollect collect = Find<ExhibitState>().GetComponent<BuildingCollect>();
+				GeneralManager.Instance.Player.Wallet.IncSpentAmount("regular", 17);
 				collect.CollectNow();
 				Assert.True(failed);
 				Assert.Equal(520, GeneralManager.Instance.Player.Wallet.GetAmount("regular"));
-				Assert.Equal(20, collect.CollectAmount());
+				Assert.Equal(3, collect.CollectAmount());
 			}
 			finally
 			{
@@ -374,6 +444,87 @@ namespace EvnoMex.Tests
 			Assert.InRange(explorer.ConstructionRemainingTime(), 1f, 8f);
 			Assert.Equal(1, GeneralManager.Instance.Player.Workers);
 			Assert.True(Find<ExhibitState>().IsEmpty());
+		}
+
+		[Fact]
+		public void TheWorldOpensOnTheArchipelagoWithoutTheHUDAndATapOnAnIslandFocusesItWithTheHUD()
+		{
+			StartGame();
+			RunFrames(2);
+			GameObject rootHUD = DialogModalManager.instance.GetWorldHUDController().rootHUD;
+			Assert.False(rootHUD.activeSelf);
+
+			Tap(new Vector3(50, 0, 0));
+			Assert.False(rootHUD.activeSelf);
+			Tap(Find<ExplorerState>().transform.position);
+			Assert.True(rootHUD.activeSelf);
+			Assert.Equal(new Vector3(100, 0, -60), Camera.main.transform.position);
+		}
+
+		[Fact]
+		public void ADragMovesTheCameraAndHidesTheHUDWhoseIdleTimeRestartsWhenItEnds()
+		{
+			StartWorld();
+			MuseumHUD hud = DialogModalManager.instance.GetWorldHUDController();
+			var drag = Camera.main.GetComponent<ScreenTransformGesture>();
+
+			drag.Begin(new Vector2(640, 360));
+			drag.Move(new Vector2(540, 400));
+			RunFrames(1);
+			Assert.False(hud.rootHUD.activeSelf);
+			// The hall stays under the touch.
+			Vector3 hall = Camera.main.WorldToScreenPoint(Vector3.zero);
+			Assert.Equal(540, hall.x, 2);
+			Assert.Equal(400, hall.y, 2);
+
+			drag.End();
+			RunFrames(1);
+			Assert.True(hud.rootHUD.activeSelf);
+			Engine.Step(hud.secondsToHide - 1);
+			Assert.True(hud.rootHUD.activeSelf);
+			Engine.Step(2);
+			Assert.False(hud.rootHUD.activeSelf);
+		}
+
+		[Fact]
+		public void AFriendsGiftLiesInTheWorldAndPaysOnceWhenTappedAndAccepted()
+		{
+			Server.SetTable("SocialGiftRewardConfig", "{\"default\": {\"Uid\": \"default\", \"RegularWeight\": 1, \"Regular\": [10, 11]},"
+				+ "\"start\": {\"Uid\": \"start\", \"PlayerLevel\": 0, \"PremiumWeight\": 1, \"Premium\": [4, 5]}}");
+			MinoVo.Social.User receiver = null;
+			MinoVo.Social.Authorizer.LoginWithCustomID("player-" + Guid.NewGuid().ToString("N"), user => receiver = user, null, true);
+			StartGame();
+			MinoVo.Social.localUser.displayName = "Ann";
+			GeneralManager.Instance.SocialGiftManager.SendGift(receiver);
+			string sender = MinoVo.Social.localUser.playFabId;
+
+			Restart();
+			PlayerPrefs.SetString("RPCService/UID", receiver.customId);
+			PlayerPrefs.Save();
+			Engine.RegisterScene("World", BuildWorld);
+			StartWorld();
+			IPlayer player = GeneralManager.Instance.Player;
+			PBWorldDrop drop = Assert.Single(player.Museum.WorldDrops.Drops);
+			Assert.Equal(new[] { sender, "Ann" }, new[] { drop.Data["from"], drop.Data["from_name"] });
+			long premium = player.Wallet.GetAmount("premium");
+			Tap(new Vector3(0, 20, 0));
+			SocialGiftStackController window = Find<SocialGiftStackController>();
+			Assert.Equal("Ann", window.fromNameText.text);
+			window.OnAcceptButton();
+			RunFrames(1);
+			Assert.Equal(premium + 4, player.Wallet.GetAmount("premium"));
+			Assert.Empty(player.Museum.WorldDrops.Drops);
+			Tap(new Vector3(0, 20, 0));
+			Assert.Null(Find<SocialGiftStackController>());
+
+			string uid = RPCService.GetUID(), before = Server.GetSavedGame(uid);
+			GeneralManager.Instance.PlayerManager.Save();
+			Assert.True(RunUntil(() => Server.GetSavedGame(uid) != before));
+			Restart();
+			Engine.RegisterScene("World", BuildWorld);
+			StartWorld();
+			Assert.Single(GeneralManager.Instance.SocialGiftManager.Gifts);
+			Assert.Empty(GeneralManager.Instance.Player.Museum.WorldDrops.Drops);
 		}
 	}
 }
