@@ -7,8 +7,9 @@ using TouchScript.Gestures;
 /// startMode's view. In the island view every tap is an interaction with the map: a tap on a
 /// building touches the building, a tap on a drop opens it, a tap anywhere else is a touch of the
 /// map itself. In the archipelago view a tap on an island (what the tap's ray hits) focuses the
-/// camera on it and returns to the island view. Dragging pans the camera, so the ground under the
-/// touches follows them; pinching zooms it between minZoomDistance and maxZoomDistance. Asked to focus on a
+/// camera on it and returns to the island view, where the HUD's map button shows again. Dragging
+/// pans the camera, so the ground under the touches follows them; pinching zooms it between
+/// minZoomDistance and maxZoomDistance. Asked to focus on a
 /// position, the camera moves there, keeping its rotation, to look at it from focusDistance away;
 /// the caller's callback runs on the next frame.
 /// </summary>
@@ -138,6 +139,10 @@ public class WorldmapControls : MonoBehaviour
 	private void ChangeToIslandView()
 	{
 		isInArchipelagoView = false;
+		if (hud != null)
+		{
+			hud.SetMapButtonState(true);
+		}
 		if (OnIslandView != null)
 		{
 			OnIslandView();

@@ -459,6 +459,13 @@ namespace EvnoMex.Tests
 			Tap(Find<ExplorerState>().transform.position);
 			Assert.True(rootHUD.activeSelf);
 			Assert.Equal(new Vector3(100, 0, -60), Camera.main.transform.position);
+
+			// The map button leaves for the archipelago and hides; back on an island it shows again.
+			MuseumHUD hud = DialogModalManager.instance.GetWorldHUDController();
+			hud.OnMapClicked();
+			Assert.False(hud.mapButton.activeSelf);
+			Tap(Find<ExplorerState>().transform.position);
+			Assert.True(hud.mapButton.activeSelf);
 		}
 
 		[Fact]
