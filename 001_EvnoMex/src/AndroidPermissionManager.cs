@@ -20,7 +20,7 @@ public class AndroidPermissionManager : ISN_Singleton<AndroidPermissionManager>
 	public System.Action<MinoVo.PermissionUtil.Permission> OnPermissionGranted;
 	public System.Action<MinoVo.PermissionUtil.Permission> OnPermissionDenied;
 	
-	new public static object Instance { get; internal set; }
+	new public static AndroidPermissionManager Instance { get { return ISN_Singleton<AndroidPermissionManager>.Instance; } }
 
 	static AndroidJavaClass pluginClass;
 

@@ -172,7 +172,7 @@ public class CollectionController : WindowController
             cellController.Init(this.scrollContent.transform, collectionConfig, collection, visibleSlots, showSilhouette);
             cellController.OnSelect += this.OnSelectAnimal;
 
-            if (first && string.IsNullOrEmpty(this.defaultAnimalUid))
+            if (first)
             {
                 first = false;
                 animalUidToSelect = collectionConfig.AnimalUid;

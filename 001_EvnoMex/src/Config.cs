@@ -186,6 +186,7 @@ public class Config : IConfig
 		// On failure no table is parsed and metadata is not saved. Only OnLoadingFailed fires.
 		if (!response.Success)
 		{
+			CodeProfiler.End("OnConfigLoaded");
 			if (OnLoadingFailed != null)
 			{
 				OnLoadingFailed();

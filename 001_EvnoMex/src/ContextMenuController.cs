@@ -84,7 +84,7 @@ public class ContextMenuController : MonoBehaviour, IContextMenu, IContextMenuMa
 			// check.
 			collectTextPanel.SetActive(canCollect);
 			if (canCollect) {
-				long collectAmt = buildingCollect.CollectAmount();
+				long collectAmt = buildingCollect != null ? buildingCollect.CollectAmount() : 0;
 				collectTextPanel.SetActive(collectAmt > 0);
 				// With nothing to collect the button stays interactable but is greyed.
 				// UpdateCollectAmount restores the colour once earnings appear.

@@ -52,7 +52,8 @@ public class CurrencyHUDElement : MonoBehaviour {
         this.ticker.newAmount = this.ticker.baseAmount + amount;
         this.ticker.StartCounting();
         
-        // When the ticker reports it has finished, the element slides out.
+        // When the ticker reports it has finished, the element slides out; subscribed once.
+        this.ticker.OnFinishCounting -= OnFinishCounting;
         this.ticker.OnFinishCounting += OnFinishCounting;
     }
 

@@ -26,14 +26,15 @@ public class IAPController : WindowController {
 	}
 
 	/// <summary>
-	/// If the store is not ready, the refresh is deferred to the ready event. OnClose and OnDestroy
-	/// remove that handler.
+	/// If the store is not ready, the categories are shown and the refresh is deferred to the ready
+	/// event. OnClose and OnDestroy remove that handler.
 	/// </summary>
 	public override void OnShow() {
 		if (iapManager.Ready) {
 			UpdateCategories ();
 			RefreshScreen ();
 		} else {
+			UpdateCategories ();
 			iapManager.OnIAPManagerReady += RefreshScreen;
 		}
 	}

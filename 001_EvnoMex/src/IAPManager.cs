@@ -94,7 +94,8 @@ public class IAPManager
 
 	public IList<PurchasableItem> GetPurchasableItems(string category)
 	{
-		return itemsByCategory[category];
+		List<PurchasableItem> categoryItems;
+		return itemsByCategory.TryGetValue(category, out categoryItems) ? categoryItems : new List<PurchasableItem>();
 	}
 
 	public PurchasableItem GetPurchasableItem(string id)

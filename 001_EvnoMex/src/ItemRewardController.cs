@@ -113,13 +113,14 @@ public class ItemRewardController : MonoBehaviour {
 			NotificationCenter.TriggerOnGiftShopItemFound(museumValue, playerXp);
 		}
 		remainingItems--;
-		// Close sets closing before forcing the remaining picks, so in that path these totals are
-		// not applied here.
-		if (!closing && remainingItems == 0)
+		// Close sets closing before forcing the remaining picks, so in that path the totals are
+		// applied but the exit buttons are not shown.
+		if (remainingItems == 0)
 		{
 			playerManager.AddXPToPlayer(playerXPEarned);
 			NotificationCenter.TriggerOnMuseumValueIncreased(museumValueEarned);
-			StartCoroutine(CloseOnLastItemSelected());
+			if (!closing)
+				StartCoroutine(CloseOnLastItemSelected());
 		}
 	}
 

@@ -31,7 +31,7 @@ public class LocalizedText : Text
 	{
 		if (!string.Equals(string.Empty, textId))
 		{
-			ILocalizationManager localizationManager = GeneralManager.Instance.LocalizationManager;
+			ILocalizationManager localizationManager = GeneralManager.Instance != null ? GeneralManager.Instance.LocalizationManager : null;
 			if (localizationManager != null)
 			{
 				string localizedText = localizationManager.getLocalizedText(textId);
@@ -104,7 +104,7 @@ public class LocalizedText : Text
 						}
 					}
 				}
-				if (!fontFound && fontByLanguage.ContainsKey(language))
+				if (!fontFound && fontByLanguage.ContainsKey(language) && font != fontByLanguage[language])
 				{
 					font = fontByLanguage[language];
 					AdjustPosition();

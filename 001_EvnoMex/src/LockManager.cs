@@ -611,18 +611,26 @@ public class LockManager : ILockManager, IMuseumRequired, IPlayerRequired, IColl
 					if( itemType == LockTargetType.LevelItem && OnLevelItemUnlocked != null )
 						OnLevelItemUnlocked( item.Target );
 					if( itemType == LockTargetType.Building && OnBuildingUnlocked != null )
-						OnBuildingUnlocked( item.Target, int.Parse( item.Level ) );
+						OnBuildingUnlocked( item.Target, ParseLevel( item.Level ) );
 					if( itemType == LockTargetType.MiniLevel )
 						museum.AddMiniLevelUnlocked( item.Target );
 					if( itemType == LockTargetType.AlbumSlot )
-						collectionManager.UnlockSlot( item.Target, int.Parse( item.Level ) );
+						collectionManager.UnlockSlot( item.Target, ParseLevel( item.Level ) );
 					if( itemType == LockTargetType.AssetsDownload && OnAssetsDownloadUnlocked != null )
-						OnAssetsDownloadUnlocked( int.Parse( item.Level ) );
+						OnAssetsDownloadUnlocked( ParseLevel( item.Level ) );
 				}
 			}
 		}
 	}
 	
+	/// <summary>
+	/// An empty Level is level 0, as in the lock keys.
+	/// </summary>
+	private static int ParseLevel(string level)
+	{
+		return string.IsNullOrEmpty(level) ? 0 : int.Parse(level);
+	}
+
 	public IList<string> GetLevelUnlockedItems(int level)
 	{
 		if (levelUnlockedItemsConfigs.Contains(level.ToString()))
@@ -659,11 +667,11 @@ public class LockManager : ILockManager, IMuseumRequired, IPlayerRequired, IColl
 				unlockStatus[itemConfig] = true;
 				
 				if( itemConfig.TargetType == (int)LockTargetType.Building && OnBuildingUnlocked != null )
-					OnBuildingUnlocked( itemConfig.Target, int.Parse( itemConfig.Level ) );
+					OnBuildingUnlocked( itemConfig.Target, ParseLevel( itemConfig.Level ) );
 				if( itemConfig.TargetType == (int)LockTargetType.MiniLevel )
 					museum.AddMiniLevelUnlocked( itemConfig.Target );
 				if( itemConfig.TargetType == (int)LockTargetType.AlbumSlot )
-					collectionManager.UnlockSlot( itemConfig.Target, int.Parse( itemConfig.Level ) );
+					collectionManager.UnlockSlot( itemConfig.Target, ParseLevel( itemConfig.Level ) );
 			}
 		}
 	}

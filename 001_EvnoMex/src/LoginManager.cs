@@ -98,6 +98,8 @@ public class LoginManager : MonoBehaviour
 			}
 		} else {
 			Debug.LogError("Error making initial server call");
+			if (OnLoginFailed != null)
+				OnLoginFailed();
 		}
 	}
 
@@ -149,6 +151,9 @@ public class LoginManager : MonoBehaviour
 	
 	private void OnLoginCallback(RPCResponse response)
 	{
+		// A failed call has no result; LoginCallback reports the failure.
+		if (!response.Success)
+			return;
 		TimeProfiler.Begin("OnLoginCallback");
         
 		IDictionary<string,object> logMetric = (IDictionary<string,object>) response.Result;

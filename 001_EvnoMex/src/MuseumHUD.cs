@@ -82,6 +82,7 @@ public class MuseumHUD : MonoBehaviour
 	private AchievementManager AchievementManager;
 
 	private bool isInIslandView = true;
+	private Coroutine dailySnapButtonAnim;
 	private GameObject[] hideInPlacementMode;
 
 	private float counter;
@@ -694,8 +695,9 @@ public class MuseumHUD : MonoBehaviour
 
 			// The button animation cycle restarts whenever the island view returns and daily snap
 			// is available.
-			StopCoroutine(CheckDailySnapButtonAnim());
-			StartCoroutine(CheckDailySnapButtonAnim());
+			if (dailySnapButtonAnim != null)
+				StopCoroutine(dailySnapButtonAnim);
+			dailySnapButtonAnim = StartCoroutine(CheckDailySnapButtonAnim());
 		}
 	}
 
@@ -871,8 +873,9 @@ public class MuseumHUD : MonoBehaviour
 		{
 			dailySnapButton.SetActive(true);
 
-			StopCoroutine(CheckDailySnapButtonAnim());
-			StartCoroutine(CheckDailySnapButtonAnim());
+			if (dailySnapButtonAnim != null)
+				StopCoroutine(dailySnapButtonAnim);
+			dailySnapButtonAnim = StartCoroutine(CheckDailySnapButtonAnim());
 		}
 	}
 
@@ -881,7 +884,8 @@ public class MuseumHUD : MonoBehaviour
 		if(dailySnapButton != null)
 		{
 			HideDailySnapButton();
-			StopCoroutine(CheckDailySnapButtonAnim());
+			if (dailySnapButtonAnim != null)
+				StopCoroutine(dailySnapButtonAnim);
 		}
 	}
 

@@ -52,7 +52,7 @@ public class PathMeshGenerator : MonoBehaviour
 
 		List<Vector3> points = new List<Vector3>();
 
-		for(int i=0;i<divisions-1;i++)
+		for(int i=0;i<divisions;i++)
 		{
 			Vector3 pt0 = spline.getPointOnPath(w);	
 			Vector3 pt1 = spline.getPointOnPath(w + percentStep);

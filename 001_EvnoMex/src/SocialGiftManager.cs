@@ -106,6 +106,8 @@ public class SocialGiftManager : ISocialGiftManager, ISocialGiftManagerPredicate
 
 	public List<string> GetThankYouAllFriends(){
 		List<string> uids = new List<string>();
+		if (museum.WorldDrops == null || museum.WorldDrops.Drops == null)
+			return uids;
 		
 		foreach (var drop in museum.WorldDrops.Drops)
 		{
@@ -139,9 +141,8 @@ public class SocialGiftManager : ISocialGiftManager, ISocialGiftManagerPredicate
 
 
 	public Dictionary<string, int> AcceptGift(string friendUid){
-		// The reward is returned but not credited to the player here. AcceptReward is what credits
-		// it.
-		var reward = GetGiftReward();
+		// The reward is credited here and returned, so what is shown is what was credited.
+		var reward = AcceptReward(friendUid);
 		player.NumGiftsAccepted++;
 		
 		unopenedGifts--;
@@ -153,6 +154,8 @@ public class SocialGiftManager : ISocialGiftManager, ISocialGiftManagerPredicate
 
 	public Dictionary<string, int> AcceptAllRewards () {
 		var reward = new Dictionary<string, int>();
+		if (museum.WorldDrops == null || museum.WorldDrops.Drops == null)
+			return reward;
 		// Sums the rewards of every gift drop per currency. unopenedGifts is not changed here.
 		foreach (var drop in museum.WorldDrops.Drops)
 		{

@@ -32,7 +32,6 @@ public class SocialGiftStackController : WindowController
 	{
 		string from = drop.Data["from"];
 		socialGiftManager.AcceptGift(from);
-		socialGiftManager.AcceptReward(from);
 		NotificationCenter.TriggerOnAcceptGift(drop);
 		Close();
 	}

@@ -152,7 +152,9 @@ public class UpgradeModalController : WindowController {
 
 	public override void OnShow() {
 
-		// Paired with the removal in OnClose. A touch on the world map closes the pop-up.
+		// Paired with the removal in OnClose. A touch on the world map closes the pop-up. Removed
+		// first, as OnShow also rebuilds the open pop-up.
+		WorldmapControls.OnWorldmapTouch -= Close;
 		WorldmapControls.OnWorldmapTouch += Close;
 
 		buildingNameLabel.SetTextId(buildingConfig.Name);
@@ -417,9 +419,9 @@ public class UpgradeModalController : WindowController {
 
 		if(buildingConfig.CompleteFlavorText != null && buildingConfig.CompleteFlavorText.Count > 0) {
 			
-			// Flavor text is chosen by UpgradeLevel - 1 and clamped to the last entry, so levels
-			// beyond the list reuse the final text.
-			int index = Mathf.Min(buildingConfig.CompleteFlavorText.Count - 1, GetCompleteFlavorTextConfigIndex());
+			// Flavor text is chosen by UpgradeLevel - 1 and clamped to the list, so level 0 uses the
+			// first text and levels beyond the list reuse the final text.
+			int index = Mathf.Clamp(GetCompleteFlavorTextConfigIndex(), 0, buildingConfig.CompleteFlavorText.Count - 1);
 			completeFlavorText.text = buildingConfig.CompleteFlavorText[index];
 			
 		}

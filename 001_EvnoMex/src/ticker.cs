@@ -133,7 +133,7 @@ public class ticker : MonoBehaviour {
 				label = 10-label; 
 			}
 			if (label > 9) {
-				label -=9; 
+				label -=10; 
 			}
 			labelTextField.text = label.ToString(); 
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using PBGame;
 using UnityEngine;
 using UnityEngine.UI;
@@ -102,6 +103,13 @@ namespace EvnoMex.Tests
 			Assert.True(album.questionMark.gameObject.activeSelf);
 			Assert.False(animals[0].selectedFrame.activeSelf);
 			Assert.Equal("?", Assert.Single(album.horizontalCellList.GetCells()).GetComponent<CollectionRequirementCellController>().titleText.text);
+
+			// Opened on an animal that has no cell, the album selects the first listed animal.
+			album.Close();
+			DialogModalManager.instance.ShowAlbumCollection("hall", "ghost");
+			RunFrames(30);
+			Assert.True(ModalScene.Cells<CollectionAnimalCellController>(album.scrollContent)[0].selectedFrame.activeSelf);
+			Assert.Equal("ANIMAL_LION", album.nameText.textId);
 		}
 
 		[Fact]
@@ -218,6 +226,8 @@ namespace EvnoMex.Tests
 			Assert.Equal(regular + 30, player.Wallet.GetAmount("regular"));
 			Assert.Equal(4, player.Vault.GetAmount("stone"));
 			Assert.Equal(new[] { "idol" }, player.PlayerDO.Museum.ExhibitsData["hall"].Artifacts);
+			Assert.Equal(50, GeneralManager.Instance.PlayerManager.CurrentXP);
+			Assert.Equal(22, player.Museum.Value);
 			RunFrames(1);
 			Assert.True(world);
 		}
@@ -232,6 +242,7 @@ namespace EvnoMex.Tests
 		{
 			Server.SetTable("IAPCategoryConfig", "{\"premium\": {\"Uid\": \"premium\", \"Order\": 1, \"Visible\": true, \"Title\": \"IAP_PREMIUM\", \"Thumbnail\": \"premium\"},"
 				+ "\"bundles\": {\"Uid\": \"bundles\", \"Order\": 2, \"Visible\": " + (bundlesVisible ? "true" : "false") + ", \"Title\": \"IAP_BUNDLES\", \"Thumbnail\": \"bundles\"},"
+				+ "\"empty\": {\"Uid\": \"empty\", \"Order\": 3, \"Visible\": " + (bundlesVisible ? "true" : "false") + ", \"Title\": \"IAP_EMPTY\"},"
 				+ "\"secret\": {\"Uid\": \"secret\", \"Order\": 0, \"Title\": \"IAP_SECRET\"}}");
 			Server.SetTable("IAPConfig", "{" + Offer("small", "premium", 1, 0, ", \"Visible\": true") + ", " + Offer("sale", "premium", 2, 0, ", \"Visible\": true, \"DiscountOfId\": \"small\", \"SaleBadgeText\": \"IAP_SALE\"") + ", "
 				+ Offer("hidden", "premium", 3, 0) + ", " + Offer("bundle", "bundles", 1, 2, ", \"Visible\": true") + ", " + Offer("vault", "secret", 1, 0, ", \"Visible\": true") + "}");
@@ -246,7 +257,7 @@ namespace EvnoMex.Tests
 		{
 			IAPController store = OpenStore();
 			Assert.True(store.categoriesGrid.activeSelf);
-			Assert.Equal(2, ModalScene.Cells<IAPCategoryCell>(store.categoriesGrid).Count);
+			Assert.Equal(3, ModalScene.Cells<IAPCategoryCell>(store.categoriesGrid).Count);
 			Assert.Equal("IAP_PREMIUM", store.titleText.textId);
 
 			// Store prices are 0.99: whole and cents apart; the sale shows the price of the offer it cuts.
@@ -284,6 +295,27 @@ namespace EvnoMex.Tests
 			Assert.Equal("IAP_BUNDLES", store.titleText.textId);
 			IAPCellController bundle = Assert.Single(ModalScene.Cells<IAPCellController>(store.grid));
 			Assert.False(bundle.amount.gameObject.activeSelf || bundle.currencyIcon.gameObject.activeSelf);
+
+			// A category that the store has no offers for shows none.
+			Application.logMessageReceived += onLog;
+			ModalScene.Cells<IAPCategoryCell>(store.categoriesGrid)[2].Select();
+			RunFrames(10);
+			Application.logMessageReceived -= onLog;
+			Assert.Equal("IAP_EMPTY", store.titleText.textId);
+			Assert.Empty(ModalScene.Cells<IAPCellController>(store.grid));
+			Assert.DoesNotContain(log, message => message.StartsWith("KeyNotFoundException"));
+
+			// Shown before the store is ready, the window fills when it becomes ready.
+			store.Close();
+			IAPManager iap = GeneralManager.Instance.IAPManager;
+			FieldInfo ready = typeof(IAPManager).GetField("ready", BindingFlags.Instance | BindingFlags.NonPublic);
+			ready.SetValue(iap, false);
+			DialogModalManager.instance.ShowPremiumIAPModal("HUD");
+			ready.SetValue(iap, true);
+			iap.OnIAPManagerReady();
+			RunFrames(10);
+			Assert.Equal("IAP_PREMIUM", store.titleText.textId);
+			Assert.Equal(2, ModalScene.Cells<IAPCellController>(store.grid).Count);
 		}
 
 		[Fact]
@@ -301,7 +333,7 @@ namespace EvnoMex.Tests
 		/// </summary>
 		UpgradeModalController OpenUpgradeModal(out ExhibitState hall, bool lockedByGarden = false)
 		{
-			Server.SetTable("ExhibitConfig", "{\"garden\": {\"Uid\": \"garden\", \"Name\": \"GARDEN\", \"Prefabs\": [\"Hall_0\", \"Hall_1\"]}, \"hall\": {\"Uid\": \"hall\", \"Name\": \"HALL\", \"Prefabs\": [\"Hall_0\", \"Hall_1\", \"Hall_2\"], "
+			Server.SetTable("ExhibitConfig", "{\"garden\": {\"Uid\": \"garden\", \"Name\": \"GARDEN\", \"Prefabs\": [\"Hall_0\", \"Hall_1\"], \"UpgradePrices\": [{\"Currencies\": {\"regular\": 100}}], \"UpgradeTimes\": [10], \"PicSlots\": [2], \"CollectAmounts\": [40], \"CollectTimes\": [0.5], \"CompleteFlavorText\": [\"GARDEN_DONE\"]}, \"hall\": {\"Uid\": \"hall\", \"Name\": \"HALL\", \"Prefabs\": [\"Hall_0\", \"Hall_1\", \"Hall_2\"], "
 				+ "\"UpgradePrices\": [{\"Currencies\": {\"regular\": 100}}, {\"Currencies\": {\"regular\": 600}}], \"UpgradeTimes\": [20, 40], \"MuseumValues\": [0, 50, 80], "
 				+ "\"CollectAmounts\": [40, 70], \"CollectTimes\": [0.5, 1], \"PicSlots\": [2, 4], \"UpgradeThumbnails\": [\"hall_0\", \"hall_1\"], "
 				+ "\"UnlockIcons\": [{\"Icons\": [\"a\"]}, {\"Icons\": [\"b\", \"c\"]}]}}");
@@ -382,6 +414,17 @@ namespace EvnoMex.Tests
 			Assert.False(modal.normalView.activeSelf || modal.pricePanel.activeSelf);
 			Assert.Equal("40s", modal.remainingTimeLabel.text);
 			Assert.Equal(hall.FastFinishPrice.ToString(), modal.instantFinishPrice.text);
+
+			// A coins video rebuilds the open window; closed, it no longer listens for touches on the map.
+			MinoVo.Ads.Video.Prepare();
+			modal.OnWatchVideoNormalView();
+			modal.Close();
+			var touch = (Delegate)typeof(WorldmapControls).GetField("OnWorldmapTouch", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			Assert.True(touch == null || touch.GetInvocationList().All(handler => handler.Target != (object)modal));
+
+			// An empty plot's window shows the first flavor text.
+			DialogModalManager.instance.ShowUpgradeModal(Object.FindObjectsOfType<ExhibitState>().Single(b => b.uniqueId == "garden-1"));
+			Assert.Equal("GARDEN_DONE", modal.completeFlavorText.text);
 			modal.Close();
 		}
 	}

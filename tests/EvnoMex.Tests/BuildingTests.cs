@@ -416,12 +416,20 @@ namespace EvnoMex.Tests
 		{
 			StartWorld(museum => museum.Buildings = new List<PBBuilding> { new PBBuilding { Uid = "parking", UniqueId = "parking-1", State = Building.FINISHED, UpgradeLevel = 1 } });
 			Tap(Find<ParkingLotState>().transform.position);
-			Find<ParkingLotContextMenu>().OnUpgradeButton();
+			ParkingLotContextMenu menu = Find<ParkingLotContextMenu>();
+			menu.OnUpgradeButton();
 			UpgradeModalController modal = DialogModalManager.instance.GetUpgradeModalController();
 			Assert.True(modal.gameObject.activeSelf && modal.statsView_1.activeSelf);
 			Assert.Equal("UPGRADE_VISITORS", modal.extraStatLabel.textId);
 			Assert.Equal(new[] { "30", "+15", "600" }, new[] { modal.extraStatPrevLabel.text, modal.extraStatNextLabel.text, modal.coinsAmount.text });
 			modal.Close();
+
+			// A menu with a collect button on a building that collects nothing shows no amount.
+			menu.collectButton = new GameObject("Collect").AddComponent<Button>();
+			menu.collectTextPanel = new GameObject("CollectPanel");
+			Tap(Find<ParkingLotState>().transform.position);
+			Assert.True(menu.gameObject.activeSelf);
+			Assert.False(menu.collectTextPanel.activeSelf);
 		}
 
 		[Fact]
@@ -449,6 +457,8 @@ namespace EvnoMex.Tests
 		[Fact]
 		public void TheWorldOpensOnTheArchipelagoWithoutTheHUDAndATapOnAnIslandFocusesItWithTheHUD()
 		{
+			Server.SetTable("DailySnapConfig", "{\"DailySnap\": {\"PlayerLevel\": 0}}");
+			saved = museum => GeneralManager.Instance.Player.PlayerDO.DailySnap = new PBDailySnap { EndTime = GeneralManager.Instance.TimeManager.CurrentTimeStamp() + 3600 };
 			StartGame();
 			RunFrames(2);
 			GameObject rootHUD = DialogModalManager.instance.GetWorldHUDController().rootHUD;
@@ -462,10 +472,16 @@ namespace EvnoMex.Tests
 
 			// The map button leaves for the archipelago and hides; back on an island it shows again.
 			MuseumHUD hud = DialogModalManager.instance.GetWorldHUDController();
+			Find<FerrisWheelController>().Close();
+			Engine.Run(3, 0.1f);
 			hud.OnMapClicked();
 			Assert.False(hud.mapButton.activeSelf);
 			Tap(Find<ExplorerState>().transform.position);
 			Assert.True(hud.mapButton.activeSelf);
+
+			// The daily snap button's loop animation restarts with the island view: the earlier loop stops.
+			Engine.Run(5, 0.1f);
+			Assert.True(hud.dailySnapAnimator.IsTriggerSet("loop"));
 		}
 
 		[Fact]

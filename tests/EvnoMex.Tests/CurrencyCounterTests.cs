@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -51,6 +52,18 @@ namespace EvnoMex.Tests
 			counter.gameObject.SetActive(true);
 			RunFrames(1);
 			Assert.Equal(wallet.GetAmount("premium").ToString("#,##0"), counter.ticker.text.text);
+		}
+
+		[Fact]
+		public void TheRollingTickersCellsCountDownFromTheDigitAboveWrappingPastZero()
+		{
+			var digit = new GameObject("Digit");
+			for (int i = 0; i < 4; i++)
+				new GameObject("Cell" + i, typeof(Text)).transform.SetParent(digit.transform);
+			var roll = new GameObject("Ticker");
+			roll.SetActive(false);
+			roll.AddComponent<ticker>().doSetLabels(digit.transform, 9);
+			Assert.Equal(new[] { "0", "9", "8", "7" }, new[] { 0, 1, 2, 3 }.Select(i => digit.transform.GetChild(i).GetComponent<Text>().text));
 		}
 	}
 }

@@ -131,13 +131,14 @@ namespace EvnoMex.Tests
 
 			Assert.Equal(1, path.transform.childCount);
 			Vector3[] points = generator.pbMesh.vertices;
-			// Length 10.5 gives 10 divisions of 1.05; the quads cover the first 9: right, left, next right, next left.
-			Assert.Equal(36, points.Length);
+			// Length 10.5 gives 10 divisions of 1.05; a quad each, to the path's end: right, left, next right, next left.
+			Assert.Equal(40, points.Length);
 			Near(new Vector3(0, 0, -1), points[0]);
 			Near(new Vector3(0, 0, 1), points[1]);
 			Near(new Vector3(1.05f, 0, -1), points[2]);
 			Near(new Vector3(6.3f, 0.5f, 1), points[23]);
 			Near(new Vector3(9.45f, 0.5f, 1), points[35]);
+			Near(new Vector3(10.5f, 0, 1), points[39]);
 		}
 
 		[Fact]

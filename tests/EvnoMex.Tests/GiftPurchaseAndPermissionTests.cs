@@ -80,6 +80,11 @@ namespace EvnoMex.Tests
 			time.LastServerTimeStamp = time.CurrentTimeStamp() + 86400;
 			gifts.Init();
 			Assert.Equal(new Dictionary<string, int> { { "premium", 5 } }, gifts.AcceptReward("a"));
+
+			// An accepted gift pays the reward it gives back to be shown.
+			premium = player.Wallet.GetAmount("premium");
+			Assert.Equal(new Dictionary<string, int> { { "premium", 5 } }, gifts.AcceptGift("a"));
+			Assert.Equal(premium + 5, player.Wallet.GetAmount("premium"));
 		}
 
 		[Fact]
@@ -90,6 +95,9 @@ namespace EvnoMex.Tests
 			string me = Authorizer.localUser.playFabId;
 			IPlayer player = GeneralManager.Instance.Player;
 			SocialGiftManager gifts = GeneralManager.Instance.SocialGiftManager;
+			player.Museum.WorldDrops = null;
+			Assert.Empty(gifts.GetThankYouAllFriends());
+			Assert.Empty(gifts.AcceptAllRewards());
 			player.Museum.WorldDrops = GiftDrops(senders[0].playFabId, senders[1].playFabId);
 			player.Museum.WorldDrops.Drops.Add(new PBWorldDrop { Type = 1, Data = new Dictionary<string, string> { { "from", "not-a-gift" } } });
 
@@ -163,6 +171,7 @@ namespace EvnoMex.Tests
 		public void AnsweredPermissionRequestReachesTheManagerAndGrantsThePermission()
 		{
 			AndroidPermissionManager permissions = ISN_Singleton<AndroidPermissionManager>.Instance;
+			Assert.Same(permissions, AndroidPermissionManager.Instance);
 			var granted = new List<Permission>();
 			permissions.OnPermissionGranted += granted.Add;
 			Assert.False(permissions.HasPermission(Permission.GET_ACCOUNTS));

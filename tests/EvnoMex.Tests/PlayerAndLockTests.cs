@@ -126,7 +126,7 @@ namespace EvnoMex.Tests
 		public void LocksOpenWithThePlayersLevelAndTheirPredicates()
 		{
 			Server.SetTable("LockItemConfig", "{"
-				+ "\"l1\": {\"Target\": \"hall\", \"TargetType\": 0, \"Level\": \"0\", \"Type\": 0, \"Value_1\": \"2\"},"
+				+ "\"l1\": {\"Target\": \"hall\", \"TargetType\": 0, \"Level\": \"\", \"Type\": 0, \"Value_1\": \"2\"},"
 				+ "\"l2\": {\"Target\": \"pier\", \"TargetType\": 0, \"Level\": \"0\", \"Type\": 8, \"Value_1\": \"player.Workers >= 1\", \"Value_2\": \"LOCK_PIER\"}}");
 			Server.SetTable("LockReasonConfig", "{\"PLAYER\": {\"Uid\": \"PLAYER\", \"Type\": 0}}");
 			Server.SetTable("TextConfigEN", "{\"LOCKREASON_PLAYER_DESC\": {\"Text\": \"Reach level {0}\"}, \"LOCK_PIER\": {\"Text\": \"Hire a worker\"}}");

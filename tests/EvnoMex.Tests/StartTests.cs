@@ -40,6 +40,17 @@ namespace EvnoMex.Tests
 		}
 
 		[Fact]
+		public void AFailedLoginCallIsReportedAndLoadingDoesNotComplete()
+		{
+			Server.Dispose();
+			LoadingScene.Build();
+			bool failed = false;
+			Object.FindObjectOfType<LoginManager>().OnLoginFailed += () => failed = true;
+			Assert.True(RunUntil(() => failed));
+			Assert.False(Object.FindObjectOfType<LoadingListener>().IsComplete);
+		}
+
+		[Fact]
 		public void SecondStartPlaysTheNewerLocalSaveAndReadsCachedTables()
 		{
 			StartGame();

@@ -22,16 +22,15 @@ namespace MinoVo
 
 		private static bool OnAndroid { get { return Application.platform == RuntimePlatform.Android; } }
 
-		private static AndroidPermissionManager Manager { get { return AndroidPermissionManager.Instance as AndroidPermissionManager; } }
+		private static AndroidPermissionManager Manager { get { return AndroidPermissionManager.Instance; } }
 
 		public static void Init()
 		{
 			if (!OnAndroid)
 				return;
-			AndroidPermissionManager manager = ISN_Singleton<AndroidPermissionManager>.Instance;
+			AndroidPermissionManager manager = AndroidPermissionManager.Instance;
 			manager.OnPermissionGranted = (permission) => { if (OnPermissionGranted != null) OnPermissionGranted(permission); };
 			manager.OnPermissionDenied = (permission) => { if (OnPermissionDenied != null) OnPermissionDenied(permission); };
-			AndroidPermissionManager.Instance = manager;
 		}
 
 		public static bool HasPermission(Permission permission)
