@@ -751,9 +751,8 @@ public abstract class BuildingState : MonoBehaviour, IBuildingManagerRequired,
         {
             int upgradeLevel = buildingManager.GetBuildingLevel(BuildingConfig.Uid);
 
-            // Only the presence of LEVEL_KEY matters and its value is not read. The comparison is
-            // between the manager's recorded level and this instance's level.
-            if (targetParams.ContainsKey(TakeMeThere.LEVEL_KEY) && upgradeLevel != building.UpgradeLevel)
+            // A request that names a level is only for the building at that level.
+            if (targetParams.ContainsKey(TakeMeThere.LEVEL_KEY) && upgradeLevel != System.Convert.ToInt32(targetParams[TakeMeThere.LEVEL_KEY]))
             {
                 // if we specified a level but it doesn't match then return
                 return false;

@@ -11,6 +11,7 @@ public class ExhibitState : BuildingState {
 	private ExhibitManager exhibitManager;
 	private CollectionManager collectionManager;
 	private string prefabName;
+	private Coroutine prefabTimeout;
 	
 	public override void Init()
 	{
@@ -109,10 +110,9 @@ public class ExhibitState : BuildingState {
 			}
             else if (action != null && action.StartsWith(TakeMeThere.TOUR_ACTION) && action.Length > TakeMeThere.TOUR_ACTION.Length + 1)
             {
-                // The level is whatever follows the separator. A single-character level fails the
-                // next check and drops through to the collection and base handling.
+                // The level is whatever follows the separator.
                 string level = action.Substring(TakeMeThere.TOUR_ACTION.Length + 1);
-                if (level.Length > 1)
+                if (level.Length > 0)
                 {
                     NotificationCenter.TriggerOnCameraFocus(
                         this.transform.position,
@@ -223,8 +223,10 @@ public class ExhibitState : BuildingState {
     {
         this.prefabName = prefabName;
         base.UpdatePrefab(prefabName);
-        // Each call starts its own timeout, and earlier timeouts are not stopped.
-        StartCoroutine(TimeoutPrefabRequest());
+        // Each call starts its own timeout and stops the earlier one.
+        if (prefabTimeout != null)
+            StopCoroutine(prefabTimeout);
+        prefabTimeout = StartCoroutine(TimeoutPrefabRequest());
     }
 
     protected override void SetPrefab(UnityEngine.Object prefab)

@@ -92,6 +92,10 @@ public class GiftStackTester : MonoBehaviour {
 
 	}
 
+	private void OnDestroy () {
+		NotificationCenter.OnAcceptGift -= OnAcceptGift;
+	}
+
 	private void OnAcceptGift (PBWorldDrop drop) {
 		worldDropsManager.RemoveDrop(drop);
 	}

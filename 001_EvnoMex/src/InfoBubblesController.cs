@@ -84,13 +84,14 @@ public class InfoBubblesController : MonoBehaviour {
 		}
 		if (currentBubble != null)
 		{
-			// A Button is added when missing so tapping the bubble closes it. Each show adds
-			// another listener, and CloseBubble does nothing once the bubble is gone.
+			// A Button is added when missing so tapping the bubble closes it. The listener is
+			// added once, however often the bubble is shown.
 			Button button = currentBubble.GetComponent<Button>();
 			if (button == null)
 			{
 				button = currentBubble.AddComponent<Button>();
 			}
+			button.onClick.RemoveListener(CloseBubble);
 			button.onClick.AddListener(CloseBubble);
 			currentBubble.SetActive (true);
 			if (OnInfoBubbleActivated != null) {

@@ -85,7 +85,9 @@ public class LocalGameSave
         // Secret Key for HMAC authentication
         ASCIIEncoding asciiEncoding = new ASCIIEncoding();
         byte[] kp1Serverkey = asciiEncoding.GetBytes("YOUR_SAVE_HMAC_KEY");
-        HMACMD5 hmac = new HMACMD5(kp1Serverkey);
-        return Convert.ToBase64String(hmac.ComputeHash(saveBytes));
+        using (HMACMD5 hmac = new HMACMD5(kp1Serverkey))
+        {
+            return Convert.ToBase64String(hmac.ComputeHash(saveBytes));
+        }
     }
 }

@@ -21,13 +21,13 @@ public class PBConfigSerializerWrapper
 
             if (filePath.Contains("://"))
             {
-                WWW file = new WWW(filePath);
-                while (!file.isDone) ;
+                using (WWW file = new WWW(filePath))
+                {
+                    while (!file.isDone) ;
 
-                MemoryStream bStr = new MemoryStream(file.bytes);
-                list = configSerializer.Deserialize(bStr, null, typeof(IList<TProto>)) as IList<TProto>;
-
-                file.Dispose();
+                    MemoryStream bStr = new MemoryStream(file.bytes);
+                    list = configSerializer.Deserialize(bStr, null, typeof(IList<TProto>)) as IList<TProto>;
+                }
             }
             else
             {
@@ -80,13 +80,13 @@ public class PBConfigSerializerWrapper
 
             if (filePath.Contains("://"))
             {
-                WWW file = new WWW(filePath);
-                while (!file.isDone) ;
+                using (WWW file = new WWW(filePath))
+                {
+                    while (!file.isDone) ;
 
-                MemoryStream bStr = new MemoryStream(file.bytes);
-                list = configSerializer.Deserialize(bStr, null, typeof(PBConfigMetadataDict)) as PBConfigMetadataDict;
-
-                file.Dispose();
+                    MemoryStream bStr = new MemoryStream(file.bytes);
+                    list = configSerializer.Deserialize(bStr, null, typeof(PBConfigMetadataDict)) as PBConfigMetadataDict;
+                }
             }
             else
             {
