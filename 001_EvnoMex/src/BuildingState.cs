@@ -939,9 +939,9 @@ public abstract class BuildingState : MonoBehaviour, IBuildingManagerRequired,
 
     private void UpdateFootprint()
     {
-        // Only acts while State is 0. If a model is loaded it refreshes the lock; otherwise it
+        // Only acts while the plot is EMPTY. If a model is loaded it refreshes the lock; otherwise it
         // loads the prefab when the footprint should be displayed.
-        if (building.State == 0)
+        if (building.State == Building.EMPTY)
         {
             if (current != null)
             {

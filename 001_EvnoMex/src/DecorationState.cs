@@ -13,9 +13,9 @@ public class DecorationState : BuildingState {
 
     public override void SetBuildingDO(PBBuilding buildingDO)
     {
-        // Forced before the base call, so the building is created and initialised with State 2
+        // Forced before the base call, so the building is created and initialised as FINISHED
         // whatever the stored value was.
-        buildingDO.State = 2;
+        buildingDO.State = Building.FINISHED;
         base.SetBuildingDO(buildingDO);
     }
 

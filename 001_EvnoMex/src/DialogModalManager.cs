@@ -1098,7 +1098,7 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager {
     /// Any other button leaves the game running.
     /// </summary>
     private void QuitAppResult(int buttonPressed) {
-        if (buttonPressed == 2) {
+        if (buttonPressed == GenericModalController.SECONDARY_BUTTON) {
             Application.Quit();
         }
     }
