@@ -469,7 +469,7 @@ public abstract class BuildingState : MonoBehaviour, IBuildingManagerRequired,
         if (tooltipType == TooltipType.Construction)
         {
             GameObject prefab = Resources.Load<GameObject>(CONSTRUCTION_TOOLTIP_PREFAB);
-            GameObject go = Instantiate(prefab) as GameObject;
+            GameObject go = Instantiate(prefab);
             ConstructionTooltip tooltipController = go.GetComponent<ConstructionTooltip>();
             tooltipController.SetBuildingState(this);
             tooltipController.transform.position = GetTooltipPosition();
@@ -479,7 +479,7 @@ public abstract class BuildingState : MonoBehaviour, IBuildingManagerRequired,
         else if (tooltipType == TooltipType.Complete)
         {
             GameObject prefab = Resources.Load<GameObject>(COMPLETE_TOOLTIP_PREFAB);
-            GameObject go = Instantiate(prefab) as GameObject;
+            GameObject go = Instantiate(prefab);
             CompleteTooltip tooltipController = go.GetComponent<CompleteTooltip>();
             tooltipController.SetBuildingState(this);
             tooltipController.transform.position = GetTooltipPosition();
@@ -489,7 +489,7 @@ public abstract class BuildingState : MonoBehaviour, IBuildingManagerRequired,
         else if (tooltipType == TooltipType.Collect)
         {
             GameObject prefab = Resources.Load<GameObject>(COLLECT_PREFAB);
-            GameObject go = Instantiate(prefab) as GameObject;
+            GameObject go = Instantiate(prefab);
             CollectTooltip tooltipController = go.GetComponent<CollectTooltip>();
             tooltipController.SetBuildingState(this);
             tooltipController.transform.position = GetTooltipPosition();

@@ -20,14 +20,14 @@ public class BuildingUpgradedEffectController : MonoBehaviour
 	public static void Spawn(bool useStrongVersion, Vector3 position)
 	{
 		var fxPrefab = Resources.Load<GameObject>(useStrongVersion? "BuildingUpgradedWorldEffect_Exhibit_P": "BuildingUpgradedWorldEffect_Common_P");
-		var fx = Instantiate(fxPrefab) as GameObject;
+		var fx = Instantiate(fxPrefab);
 		fx.transform.position = position;
 		Destroy(fx, 15.0f);
 		
 		if(instance == null)
 		{
 			GameObject prefab = Resources.Load<GameObject>("BuildingUpgradedEffect_P");
-			instance = (Instantiate(prefab) as GameObject).GetComponent<BuildingUpgradedEffectController>();
+			instance = Instantiate(prefab).GetComponent<BuildingUpgradedEffectController>();
 		}
 		
 		instance.StartEffect(useStrongVersion);
@@ -36,7 +36,7 @@ public class BuildingUpgradedEffectController : MonoBehaviour
 	private void StartEffect(bool useStrongVersion)
 	{
 		// Uses the serialized fxPrefab field, not the local variable in Spawn.
-		GameObject subController = Instantiate(fxPrefab) as GameObject;
+		GameObject subController = Instantiate(fxPrefab);
 		subController.transform.SetParent(fxContainer, false);
 		
 		var c = subController.GetComponentInChildren<BuildingUpgradedEffectSubController>();

@@ -167,7 +167,7 @@ public class CollectionController : WindowController
 
             bool showSilhouette = !this.IsAnimalUnlocked(collectionConfig.AnimalUid);
 
-            GameObject cellInstance = Instantiate(this.cellPrefab) as GameObject;
+            GameObject cellInstance = Instantiate(this.cellPrefab);
             CollectionAnimalCellController cellController = cellInstance.GetComponent<CollectionAnimalCellController>();
             cellController.Init(this.scrollContent.transform, collectionConfig, collection, visibleSlots, showSilhouette);
             cellController.OnSelect += this.OnSelectAnimal;
@@ -323,7 +323,7 @@ public class CollectionController : WindowController
                 bool locked = this.lockManager.IsAlbumSlotLocked(this.collectionConfig.Uid, slotIdx + 1) &&  this.collection.IsSlotEmpty(animalUid, slotIdx);
                 string lockReason = locked ? this.lockManager.AlbumSlotLockReasonText(this.collectionConfig.Uid, slotIdx + 1) : string.Empty;
 
-                GameObject cellInstance = Instantiate(this.requirementCellPrefab) as GameObject;
+                GameObject cellInstance = Instantiate(this.requirementCellPrefab);
                 // Kept inactive until the staggered reveal below.
                 cellInstance.SetActive(false);
                 CollectionRequirementCellController cellController = cellInstance.GetComponent<CollectionRequirementCellController>();

@@ -28,7 +28,7 @@ public class ConstructionEffectController : MonoBehaviour
 	{
 		// The prefab must sit in a Resources folder under this name and carry this component.
 		GameObject prefab = Resources.Load<GameObject>("ConstructionEffect_P");
-		ConstructionEffectController controller = (Instantiate(prefab) as GameObject).GetComponent<ConstructionEffectController>();
+		ConstructionEffectController controller = Instantiate(prefab).GetComponent<ConstructionEffectController>();
 		controller.Init(parent, particleSource, particleScale, scaffoldingType);
 		return controller;
 	}

@@ -47,7 +47,7 @@ public class ConstructionTooltip : MonoBehaviour {
 			// Set the region
 			String imageGUID = buildingState.GetRegionImage();
 			GameObject imageC = Resources.Load<GameObject>(imageGUID);
-			GameObject img = Instantiate(imageC) as GameObject;
+			GameObject img = Instantiate(imageC);
 			img.transform.SetParent(regionImageAnchor, false);
 		}
 	}

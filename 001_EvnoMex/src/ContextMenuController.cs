@@ -275,7 +275,7 @@ public class ContextMenuController : MonoBehaviour, IContextMenu, IContextMenuMa
 		string imageGUID = buildingState.GetRegionImage();
 		// Resources.Load returns null for an unknown path, and Instantiate would then throw.
 		GameObject imageC = Resources.Load<GameObject>(imageGUID);
-		GameObject img = Instantiate(imageC) as GameObject;
+		GameObject img = Instantiate(imageC);
 		img.transform.SetParent(regionImageAnchor, false);
 	}
 

@@ -89,7 +89,7 @@ public class ContextMenuManager : MonoBehaviour, IContextMenuManager, IDialogMod
 			GameObject prefab = (GameObject)Resources.Load(prefabName);
 
 			// Initiates the contextual pop up
-			go = (GameObject)Instantiate(prefab, Vector3.zero, Quaternion.identity);
+			go = Instantiate(prefab, Vector3.zero, Quaternion.identity);
 			go.transform.SetParent(transform, false);
 
 			currentContext = go.GetComponent(typeof(IContextMenu)) as IContextMenu;

@@ -100,7 +100,7 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager {
         Singleton<GeneralManager>.Instance.TakeMeThere.RegisterListener(TakeMeThere.TargetType.Building, OnTakeMeThereBuilding);
 
         // Instantiate the frontCanvas 
-        frontCanvas = (GameObject) Instantiate(canvasAtFrontPrefab, Vector3.zero, Quaternion.identity);
+        frontCanvas = Instantiate(canvasAtFrontPrefab, Vector3.zero, Quaternion.identity);
 
         InstantiateModals();
     }
@@ -195,7 +195,7 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager {
     /// </summary>
     private T InstantiateModal<T>(GameObject prefab) where T : Component
     {
-        var obj = Instantiate(prefab) as GameObject;
+        var obj = Instantiate(prefab);
         obj.transform.SetParent(gameObject.transform, false);
         obj.SetActive(false);
 
@@ -890,7 +890,7 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager {
         // Each message loads and creates its own object. destroyOnEnd makes it remove itself after
         // the animation.
         GameObject floatingTextPrefab = Resources.Load("FloatingText") as GameObject;
-        GameObject tmp = Instantiate(floatingTextPrefab) as GameObject;
+        GameObject tmp = Instantiate(floatingTextPrefab);
         Text text = tmp.GetComponent<Text>();
         text.text = message;
         FloatingText2D floatingText = tmp.GetComponent<FloatingText2D>();
