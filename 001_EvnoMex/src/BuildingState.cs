@@ -378,8 +378,7 @@ public abstract class BuildingState : MonoBehaviour, IBuildingManagerRequired,
 
     public virtual Vector3 GetContextMenuPosition()
     {
-        Vector3 TopPosition = this.buildingCollider.bounds.center;
-        return TopPosition;
+        return this.buildingCollider.bounds.center;
     }
 
     public void StartFixingRuins()

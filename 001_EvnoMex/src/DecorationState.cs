@@ -28,11 +28,10 @@ public class DecorationState : BuildingState {
 
     protected override Building CreateBuilding()
     {
-        DecoBuilding decoBuilding = new DecoBuilding(config, this.museum, this.player, this.gameObject.name, this.uniqueId, this, playerManager,
+        return new DecoBuilding(config, this.museum, this.player, this.gameObject.name, this.uniqueId, this, playerManager,
             Singleton<GeneralManager>.Instance.LockManager, buildingManager, 
             Singleton<GeneralManager>.Instance.LocalNotificationManager, localizationManager,
             global::BuildingType.DECORATION);
-        return decoBuilding;
     }
 
     public override void StartConstruction()
