@@ -45,10 +45,10 @@ public class ConstructionTooltip : MonoBehaviour {
 			progressBar.value = buildingState.ConstructionPercentage();
 
 			// Set the region
-			String imageGUID = buildingState.GetRegionImage();
-			GameObject imageC = Resources.Load<GameObject>(imageGUID);
-			GameObject img = Instantiate(imageC);
-			img.transform.SetParent(regionImageAnchor, false);
+			String regionImageName = buildingState.GetRegionImage();
+			GameObject regionImagePrefab = Resources.Load<GameObject>(regionImageName);
+			GameObject regionImage = Instantiate(regionImagePrefab);
+			regionImage.transform.SetParent(regionImageAnchor, false);
 		}
 	}
 

@@ -144,19 +144,19 @@ public class ContextMenuController : MonoBehaviour, IContextMenu, IContextMenuMa
 			// Adjust blue ribbon background positions
 			if (blueRibbonLeft != null && blueRibbonRight != null) {		
 				int nameLength = nameText.text.Length;
-				Vector2 s = blueRibbonLeft.rectTransform.sizeDelta;
+				Vector2 size = blueRibbonLeft.rectTransform.sizeDelta;
 				// The ribbon width grows 150 per two characters, and integer division drops an odd
 				// last one. A 9-character name gives 849.6 + 4*150 = 1449.6.
-				float background_maxWidth = 849.6f;  
-				int char_w = 150;
-				int extraSize = (nameLength/2)*char_w;
-				float newWidth = background_maxWidth + extraSize;
-				s = blueRibbonLeft.rectTransform.sizeDelta;
-				s.x = newWidth;
-				blueRibbonLeft.rectTransform.sizeDelta = s;
-				s = blueRibbonRight.rectTransform.sizeDelta;
-				s.x = newWidth;
-				blueRibbonRight.rectTransform.sizeDelta = s;
+				float baseWidth = 849.6f;  
+				int widthPerTwoChars = 150;
+				int extraSize = (nameLength/2)*widthPerTwoChars;
+				float newWidth = baseWidth + extraSize;
+				size = blueRibbonLeft.rectTransform.sizeDelta;
+				size.x = newWidth;
+				blueRibbonLeft.rectTransform.sizeDelta = size;
+				size = blueRibbonRight.rectTransform.sizeDelta;
+				size.x = newWidth;
+				blueRibbonRight.rectTransform.sizeDelta = size;
 			}
 		}
 	}
@@ -267,16 +267,16 @@ public class ContextMenuController : MonoBehaviour, IContextMenu, IContextMenuMa
 	private void UpdateRegionTitle() {
 		// Remove previous image
 		if (regionImageAnchor.childCount > 0) {
-			GameObject imgGO = regionImageAnchor.GetChild(0).gameObject; 
-			Destroy(imgGO);
+			GameObject previousImage = regionImageAnchor.GetChild(0).gameObject; 
+			Destroy(previousImage);
 		}
 		
 		// Set the new one
-		string imageGUID = buildingState.GetRegionImage();
+		string regionImageName = buildingState.GetRegionImage();
 		// Resources.Load returns null for an unknown path, and Instantiate would then throw.
-		GameObject imageC = Resources.Load<GameObject>(imageGUID);
-		GameObject img = Instantiate(imageC);
-		img.transform.SetParent(regionImageAnchor, false);
+		GameObject regionImagePrefab = Resources.Load<GameObject>(regionImageName);
+		GameObject regionImage = Instantiate(regionImagePrefab);
+		regionImage.transform.SetParent(regionImageAnchor, false);
 	}
 
 	private void OnConstructionFinished(IBuildingState buildingState) {
