@@ -275,8 +275,8 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager {
         );
         worldHudController.gameObject.SetActive(true);
 
-        ArchipelagoHUD archController = InstantiateModal<ArchipelagoHUD>(archipelagoHudPrefab);
-        archController.gameObject.SetActive(true);
+        ArchipelagoHUD archipelagoHud = InstantiateModal<ArchipelagoHUD>(archipelagoHudPrefab);
+        archipelagoHud.gameObject.SetActive(true);
 
         // Create modal container for dynamic loading
         dynamicModalContainer = new GameObject("DynamicModalContainer");
@@ -309,7 +309,7 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager {
         socialFriendsController = InstantiateModal<SocialFriendsController>(socialFriendsPrefab);
         dailySnapController = InstantiateModal<DailySnapController>(dailySnapModalPrefab);
         ferrisWheelController = InstantiateModal<FerrisWheelController>(ferrisWheelModalPrefab);
-        ferrisWheelController.Init(playerManager, player, ferrisWheelManager, worldHudController, archController);
+        ferrisWheelController.Init(playerManager, player, ferrisWheelManager, worldHudController, archipelagoHud);
         // The Ferris Wheel modal is moved to the scene root, so it is not destroyed along with
         // this object's children. OnDestroy therefore destroys it explicitly, after checking it
         // still exists.
@@ -587,9 +587,9 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager {
                     // and Substring(9) gives "gems". A category of a single character is ignored
                     // and the modal opens with a null category.
                     if (action.Length > TakeMeThere.SHOW_IAP_MODAL.Length + 1) {
-                        string sCategory = action.Substring(TakeMeThere.SHOW_IAP_MODAL.Length + 1);
-                        if (sCategory.Length > 1) {
-                            category = sCategory;
+                        string actionCategory = action.Substring(TakeMeThere.SHOW_IAP_MODAL.Length + 1);
+                        if (actionCategory.Length > 1) {
+                            category = actionCategory;
                         }
                     }
                     ShowPremiumIAPModal("TakeMeThere", category);
@@ -618,10 +618,10 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager {
                     // see if the config has a promotion id as well
                     if (action.Length > TakeMeThere.SHOW_PROMOTION_ACTION.Length + 1)
                     {
-                        string tmpPromoId = action.Substring(TakeMeThere.SHOW_PROMOTION_ACTION.Length + 1);
-                        if (tmpPromoId.Length > 1)
+                        string promotionId = action.Substring(TakeMeThere.SHOW_PROMOTION_ACTION.Length + 1);
+                        if (promotionId.Length > 1)
                         {
-                            ShowPromotionModal(tmpPromoId);
+                            ShowPromotionModal(promotionId);
                             result = true;
                         }
                         else
@@ -710,8 +710,8 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager {
         {
             // The queued LevelUpModal calls back with enqueue false. That path shows the
             // controller directly instead of enqueuing again.
-            ModalAction t = new LevelUpModal(playerLevelConfig);
-            Singleton<GeneralManager>.Instance.ModalQueue.Enqueue(t);
+            ModalAction levelUpModal = new LevelUpModal(playerLevelConfig);
+            Singleton<GeneralManager>.Instance.ModalQueue.Enqueue(levelUpModal);
         }
         else
         {
@@ -890,17 +890,17 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager {
         // Each message loads and creates its own object. destroyOnEnd makes it remove itself after
         // the animation.
         GameObject floatingTextPrefab = Resources.Load("FloatingText") as GameObject;
-        GameObject tmp = Instantiate(floatingTextPrefab);
-        Text text = tmp.GetComponent<Text>();
+        GameObject floatingTextObject = Instantiate(floatingTextPrefab);
+        Text text = floatingTextObject.GetComponent<Text>();
         text.text = message;
-        FloatingText2D floatingText = tmp.GetComponent<FloatingText2D>();
+        FloatingText2D floatingText = floatingTextObject.GetComponent<FloatingText2D>();
         floatingText.destroyOnEnd = true;
 
         // Parented to the front canvas so it draws in front of the widgets on the background
         // layer.
-        tmp.transform.SetParent(frontCanvas.transform, false);
+        floatingTextObject.transform.SetParent(frontCanvas.transform, false);
 
-        tmp.SetActive(true);
+        floatingTextObject.SetActive(true);
     }
 
     #region Getters
