@@ -9,7 +9,7 @@ public class AndroidPermissionManager : ISN_Singleton<AndroidPermissionManager>
 	/// Only these two permissions map to ids. Any other permission yields a null id, and result
 	/// entries naming others are rejected.
 	/// </summary>
-	private static Dictionary<MinoVo.PermissionUtil.Permission, string> _permissionsString =
+	private static Dictionary<MinoVo.PermissionUtil.Permission, string> _permissionIds =
 			new Dictionary<MinoVo.PermissionUtil.Permission, string>() {
 		{ MinoVo.PermissionUtil.Permission.READ_PHONE_STATE, "android.permission.READ_PHONE_STATE" },
 		{ MinoVo.PermissionUtil.Permission.GET_ACCOUNTS, "android.permission.GET_ACCOUNTS" }
@@ -31,11 +31,11 @@ public class AndroidPermissionManager : ISN_Singleton<AndroidPermissionManager>
 	void Awake()
 	{
 		pluginClass = new AndroidJavaClass(CLASS_NAME);
-		using (AndroidJavaClass unityJC = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (AndroidJavaClass unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		{
-			using (AndroidJavaObject unityC = unityJC.GetStatic<AndroidJavaObject>("currentActivity"))
+			using (AndroidJavaObject currentActivity = unityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				pluginClass.CallStatic("Init", unityC);
+				pluginClass.CallStatic("Init", currentActivity);
 			}
 		}
 
@@ -76,12 +76,12 @@ public class AndroidPermissionManager : ISN_Singleton<AndroidPermissionManager>
 
 	private string getPermissionId(MinoVo.PermissionUtil.Permission permission)
 	{
-		return _permissionsString.ContainsKey(permission)? _permissionsString[permission]: null;
+		return _permissionIds.ContainsKey(permission)? _permissionIds[permission]: null;
 	}
 	
 	private MinoVo.PermissionUtil.Permission getPermissionEnum(string permission)
 	{
-		foreach (KeyValuePair<MinoVo.PermissionUtil.Permission, string> kp in _permissionsString) {
+		foreach (KeyValuePair<MinoVo.PermissionUtil.Permission, string> kp in _permissionIds) {
 			if (kp.Value.Equals(permission))
 				return kp.Key;
 		}
@@ -100,25 +100,25 @@ public class AndroidPermissionManager : ISN_Singleton<AndroidPermissionManager>
 	{
 		Debug.Log(string.Format("OnRequestPermissionResult: {0}", result));
 
-		var arr = Json.Deserialize(result) as List<object>;
+		var results = Json.Deserialize(result) as List<object>;
 
-		foreach(var chunk in arr)
+		foreach(var entry in results)
 		{
-			var obj = chunk as Dictionary<string, object>;
+			var obj = entry as Dictionary<string, object>;
 			object name = null;
 			if (obj.TryGetValue ("permission", out name))
 			{
 				try
 				{
 					var permission = getPermissionEnum(name as string);
-					object nameStatus = null;
-					if (obj.TryGetValue("status", out nameStatus))
+					object status = null;
+					if (obj.TryGetValue("status", out status))
 					{
-						if ((nameStatus as string).Equals("PERMISSION_GRANTED"))
+						if ((status as string).Equals("PERMISSION_GRANTED"))
 						{
 							if (OnPermissionGranted != null) OnPermissionGranted.Invoke(permission);
 						}
-						else if((nameStatus as string).Equals("PERMISSION_DENIED"))
+						else if((status as string).Equals("PERMISSION_DENIED"))
 						{
 							
 							if (OnPermissionDenied != null) OnPermissionDenied.Invoke(permission);

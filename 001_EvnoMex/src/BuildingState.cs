@@ -556,15 +556,15 @@ public abstract class BuildingState : MonoBehaviour, IBuildingManagerRequired,
                 if (prefabCollider != null)
                 {
                     // b) get the buildings collider
-                    BoxCollider pbCollider = this.gameObject.GetComponent<BoxCollider>();
+                    BoxCollider buildingBoxCollider = this.gameObject.GetComponent<BoxCollider>();
 
-                    if (pbCollider != null)
+                    if (buildingBoxCollider != null)
                     {
                         // c) set the LordaLios collider, to the prefabs one but add some spice in order to ease the touch()
-                        pbCollider.center = prefabCollider.center;
+                        buildingBoxCollider.center = prefabCollider.center;
                         // The building keeps the prefab's centre but is enlarged by
                         // footprintcolliderGrow on every axis.
-                        pbCollider.size = prefabCollider.size + footprintcolliderGrow;
+                        buildingBoxCollider.size = prefabCollider.size + footprintcolliderGrow;
                     }
                 }
 

@@ -19,10 +19,10 @@ public class BuildingUpgradedEffectController : MonoBehaviour
 	/// </summary>
 	public static void Spawn(bool useStrongVersion, Vector3 position)
 	{
-		var fxPrefab = Resources.Load<GameObject>(useStrongVersion? "BuildingUpgradedWorldEffect_Exhibit_P": "BuildingUpgradedWorldEffect_Common_P");
-		var fx = Instantiate(fxPrefab);
-		fx.transform.position = position;
-		Destroy(fx, 15.0f);
+		var worldFxPrefab = Resources.Load<GameObject>(useStrongVersion? "BuildingUpgradedWorldEffect_Exhibit_P": "BuildingUpgradedWorldEffect_Common_P");
+		var worldFx = Instantiate(worldFxPrefab);
+		worldFx.transform.position = position;
+		Destroy(worldFx, 15.0f);
 		
 		if(instance == null)
 		{
@@ -35,12 +35,12 @@ public class BuildingUpgradedEffectController : MonoBehaviour
 	
 	private void StartEffect(bool useStrongVersion)
 	{
-		// Uses the serialized fxPrefab field, not the local variable in Spawn.
-		GameObject subController = Instantiate(fxPrefab);
-		subController.transform.SetParent(fxContainer, false);
+		// Uses the serialized fxPrefab field, not Spawn's worldFxPrefab.
+		GameObject fxInstance = Instantiate(fxPrefab);
+		fxInstance.transform.SetParent(fxContainer, false);
 		
-		var c = subController.GetComponentInChildren<BuildingUpgradedEffectSubController>();
-		c.Init(useStrongVersion);
+		var subController = fxInstance.GetComponentInChildren<BuildingUpgradedEffectSubController>();
+		subController.Init(useStrongVersion);
 	}
 	
 	void Awake()

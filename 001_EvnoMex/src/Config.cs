@@ -106,8 +106,8 @@ public class Config : IConfig
 	/// </summary>
 	private string GetKey<T>()
 	{
-		string[] tmp = typeof(T).ToString().Split('.');
-		return tmp[tmp.Length - 1];
+		string[] nameParts = typeof(T).ToString().Split('.');
+		return nameParts[nameParts.Length - 1];
 	}
 
 	/// <summary>
@@ -536,8 +536,8 @@ public class Config : IConfig
 	{
 		public string GetName()
 		{
-			string[] tmp = typeof(T).ToString().Split('.');
-			return tmp[tmp.Length - 1];
+			string[] nameParts = typeof(T).ToString().Split('.');
+			return nameParts[nameParts.Length - 1];
 		}
 
 		public void Parse(IDictionary<string, object> result, Config cfg)
