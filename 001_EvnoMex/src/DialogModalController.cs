@@ -15,14 +15,14 @@ public class DialogModalController : WindowController
 	private Dialog dialog;
 	private IBuildingState buildingState;
 
-	public void Init(Dialog dialog, IBuildingState buildingState, string NPCId)
+	public void Init(Dialog dialog, IBuildingState buildingState, string npcId)
 	{
 		this.dialog = dialog;
 		this.buildingState = buildingState;
-		SetNPC(NPCId);
+		SetNPC(npcId);
 	}
 
-	public void Init(string titleId, string messageId, string NPCId, string buttonTextId)
+	public void Init(string titleId, string messageId, string npcId, string buttonTextId)
 	{
 		ILocalizationManager localization = Singleton<GeneralManager>.Instance.LocalizationManager;
 		dialog = null;
@@ -30,11 +30,11 @@ public class DialogModalController : WindowController
 		titleText.text = localization.getLocalizedText(titleId);
 		messageText.text = localization.getLocalizedText(messageId);
 		buttonText.text = localization.getLocalizedText(buttonTextId);
-		SetNPC(NPCId);
+		SetNPC(npcId);
 	}
 
-	private void SetNPC(string NPCId)
+	private void SetNPC(string npcId)
 	{
-		npcImage.sprite = Resources.Load<Sprite>("NPC/" + NPCId);
+		npcImage.sprite = Resources.Load<Sprite>("NPC/" + npcId);
 	}
 }

@@ -842,15 +842,15 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager {
 
     #region modalsactions
 
-    public void ShowDialogModal(Dialog dialog, IBuildingState buildingState, string NPCId)
+    public void ShowDialogModal(Dialog dialog, IBuildingState buildingState, string npcId)
     {
-        dialogModalController.Init(dialog, buildingState, NPCId);
+        dialogModalController.Init(dialog, buildingState, npcId);
         dialogModalController.Show();
     }
         
-    public void ShowDialogModal(string titleId, string messageId, string NPCId, string buttonTextId)
+    public void ShowDialogModal(string titleId, string messageId, string npcId, string buttonTextId)
     {
-        dialogModalController.Init(titleId, messageId, NPCId, buttonTextId);
+        dialogModalController.Init(titleId, messageId, npcId, buttonTextId);
         dialogModalController.Show();
     }
 
