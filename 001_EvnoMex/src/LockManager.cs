@@ -387,9 +387,9 @@ public class LockManager : ILockManager, IMuseumRequired, IPlayerRequired, IColl
 			
 			foreach (LockItemConfig item in locks)
 			{
-				bool isLocked;
-				unlockStatus.TryGetValue( item, out isLocked);
-				if( !isLocked )
+				bool isUnlocked;
+				unlockStatus.TryGetValue( item, out isUnlocked);
+				if( !isUnlocked )
 					return item;
 			}
 		}
@@ -460,16 +460,16 @@ public class LockManager : ILockManager, IMuseumRequired, IPlayerRequired, IColl
 			break;
 		case LockItemType.Building:
 			IBuildingConfig buildingConfig = buildingManager.GetBuildingConfig(lItem.Value_1);
-			string buildingNameApart = string.Empty;
+			string requiredBuildingName = string.Empty;
 			if( buildingConfig != null){
-				buildingNameApart = loc.getLocalizedText(buildingConfig.Name);
+				requiredBuildingName = loc.getLocalizedText(buildingConfig.Name);
 			}
 			
 			string levelName = string.Empty;
 			if(!string.IsNullOrEmpty(lItem.Value_2)) {
 				levelName = loc.getLocalizedText(lItem.Value_2);
 			} 
-			toReturn = string.Format(unformattedReason, buildingNameApart,  levelName);
+			toReturn = string.Format(unformattedReason, requiredBuildingName,  levelName);
 			break;			
 		case LockItemType.BuildingLevel:
 			IBuildingConfig bConfig =  buildingManager.GetBuildingConfig(lItem.Value_1);
@@ -485,12 +485,12 @@ public class LockManager : ILockManager, IMuseumRequired, IPlayerRequired, IColl
 			toReturn = string.Format(unformattedReason, buildingType, lItem.Value_2);
 			break;
 		case LockItemType.TotalScore:
-			ExhibitConfig region2 = (ExhibitConfig) exhibitsConfig[lItem.Value_1];
-			string regionName2 = string.Empty;
-			if( region2 != null ){
-				regionName2 = loc.getLocalizedText(region2.LevelName);
+			ExhibitConfig scoreRegion = (ExhibitConfig) exhibitsConfig[lItem.Value_1];
+			string scoreRegionName = string.Empty;
+			if( scoreRegion != null ){
+				scoreRegionName = loc.getLocalizedText(scoreRegion.LevelName);
 			}
-			toReturn = string.Format(unformattedReason, regionName2, lItem.Value_2);
+			toReturn = string.Format(unformattedReason, scoreRegionName, lItem.Value_2);
 			break;
 		case LockItemType.Predicate:
 			toReturn = loc.getLocalizedText(lItem.Value_2);
