@@ -64,33 +64,33 @@ public class LoginManager : MonoBehaviour
 		if( success == true ) {
 			Singleton<GeneralManager>.Instance.InitLocalizationManager();
 
-			GameUpdateConfig guc = GetGameUpdateConfig();
+			GameUpdateConfig updateConfig = GetGameUpdateConfig();
 			
             // With no update config for this platform, login goes on without choosing a loading
             // screen or checking versions.
-            if ( guc == null){
+            if ( updateConfig == null){
                 ResumeLogin();
                 return;
 			}
 
 			//Select a random screen
-			GameSettings gameSettigs = Singleton<GeneralManager>.Instance.GameSettings;
-			int screensCount = guc.LoadingScreens != null ? guc.LoadingScreens.Count : 0;
+			GameSettings gameSettings = Singleton<GeneralManager>.Instance.GameSettings;
+			int screensCount = updateConfig.LoadingScreens != null ? updateConfig.LoadingScreens.Count : 0;
 			// Picks one configured screen uniformly, or an empty string when there are none.
-			gameSettigs.general.loadingScreen.Value = screensCount > 0 ? guc.LoadingScreens[Random.Range(0, screensCount)] : string.Empty;
+			gameSettings.general.loadingScreen.Value = screensCount > 0 ? updateConfig.LoadingScreens[Random.Range(0, screensCount)] : string.Empty;
 
-			bool forceUpdate = checkForceUpdate(guc); //VERSION < mVERSION
-			bool updateAvailable = checkUpdateAvailable(guc);//VERSION< pVERSION 
+			bool forceUpdate = checkForceUpdate(updateConfig); //VERSION < mVERSION
+			bool updateAvailable = checkUpdateAvailable(updateConfig);//VERSION< pVERSION 
 
 			// A forced update takes priority. Its modal never calls ResumeLogin, so login cannot
 			// complete from there.
 			if (forceUpdate)
 			{
-				ShowFoceUpdateModal(guc);
+				ShowForceUpdateModal(updateConfig);
 			}
 			else if (updateAvailable)
 			{
-				ShowUpdateAvailableModal(guc, ResumeLogin);
+				ShowUpdateAvailableModal(updateConfig, ResumeLogin);
 			}
 			else
 			{
@@ -122,7 +122,7 @@ public class LoginManager : MonoBehaviour
 		return toReturn;
 	}
 
-	private bool checkForceUpdate(GameUpdateConfig guc){
+	private bool checkForceUpdate(GameUpdateConfig updateConfig){
 
 		bool force = false;
 		
@@ -130,19 +130,19 @@ public class LoginManager : MonoBehaviour
 		// compares each part as a number: 1.2 < 1.10 because 2 < 10.
 		System.Version CurrentVersion = new System.Version(PlatformUtil.GetCFBundleVersion());
 
-		System.Version MinRequiredVersion = new System.Version(guc.MinRequiredVersion);
+		System.Version MinRequiredVersion = new System.Version(updateConfig.MinRequiredVersion);
 		
 		force = CurrentVersion < MinRequiredVersion;
 		
 		return force;
 	}
 
-	private bool checkUpdateAvailable(GameUpdateConfig guc)
+	private bool checkUpdateAvailable(GameUpdateConfig updateConfig)
 	{
 		bool available = false;
 		
 		System.Version CurrentVersion = new System.Version(PlatformUtil.GetCFBundleVersion());
-		System.Version RecommendedVersion = new System.Version(guc.LastVersion);
+		System.Version RecommendedVersion = new System.Version(updateConfig.LastVersion);
 
 		available = CurrentVersion < RecommendedVersion;
 
@@ -156,13 +156,13 @@ public class LoginManager : MonoBehaviour
 			return;
 		TimeProfiler.Begin("OnLoginCallback");
         
-		IDictionary<string,object> logMetric = (IDictionary<string,object>) response.Result;
-		string data = (string) logMetric["saved_game"];
-		float sleptTime = System.Convert.ToSingle(logMetric["slept_time"]);
-		double serverTime = System.Convert.ToDouble(logMetric["server_time"]);
-		double installDate = System.Convert.ToDouble(logMetric["install_date"]);
+		IDictionary<string,object> loginResult = (IDictionary<string,object>) response.Result;
+		string data = (string) loginResult["saved_game"];
+		float sleptTime = System.Convert.ToSingle(loginResult["slept_time"]);
+		double serverTime = System.Convert.ToDouble(loginResult["server_time"]);
+		double installDate = System.Convert.ToDouble(loginResult["install_date"]);
 		// The key's presence alone disables the local save, whatever its value.
-		bool disableLocalSave = logMetric.ContainsKey("disable_local_save");
+		bool disableLocalSave = loginResult.ContainsKey("disable_local_save");
 		
 		CodeProfiler.Begin("DecodeSavedGame");
 		PBPlayer pbPlayer;
@@ -214,7 +214,7 @@ public class LoginManager : MonoBehaviour
 		player.SetTimeManager(timeManager);
 		player.CleanShownDialogs(sleptTime);
 		
-		IDictionary wallet = (IDictionary)logMetric["wallet"];
+		IDictionary wallet = (IDictionary)loginResult["wallet"];
 		
 		UpdateWallet(wallet);
 		
@@ -250,8 +250,8 @@ public class LoginManager : MonoBehaviour
 		}
 
 		if(wallet.Contains("tickets")) {
-			long regularAmount = System.Convert.ToInt64(wallet["tickets"]);
-			player.Wallet.SetBoughtAmount("tickets", regularAmount);
+			long ticketsAmount = System.Convert.ToInt64(wallet["tickets"]);
+			player.Wallet.SetBoughtAmount("tickets", ticketsAmount);
 		}
 	}
 	
@@ -259,7 +259,7 @@ public class LoginManager : MonoBehaviour
 	{
 	}
 	
-	private void ShowFoceUpdateModal(GameUpdateConfig config)
+	private void ShowForceUpdateModal(GameUpdateConfig config)
 	{
 		GenericModalController.CreateTemporary("GENERIC_UPDATE_TITLE", config.ForceUpdateMessage, delegate(int buttonPressed){
 			Application.OpenURL(config.UpdateURL);
