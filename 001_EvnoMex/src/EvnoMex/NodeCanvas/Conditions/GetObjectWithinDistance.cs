@@ -39,13 +39,13 @@ namespace EvnoMex.NodeCanvas.Conditions
             if (target == null) return false;
 
             // Returns active objects only. An undefined tag makes Unity throw.
-            GameObject[] v = GameObject.FindGameObjectsWithTag(targetTag);
+            GameObject[] taggedObjects = GameObject.FindGameObjectsWithTag(targetTag);
             // Cleared every check so an object that left range is dropped.
             target.value = null;
 
             // The last object in sight wins; the array is not sorted by distance, so this need not
             // be the nearest.
-            foreach (GameObject g in v)
+            foreach (GameObject g in taggedObjects)
             {
                 if (filterByName)
                 {

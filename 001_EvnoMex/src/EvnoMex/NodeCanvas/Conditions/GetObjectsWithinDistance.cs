@@ -31,11 +31,11 @@ namespace EvnoMex.NodeCanvas.Conditions
             // objects.value itself must already hold a list, or Clear throws.
             if (objects == null) return false;
 
-            GameObject[] v = GameObject.FindGameObjectsWithTag(targetTag);
+            GameObject[] taggedObjects = GameObject.FindGameObjectsWithTag(targetTag);
             // Refilled from scratch each check, so objects leaving range or view drop out.
             objects.value.Clear();
 
-            foreach (GameObject g in v)
+            foreach (GameObject g in taggedObjects)
             {
                 if (!AIUtils.WithinSight(transform, g.transform, angleToCheck, sqrMagnitude, lineOfSight)) continue;
                 objects.value.Add(g);
