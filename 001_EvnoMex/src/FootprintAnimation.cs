@@ -20,11 +20,11 @@ public class FootprintAnimation : MonoBehaviour
 	{
 		// LockedMaterial is the shared asset, so scrolling it moves every renderer using that
 		// material.
-		Material material2 = materials.LockedMaterial;
+		Material lockedMaterial = materials.LockedMaterial;
 
 		material.color = color;
 		material.mainTextureOffset = new Vector2(0, offset);
-		material2.mainTextureOffset = new Vector2(0, offset);
+		lockedMaterial.mainTextureOffset = new Vector2(0, offset);
 		offset += Time.deltaTime * scrollSpeed;
 		// Wraps offset into 0..1; the second check covers a negative scrollSpeed.
 		if (offset > 1) 

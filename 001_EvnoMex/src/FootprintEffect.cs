@@ -17,7 +17,7 @@ public class FootprintEffect : MonoBehaviour
 	static float radius = 1.5f;
 	static float lineWidth = 0.75f;
 	static float uvDensity = 0.3f;
-	static int mcornerVerts = 6;
+	static int cornerVerts = 6;
 	
 	void Start()
 	{
@@ -27,7 +27,7 @@ public class FootprintEffect : MonoBehaviour
 	
 	private void UpdateMesh()
 	{
-		GetComponent<MeshFilter>().mesh = FootprintMeshGenerator.MakeFootprintMesh(width, height, radius * radiusScale, lineWidth * lineWidthScale, mcornerVerts, uvDensity * uvDensityScale);
+		GetComponent<MeshFilter>().mesh = FootprintMeshGenerator.MakeFootprintMesh(width, height, radius * radiusScale, lineWidth * lineWidthScale, cornerVerts, uvDensity * uvDensityScale);
 	}
 	
 	public void SetLocked(bool locked)

@@ -56,7 +56,7 @@ public class FootprintMeshGenerator
 		// One arc step on the centre line: a quarter circle of mean radius split into cornerCount
 		// - 1 steps.
 		float arcLength = Mathf.PI/2 * (innerRadius + outerRadius) * 0.5f / (cornerCount - 1);
-		float uScrollLength = 0f;
+		float vScrollLength = 0f;
 		for(int i = 0;i < 4;++i)
 		{
 			for(int j = 0;j < cornerCount;++j)
@@ -64,24 +64,24 @@ public class FootprintMeshGenerator
 				int t = (i * cornerCount + j) * 2;
 				// u runs across the strip (0 outer, 1 inner); v runs along the loop.
 				uv[t + 0].x = 0f;
-				uv[t + 0].y = uScrollLength;
+				uv[t + 0].y = vScrollLength;
 				uv[t + 1].x = 1f;
-				uv[t + 1].y = uScrollLength;
-				uScrollLength += arcLength;
+				uv[t + 1].y = vScrollLength;
+				vScrollLength += arcLength;
 			}
 			// Removes the extra step added after the corner's last vertex, then adds the straight
 			// edge. Edges alternate width and height, following the arc-centre order.
-			uScrollLength -= arcLength;
-			uScrollLength += i%2 == 0? width: height;
+			vScrollLength -= arcLength;
+			vScrollLength += i%2 == 0? width: height;
 		}
 		uv[vertexCount + 0].x = 0f;
-		uv[vertexCount + 0].y = uScrollLength;
+		uv[vertexCount + 0].y = vScrollLength;
 		uv[vertexCount + 1].x = 1f;
-		uv[vertexCount + 1].y = uScrollLength;
+		uv[vertexCount + 1].y = vScrollLength;
 
 		// Rounds the repeat count to a whole number so the texture meets itself at the seam, e.g.
 		// length 20 × 0.3 = 6 repeats. A loop that rounds to 0 repeats gets v = 0 everywhere.
-		float uvDensityScale = Mathf.Round(uScrollLength * uvDensity) / uScrollLength;
+		float uvDensityScale = Mathf.Round(vScrollLength * uvDensity) / vScrollLength;
 		for(int i = 0;i < uv.Length;++i) 
 			uv[i].y *= uvDensityScale;
 
