@@ -9,28 +9,28 @@ public class LanguageHelper
 	/// <returns>The ISO code for the current system language in ARS format.</returns>
 	public static string GetISOCodeFromSystemLanguageEx()
 	{
-		string langs = "EN";
+		string isoCode = "EN";
 		SystemLanguage lang = Application.systemLanguage;
 		if (lang != SystemLanguage.Chinese)
 		{
 			string langStr = GetISOCodeFromSystemLanguage();
 			if (!string.IsNullOrEmpty(langStr)) 
 			{
-				langs = langStr; 
+				isoCode = langStr; 
 			}
 		}
 		else
 		{
 			if (PlatformUtil.GetChineseLocalizationLang() == LocalizationLang.ChineseSimplified)
 			{
-				langs = "ZHS";
+				isoCode = "ZHS";
 			}
 			else
 			{
-				langs = "ZHT";
+				isoCode = "ZHT";
 			}
 		}
-		return langs;
+		return isoCode;
 	}
 
 	/// <summary>

@@ -36,8 +36,8 @@ public class LocalGameSave
             //  Save game data HMAC to avoid corrupt or encrypted files
             PlayerPrefs.SetString(SAVEUSER_KEY, RPCService.GetUID());
             PlayerPrefs.SetInt(SAVENUMBER_KEY, player.PlayerDO.SaveNumber);
-            string HMACString = GetSaveHMAC(pbBytes);
-            PlayerPrefs.SetString(SAVEHMAC_KEY, HMACString);
+            string hmacString = GetSaveHMAC(pbBytes);
+            PlayerPrefs.SetString(SAVEHMAC_KEY, hmacString);
             PlayerPrefs.Save();
         }
         catch (System.Exception ex)
@@ -84,8 +84,8 @@ public class LocalGameSave
     public static string GetSaveHMAC(byte[] saveBytes) {
         // Secret Key for HMAC authentication
         ASCIIEncoding asciiEncoding = new ASCIIEncoding();
-        byte[] kp1Serverkey = asciiEncoding.GetBytes("YOUR_SAVE_HMAC_KEY");
-        using (HMACMD5 hmac = new HMACMD5(kp1Serverkey))
+        byte[] hmacKey = asciiEncoding.GetBytes("YOUR_SAVE_HMAC_KEY");
+        using (HMACMD5 hmac = new HMACMD5(hmacKey))
         {
             return Convert.ToBase64String(hmac.ComputeHash(saveBytes));
         }

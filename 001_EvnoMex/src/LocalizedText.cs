@@ -68,22 +68,22 @@ public class LocalizedText : Text
 			fontByLanguage = new Dictionary<SystemLanguage, Font>();
 			GameObject go = Resources.Load(DEFAULT_LANGUAGE_FONT_PREFAB) as GameObject;
 
-			LocalizedFontDefault lfd = go.GetComponent<LocalizedFontDefault>();
+			LocalizedFontDefault fontDefaults = go.GetComponent<LocalizedFontDefault>();
 
-			if (lfd != null && lfd.localizedFont.Length > 0)
+			if (fontDefaults != null && fontDefaults.localizedFont.Length > 0)
 			{
-				foreach (LocalizedFont lf in lfd.localizedFont)
+				foreach (LocalizedFont lf in fontDefaults.localizedFont)
 				{
 					fontByLanguage[lf.language] = lf.font;
 				}
 			}
 		}
 		// set font to current language font
-		GeneralManager gMan = GeneralManager.Instance;
+		GeneralManager generalManager = GeneralManager.Instance;
 		originalFontName = font.fontNames[0];
-		if (gMan != null)
+		if (generalManager != null)
 		{
-			ILocalizationManager localizationManager = gMan.LocalizationManager;
+			ILocalizationManager localizationManager = generalManager.LocalizationManager;
 			if (localizationManager != null)
 			{
 				SystemLanguage language = localizationManager.getCurrentLanguage();
