@@ -241,8 +241,8 @@ public class ExhibitState : BuildingState {
         if (!prefabDownloaded)
         {
             Debug.LogError("TimeoutPrefabRequest " + prefabName);
-            RemoteAssetLoader ral = Singleton<GeneralManager>.Instance.GetComponent<RemoteAssetLoader>();
-            ral.CancelFileDownload(prefabName);
+            RemoteAssetLoader remoteAssetLoader = Singleton<GeneralManager>.Instance.GetComponent<RemoteAssetLoader>();
+            remoteAssetLoader.CancelFileDownload(prefabName);
             base.UpdatePrefab(prefabName);
         }
     }

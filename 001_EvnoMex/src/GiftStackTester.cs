@@ -14,16 +14,16 @@ public class GiftStackTester : MonoBehaviour {
 	public int numberOfGifts = 4;
 
 	private void Awake() {
-		GeneralManager gm = GeneralManager.Instance;
+		GeneralManager generalManager = GeneralManager.Instance;
 		// Gifts are generated and placed on the player's museum before the WorldDropsManager
 		// component is added and given its time manager.
 		GenerateGifts ();
-		gm.Player.Museum.WorldDrops = dropDOs;
+		generalManager.Player.Museum.WorldDrops = dropDOs;
 		worldDropsManager = gameObject.AddComponent<WorldDropsManager>();
-		worldDropsManager.SetTimeManager(gm.TimeManager);
+		worldDropsManager.SetTimeManager(generalManager.TimeManager);
 		worldDropsManager.islands = new List<IslandDropsManager>().ToArray();
 
-		stackController.Init (worldDropsManager, gm.SocialGiftManager);
+		stackController.Init (worldDropsManager, generalManager.SocialGiftManager);
 		// The stack stays hidden until OnShowGifts or OnResetGifts finds at least one drop and
 		// calls Show.
 		stackController.gameObject.SetActive(false);

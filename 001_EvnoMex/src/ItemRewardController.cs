@@ -191,8 +191,8 @@ public class ItemRewardController : MonoBehaviour {
 	{
 		foreach (Transform child in panel.transform)
 		{
-			ItemRewardCellController ItemRewardCellController = child.GetComponentInChildren<ItemRewardCellController>();
-			ItemRewardCellController.SelectItem();
+			ItemRewardCellController cellController = child.GetComponentInChildren<ItemRewardCellController>();
+			cellController.SelectItem();
 		}
 	}
 
