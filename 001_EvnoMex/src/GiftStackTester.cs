@@ -78,7 +78,7 @@ public class GiftStackTester : MonoBehaviour {
 		for(int i=0; i < numberOfGifts; i++)
 		{
 			PBWorldDrop drop = new PBWorldDrop();
-			drop.Type = 2;
+			drop.Type = PBWorldDrop.DropType.GIFT;
 			// Type 2 drops with fake senders; the avatar index cycles 01 to 06, e.g. i = 7 gives
 			// "Social_Avatar_02".
 			drop.Data = new Dictionary<string, string>{

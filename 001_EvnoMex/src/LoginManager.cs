@@ -270,7 +270,7 @@ public class LoginManager : MonoBehaviour
 	{
 		GenericModalController.CreateTemporary("GENERIC_UPDATE_SOFT_TITLE", config.SimpleUpdateMessage, delegate(int buttonPressed){
 			// Button 1 opens the store. Any other button continues the login.
-			if(buttonPressed == 1) {
+			if(buttonPressed == GenericModalController.MAIN_BUTTON) {
 				Application.OpenURL(config.UpdateURL);
 			} else {
 				callback.Invoke();
