@@ -35,11 +35,10 @@ public class ExhibitState : BuildingState {
 
 	protected override Building CreateBuilding()
 	{
-		Building exhibit = new Exhibit(config, museum, player, this.gameObject.name, this.uniqueId, this, playerManager, 
+		return new Exhibit(config, museum, player, this.gameObject.name, this.uniqueId, this, playerManager, 
 		                               Singleton<GeneralManager>.Instance.LockManager, buildingManager, 
 		                               Singleton<GeneralManager>.Instance.LocalNotificationManager, localizationManager,
                                        global::BuildingType.EXHIBIT);
-		return exhibit;
 	}
 
     protected override string GetContextMenuPrefab()

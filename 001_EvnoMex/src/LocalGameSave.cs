@@ -13,8 +13,7 @@ public class LocalGameSave
 {
     public static string GetFilename()
     {
-        string filename = Path.Combine(Application.persistentDataPath, "Game.bin");
-        return filename;
+        return Path.Combine(Application.persistentDataPath, "Game.bin");
     }
 
     public const string SAVENUMBER_KEY = "SaveNumber";

@@ -30,7 +30,7 @@ public class LocalizedImage : Image
 				{
 					
 					// Load the asset using the default resource loader.
-                	Sprite localizedSprite = (Sprite)Resources.Load<Sprite>(resourceName);
+                	Sprite localizedSprite = Resources.Load<Sprite>(resourceName);
 					if (localizedSprite != null)
                         sprite = localizedSprite;
 				}

@@ -115,9 +115,8 @@ public class LocalizedText : Text
 
 	private void AdjustPosition()
 	{
-		string currentFontName = originalFontName;
 		Vector3 pos = transform.localPosition;
-		if (currentFontName.Equals("Mouse Deco"))
+		if (originalFontName.Equals("Mouse Deco"))
 		{
 			int newFontSize = Mathf.Min(fontSize, resizeTextMaxSize);
 			float fontScale = (float)newFontSize / 32;

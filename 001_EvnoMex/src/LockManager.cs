@@ -591,8 +591,7 @@ public class LockManager : ILockManager, IMuseumRequired, IPlayerRequired, IColl
 					unlockStatus[item] = isAnUnlockedItem = collectionManager.GetTotalScoreByRegion( item.Value_1 ) >= float.Parse( item.Value_2 );
 					break;	
 				case LockItemType.Predicate:
-					var predicate = luaManager.CachedEvaluateExpression(item.Value_1);
-					unlockStatus[item] = isAnUnlockedItem = predicate;
+					unlockStatus[item] = isAnUnlockedItem = luaManager.CachedEvaluateExpression(item.Value_1);
 					break;
 				case LockItemType.TotalMasterySlots:
 					// The mastery threshold is fixed at 3, both here and below.

@@ -124,29 +124,21 @@ public class LoginManager : MonoBehaviour
 
 	private bool checkForceUpdate(GameUpdateConfig updateConfig){
 
-		bool force = false;
-		
 		// System.Version needs "major.minor[.build[.revision]]" and throws on anything else. It
 		// compares each part as a number: 1.2 < 1.10 because 2 < 10.
 		System.Version CurrentVersion = new System.Version(PlatformUtil.GetCFBundleVersion());
 
 		System.Version MinRequiredVersion = new System.Version(updateConfig.MinRequiredVersion);
 		
-		force = CurrentVersion < MinRequiredVersion;
-		
-		return force;
+		return CurrentVersion < MinRequiredVersion;
 	}
 
 	private bool checkUpdateAvailable(GameUpdateConfig updateConfig)
 	{
-		bool available = false;
-		
 		System.Version CurrentVersion = new System.Version(PlatformUtil.GetCFBundleVersion());
 		System.Version RecommendedVersion = new System.Version(updateConfig.LastVersion);
 
-		available = CurrentVersion < RecommendedVersion;
-
-		return available;
+		return CurrentVersion < RecommendedVersion;
 	}
 	
 	private void OnLoginCallback(RPCResponse response)
