@@ -35,11 +35,10 @@ public class ExhibitState : BuildingState {
 
 	protected override Building CreateBuilding()
 	{
-		Building exhibit = new Exhibit(config, museum, player, this.gameObject.name, this.uniqueId, this, playerManager, 
+		return new Exhibit(config, museum, player, this.gameObject.name, this.uniqueId, this, playerManager, 
 		                               Singleton<GeneralManager>.Instance.LockManager, buildingManager, 
 		                               Singleton<GeneralManager>.Instance.LocalNotificationManager, localizationManager,
                                        global::BuildingType.EXHIBIT);
-		return exhibit;
 	}
 
     protected override string GetContextMenuPrefab()
@@ -241,8 +240,8 @@ public class ExhibitState : BuildingState {
         if (!prefabDownloaded)
         {
             Debug.LogError("TimeoutPrefabRequest " + prefabName);
-            RemoteAssetLoader ral = Singleton<GeneralManager>.Instance.GetComponent<RemoteAssetLoader>();
-            ral.CancelFileDownload(prefabName);
+            RemoteAssetLoader remoteAssetLoader = Singleton<GeneralManager>.Instance.GetComponent<RemoteAssetLoader>();
+            remoteAssetLoader.CancelFileDownload(prefabName);
             base.UpdatePrefab(prefabName);
         }
     }

@@ -13,8 +13,7 @@ public class LocalGameSave
 {
     public static string GetFilename()
     {
-        string filename = Path.Combine(Application.persistentDataPath, "Game.bin");
-        return filename;
+        return Path.Combine(Application.persistentDataPath, "Game.bin");
     }
 
     public const string SAVENUMBER_KEY = "SaveNumber";
@@ -36,8 +35,8 @@ public class LocalGameSave
             //  Save game data HMAC to avoid corrupt or encrypted files
             PlayerPrefs.SetString(SAVEUSER_KEY, RPCService.GetUID());
             PlayerPrefs.SetInt(SAVENUMBER_KEY, player.PlayerDO.SaveNumber);
-            string HMACString = GetSaveHMAC(pbBytes);
-            PlayerPrefs.SetString(SAVEHMAC_KEY, HMACString);
+            string hmacString = GetSaveHMAC(pbBytes);
+            PlayerPrefs.SetString(SAVEHMAC_KEY, hmacString);
             PlayerPrefs.Save();
         }
         catch (System.Exception ex)
@@ -84,8 +83,8 @@ public class LocalGameSave
     public static string GetSaveHMAC(byte[] saveBytes) {
         // Secret Key for HMAC authentication
         ASCIIEncoding asciiEncoding = new ASCIIEncoding();
-        byte[] kp1Serverkey = asciiEncoding.GetBytes("YOUR_SAVE_HMAC_KEY");
-        using (HMACMD5 hmac = new HMACMD5(kp1Serverkey))
+        byte[] hmacKey = asciiEncoding.GetBytes("YOUR_SAVE_HMAC_KEY");
+        using (HMACMD5 hmac = new HMACMD5(hmacKey))
         {
             return Convert.ToBase64String(hmac.ComputeHash(saveBytes));
         }
