@@ -79,7 +79,7 @@ public class MuseumHUD : MonoBehaviour
 
 	private WorldmapControls cameraControls;
 
-	private AchievementManager AchievementManager;
+	private AchievementManager achievementManager;
 
 	private bool isInIslandView = true;
 	private Coroutine dailySnapButtonAnim;
@@ -96,7 +96,7 @@ public class MuseumHUD : MonoBehaviour
 	private ILocalizationManager localizationManager;
 	private TakeMeThere takeMeThere;
 	
-	public void Init(IPlayer player, IMuseum museum, IPlayerManager playerManager, AchievementManager controller, QuestManager questManager, TakeMeThere takeMeThere, IDialogModalManager manager, ICollectionManager collectionManager, ILocalizationManager localizationManager, TicketManager ticketManager)
+	public void Init(IPlayer player, IMuseum museum, IPlayerManager playerManager, AchievementManager achievementManager, QuestManager questManager, TakeMeThere takeMeThere, IDialogModalManager dialogModalManager, ICollectionManager collectionManager, ILocalizationManager localizationManager, TicketManager ticketManager)
 	{
 		this.player = player;
 		walletManager = player.Wallet;
@@ -114,13 +114,13 @@ public class MuseumHUD : MonoBehaviour
 
 		hudTickersController.Init(museum, walletManager, ticketManager);
 
-		this.AchievementManager = controller;
-		global::AchievementManager.OnObjectiveCompleted += OnAchievementObjectiveCompleted;
-		this.AchievementManager.OnAchievementClaimedReward += OnAchievementClaimedReward;
+		this.achievementManager = achievementManager;
+		AchievementManager.OnObjectiveCompleted += OnAchievementObjectiveCompleted;
+		this.achievementManager.OnAchievementClaimedReward += OnAchievementClaimedReward;
 		achievementRibbon.OnAnimationEnded += OnAchievementRibbonAnimationEnded;
-		achievementRibbon.SetAchievementManager(controller);
+		achievementRibbon.SetAchievementManager(achievementManager);
 
-		this.dialogModalManager = manager;
+		this.dialogModalManager = dialogModalManager;
 
 		// questController is read from the modal instantiated in Awake, so this line depends on
 		// Awake having already run.
@@ -131,7 +131,7 @@ public class MuseumHUD : MonoBehaviour
 
 		questRibbon.Init(questManager);
 
-		infoBubblesController.Init(manager);
+		infoBubblesController.Init(dialogModalManager);
 	}
 
 	void Awake()
@@ -227,14 +227,14 @@ public class MuseumHUD : MonoBehaviour
 		PopcornManager.OnEventStarted += OnPopcornEventStarted;
 		PopcornManager.OnEventEnded += OnPopcornEventEnded;
 
-		GeneralManager instance = Singleton<GeneralManager>.Instance;
-		PBConfig.AdsConfig entry = instance.Config.Get<PBConfig.AdsConfig>()["Ads"] as PBConfig.AdsConfig;
+		GeneralManager generalManager = Singleton<GeneralManager>.Instance;
+		PBConfig.AdsConfig adsConfig = generalManager.Config.Get<PBConfig.AdsConfig>()["Ads"] as PBConfig.AdsConfig;
 
 		// AdsEnabled is only ever switched on here. It turns on when the player has spent nothing
 		// on IAP and the config predicate holds, or once the first popcorn event has started.
 		if (!player.AdsEnabled)
 		{
-			if (entry != null && player.TotalIAPPrice <= 0 && instance.LuaManager.CachedEvaluateExpression(entry.Predicate))
+			if (adsConfig != null && player.TotalIAPPrice <= 0 && generalManager.LuaManager.CachedEvaluateExpression(adsConfig.Predicate))
 			{
 				player.AdsEnabled = true;
 			}
@@ -452,8 +452,8 @@ public class MuseumHUD : MonoBehaviour
 
 		InfoBubblesController.OnInfoBubbleActivated -= OnInfoBubbleActivated;
 
-		global::AchievementManager.OnObjectiveCompleted -= OnAchievementObjectiveCompleted;
-		this.AchievementManager.OnAchievementClaimedReward -= OnAchievementClaimedReward;
+		AchievementManager.OnObjectiveCompleted -= OnAchievementObjectiveCompleted;
+		this.achievementManager.OnAchievementClaimedReward -= OnAchievementClaimedReward;
 		achievementRibbon.OnAnimationEnded -= OnAchievementRibbonAnimationEnded;
 
 		collectionManager.OnAvailableSlotsChanged -= UpdateHUD;
@@ -703,8 +703,7 @@ public class MuseumHUD : MonoBehaviour
 
 	private void OnPlayerXPChanged()
 	{
-		float xp = playerManager.XPProgress();
-		playerXPBar.fillAmount = xp;
+		playerXPBar.fillAmount = playerManager.XPProgress();
 	}
 
 	private void OnWorldmapTouch()
@@ -769,12 +768,12 @@ public class MuseumHUD : MonoBehaviour
 		// ShowAchievementClaimAnim below raises it to 10.
 		achievementIconCooldown = ACHIEVEMENT_SHORT_COOLDOWN;
 
-		if (AchievementManager.HasRecentlyCompletedAnAchievement())
+		if (achievementManager.HasRecentlyCompletedAnAchievement())
 		{
 			ShowAchievementRibbon();
 		}
 
-		if (AchievementManager.HasAchievementsToClaim())
+		if (achievementManager.HasAchievementsToClaim())
 		{
 			ShowAchievementClaimAnim();
 		}
@@ -792,9 +791,9 @@ public class MuseumHUD : MonoBehaviour
 
 	private void OnAchievementsButtonClicked()
 	{
-		if (AchievementManager.HasAchievementsToClaim())
+		if (achievementManager.HasAchievementsToClaim())
 		{
-			string achievementUid = AchievementManager.GetFirstAchievementToClaim();
+			string achievementUid = achievementManager.GetFirstAchievementToClaim();
 			dialogModalManager.ShowAchievementsModal(achievementUid);
 			achievementIconAnim.SetActive(false);
 			achievementIconCooldown = ACHIEVEMENT_SHORT_COOLDOWN;
@@ -834,7 +833,7 @@ public class MuseumHUD : MonoBehaviour
 
 			if (isInIslandView)
 			{
-				if (AchievementManager.HasAchievementsToClaim())
+				if (achievementManager.HasAchievementsToClaim())
 				{
 					ShowAchievementClaimAnim();
 				}
@@ -848,13 +847,13 @@ public class MuseumHUD : MonoBehaviour
 
 	private void OnAchievementClaimedReward(PBConfig.AchievementConfig achievement, PBConfig.AchievementObjectiveConfig objective)
 	{
-		if (!AchievementManager.HasAchievementsToClaim())
+		if (!achievementManager.HasAchievementsToClaim())
 		{
 			HideAchievementClaimAnim();
 		}
 	}
 
-	private void OnAchievementObjectiveCompleted(PBConfig.AchievementObjectiveConfig achievement)
+	private void OnAchievementObjectiveCompleted(PBConfig.AchievementObjectiveConfig objective)
 	{
 		if (isInIslandView)
 		{
