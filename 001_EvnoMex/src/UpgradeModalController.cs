@@ -235,7 +235,7 @@ public class UpgradeModalController : WindowController {
 				remainingTimeLabel.text = Util.SecondsToStringFormat (buildingState.ConstructionRemainingTime (),TimeStringFormatType.ALL, 3);
 			}
 			else if (buildingState.UpgradeAvailable) {
-				upgradeTimeLabel.text = Util.SecondsToStringFormat ((float)buildingState.UpgradeTime,TimeStringFormatType.ALL, 3);
+				upgradeTimeLabel.text = Util.SecondsToStringFormat (buildingState.UpgradeTime,TimeStringFormatType.ALL, 3);
 			}
 
 			RefreshPrices();
@@ -711,12 +711,12 @@ public class UpgradeModalController : WindowController {
 			if(buildingState.ConstructionRemainingTime() > 0)
 			{
 				// minutes
-				float upgradeTimeSeconds = (float)buildingState.UpgradeTime / 60f;
+				float upgradeTimeMinutes = buildingState.UpgradeTime / 60f;
 				// The reward is a percentage of the full upgrade time in minutes, truncated,
 				// capped by MaxUpgradeTimeMinutesRewardVideo and never below 1. Example:
 				// UpgradeTime 7200 s is 120 min; at 10 percent that is 12, and with a cap of 10
 				// the reward is 10 minutes.
-				inProgressViewWatchVideoRewardAmountMinutes =  (long)Mathf.Max(1,Mathf.Min((int)(adsConfig.UpgradeTimeRewardPercentageVideo/100.0 * upgradeTimeSeconds), adsConfig.MaxUpgradeTimeMinutesRewardVideo));
+				inProgressViewWatchVideoRewardAmountMinutes =  (long)Mathf.Max(1,Mathf.Min((int)(adsConfig.UpgradeTimeRewardPercentageVideo/100.0 * upgradeTimeMinutes), adsConfig.MaxUpgradeTimeMinutesRewardVideo));
 				inProgressViewWatchVideoButtonRewardText.text = string.Format(localizationManager.getLocalizedText("GENERIC_WATCHVIDEO_REWARD"), inProgressViewWatchVideoRewardAmountMinutes);
 
 				inProgressViewWatchVideoButton.SetActive(player.AdsEnabled);
