@@ -13,7 +13,7 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
 	public GameObject museum;
 	private IConfig config;
 	private IPlayer player;
-	private float currentTime ;
+	private float saveCountdown ;
 	public int saveInterval =60;
 	
 	private long currentXP;
@@ -63,7 +63,7 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
 
 		// Starting the countdown at saveInterval puts the first autosave saveInterval seconds
 		// after Start. It also makes any Save in the first 2 seconds return early.
-		currentTime = saveInterval;
+		saveCountdown = saveInterval;
 
 		NotificationCenter.OnCameraUpgraded +=OnCameraUpgraded;
 		NotificationCenter.OnConstructionFinished+= OnConstructionFinished;
@@ -82,13 +82,13 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
 	
 	// Update is called once per frame
 	void Update () {
-		// Save also resets currentTime, so a manual save pushes the next autosave back a full
+		// Save also resets saveCountdown, so a manual save pushes the next autosave back a full
 		// interval.
-		currentTime -=Time.deltaTime;
-		if (currentTime<=0)
+		saveCountdown -=Time.deltaTime;
+		if (saveCountdown<=0)
 		{	
 			Save ();
-			currentTime = saveInterval ;
+			saveCountdown = saveInterval ;
 		}
 		
 	}
@@ -106,10 +106,10 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
 	{
 		if( disableSaving ) return;
 		if (!ignoreTutorial && Tutorial.IsRunning()) return;
-		// currentTime counts down from saveInterval, so saveInterval - currentTime is the seconds
-		// since the last reset. With an interval of 60 and currentTime at 59, one second has
+		// saveCountdown counts down from saveInterval, so saveInterval - saveCountdown is the seconds
+		// since the last reset. With an interval of 60 and saveCountdown at 59, one second has
 		// passed and the save is skipped.
-		if (saveInterval - currentTime < 2) return; // Ensure we don't send a player save request less than 2 seconds after the previous one
+		if (saveInterval - saveCountdown < 2) return; // Ensure we don't send a player save request less than 2 seconds after the previous one
 		// SaveNumber and SaveTime are set before encoding so that the local copy and the server
 		// payload both carry them.
 		player.PlayerDO.SaveNumber++;
@@ -120,7 +120,7 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
 		LocalGameSave.Store(player, playerDOSerialized);
 		server.AddRequest(RPCFactory.SaveGame(data));
 		server.ExecuteRequests();
-		currentTime = saveInterval ;
+		saveCountdown = saveInterval ;
 		
 		Debug.Log("Saving Player ");
 
@@ -283,8 +283,7 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
 		float levelDecimals = player.Level -currentLevel;
 		long currentLevelXP = currentLevelConfig.RequiredXP;
 		long nextLevelXP = nextLevelConfig.RequiredXP;	
-		long XP = currentLevelXP + (long) Mathf.Round((nextLevelXP-currentLevelXP) * levelDecimals) + player.ExtraXP;
-		return XP;
+		return currentLevelXP + (long) Mathf.Round((nextLevelXP-currentLevelXP) * levelDecimals) + player.ExtraXP;
 	}
 
 	/// <summary>
@@ -331,8 +330,7 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
 			player.ExtraXP = 0;
 		}
 		
-		float newLevelDecimal = playerLevel + levelDecimals;
-		player.Level = newLevelDecimal;
+		player.Level = playerLevel + levelDecimals;
 		
 		TriggerOnPlayerXPChanged();
 		
@@ -383,8 +381,7 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
 
 	public float LevelProgress ( )
 	{
-		int playerLevel = player.CurrentLevel;
-		return player.Level - playerLevel;
+		return player.Level - player.CurrentLevel;
 	}
 	
 	private void TriggerOnPlayerXPChanged() {
