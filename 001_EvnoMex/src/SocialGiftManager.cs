@@ -94,8 +94,7 @@ public class SocialGiftManager : ISocialGiftManager, ISocialGiftManagerPredicate
 	{
 		var timeSinceLastGift = player.GetTimeSinceLastGift(friendUid);
 		// Not clamped, so the value goes above 1 once the cooldown has passed.
-		var progress = (timeSinceLastGift * 1f) / socialConfig.CooldownTimeGifts;
-		return progress;
+		return (timeSinceLastGift * 1f) / socialConfig.CooldownTimeGifts;
 	}
 
 	public int GetCooldownRemainingTime( string friendUid ) {
@@ -206,10 +205,10 @@ public class SocialGiftManager : ISocialGiftManager, ISocialGiftManagerPredicate
 
 		if (reward.Count > 0)
 		{
-			var key = reward.First();
+			var rolled = reward.First();
 			// If the rolled currency is already over its daily limit, the reward is rolled again
 			// from the default config.
-			if (HasExceededSocialGiftReward(key.Key))
+			if (HasExceededSocialGiftReward(rolled.Key))
 			{
 				reward = GetRandomRewardFromConfig(defaultConfig);
 			}
@@ -318,13 +317,11 @@ public class SocialGiftManager : ISocialGiftManager, ISocialGiftManagerPredicate
 
 	private Gift CreateGift(){
 
-		Gift gift = Gift.Create(new Dictionary<string, object>{
+		return Gift.Create(new Dictionary<string, object>{
 			{"from_name", MinoVo.Social.localUser.displayName},
 			{"from_thumbnail", MinoVo.Social.localUser.thumbnail},
 			{"date", (long)timeManager.CurrentTimeStamp()}
 		});
-
-		return gift;
 	}
 
 	private void OnGiftsLoadedFromSocial ( List<InboxItem> gifts ) {
