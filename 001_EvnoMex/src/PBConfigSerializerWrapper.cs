@@ -25,8 +25,8 @@ public class PBConfigSerializerWrapper
                 {
                     while (!file.isDone) ;
 
-                    MemoryStream bStr = new MemoryStream(file.bytes);
-                    list = configSerializer.Deserialize(bStr, null, typeof(IList<TProto>)) as IList<TProto>;
+                    MemoryStream stream = new MemoryStream(file.bytes);
+                    list = configSerializer.Deserialize(stream, null, typeof(IList<TProto>)) as IList<TProto>;
                 }
             }
             else
@@ -76,7 +76,7 @@ public class PBConfigSerializerWrapper
         {
             PBConfigSerializer configSerializer = new PBConfigSerializer();
 
-            PBConfigMetadataDict list;
+            PBConfigMetadataDict metadata;
 
             if (filePath.Contains("://"))
             {
@@ -84,19 +84,19 @@ public class PBConfigSerializerWrapper
                 {
                     while (!file.isDone) ;
 
-                    MemoryStream bStr = new MemoryStream(file.bytes);
-                    list = configSerializer.Deserialize(bStr, null, typeof(PBConfigMetadataDict)) as PBConfigMetadataDict;
+                    MemoryStream stream = new MemoryStream(file.bytes);
+                    metadata = configSerializer.Deserialize(stream, null, typeof(PBConfigMetadataDict)) as PBConfigMetadataDict;
                 }
             }
             else
             {
                 using (FileStream fs = File.OpenRead(filePath))
                 {
-                    list = configSerializer.Deserialize(fs, null, typeof(PBConfigMetadataDict)) as PBConfigMetadataDict;
+                    metadata = configSerializer.Deserialize(fs, null, typeof(PBConfigMetadataDict)) as PBConfigMetadataDict;
                 }
             }
 
-            return list;
+            return metadata;
         }
         catch (System.Exception)
         {
@@ -113,13 +113,13 @@ public class PBConfigSerializerWrapper
         {
             PBConfigSerializer configSerializer = new PBConfigSerializer();
 
-            IDictionary<string, TProto> list;
+            IDictionary<string, TProto> configs;
 
             byte[] buffer = Convert.FromBase64String(configBase64);
             MemoryStream ms = new MemoryStream(buffer);
-            list = configSerializer.Deserialize(ms, null, typeof(IDictionary<string, TProto>)) as IDictionary<string, TProto>;
+            configs = configSerializer.Deserialize(ms, null, typeof(IDictionary<string, TProto>)) as IDictionary<string, TProto>;
 
-            return list;
+            return configs;
         }
         catch (System.Exception)
         {
@@ -159,7 +159,7 @@ public class PBConfigSerializerWrapper
         {
             PBConfigSerializer configSerializer = new PBConfigSerializer();
 
-            IDictionary<string, TProto> list;
+            IDictionary<string, TProto> configs;
 
             string configBase64 = string.Empty;
 
@@ -179,9 +179,9 @@ public class PBConfigSerializerWrapper
 
             byte[] buffer = Convert.FromBase64String(configBase64);
             MemoryStream ms = new MemoryStream(buffer);
-            list = configSerializer.Deserialize(ms, null, typeof(IDictionary<string, TProto>)) as IDictionary<string, TProto>;
+            configs = configSerializer.Deserialize(ms, null, typeof(IDictionary<string, TProto>)) as IDictionary<string, TProto>;
 
-            return list;
+            return configs;
         }
         catch (System.Exception e)
         {
