@@ -38,8 +38,8 @@ public class PathMeshGenerator : MonoBehaviour
 			GameObject.DestroyImmediate( pbMesh.gameObject );
 		}
 
-		GoDummyPath node = GetComponent<GoDummyPath>();
-		GoSpline spline = new GoSpline(node.nodes, false);
+		GoDummyPath dummyPath = GetComponent<GoDummyPath>();
+		GoSpline spline = new GoSpline(dummyPath.nodes, false);
 		spline.buildPath();
 		
 		
@@ -47,15 +47,15 @@ public class PathMeshGenerator : MonoBehaviour
 		// Example: length 10.5 with divisionLength 1 gives 10 divisions and a step of 0.1 along
 		// the path.
 		int divisions = Mathf.FloorToInt(pathLength/divisionLength);
-		float percentStep = 1.0f/(float)divisions;
-		float w = 0.0f;
+		float percentStep = 1.0f/divisions;
+		float pathPercent = 0.0f;
 
 		List<Vector3> points = new List<Vector3>();
 
 		for(int i=0;i<divisions;i++)
 		{
-			Vector3 pt0 = spline.getPointOnPath(w);	
-			Vector3 pt1 = spline.getPointOnPath(w + percentStep);
+			Vector3 pt0 = spline.getPointOnPath(pathPercent);	
+			Vector3 pt1 = spline.getPointOnPath(pathPercent + percentStep);
 
 			Vector3 line = pt1-pt0;
 			// Each side is offset by half the width, so the strip spans the full width.
@@ -73,7 +73,7 @@ public class PathMeshGenerator : MonoBehaviour
 				points.Add(r1);
 				points.Add(l1);
 
-			w += percentStep;				
+			pathPercent += percentStep;				
 		}
 
 		pbMesh = pb_Object.CreateInstanceWithPoints(points.ToArray());

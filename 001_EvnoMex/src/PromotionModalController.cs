@@ -68,9 +68,9 @@ public class PromotionModalController : WindowController
 		Init(RunningPromotion());
 	}
 
-	public void Init(string modalId)
+	public void Init(string promotionId)
 	{
-		PromotionId = modalId;
+		PromotionId = promotionId;
 	}
 
 	public override void OnShow()

@@ -85,10 +85,10 @@ public class ticker : MonoBehaviour {
 
 			doSetLabels(myObject, myNums[i]); 
 			
-			RectTransform tempt = myCarouselArray[i].transform as RectTransform; 
-			Vector2 tempPos = tempt.anchoredPosition; 
-			(tempPos.x) += (i ==0 ? contraOffset : -contraOffset); 
-			tempt.anchoredPosition = tempPos; 
+			RectTransform carouselTransform = myCarouselArray[i].transform as RectTransform; 
+			Vector2 carouselPos = carouselTransform.anchoredPosition; 
+			(carouselPos.x) += (i ==0 ? contraOffset : -contraOffset); 
+			carouselTransform.anchoredPosition = carouselPos; 
 		}
 
 		isInitialized = true; 
@@ -145,8 +145,7 @@ public class ticker : MonoBehaviour {
 			 string ch = myText[i].ToString(); 
 			// int.Parse throws on any non-digit character, so the text may hold digits only. Empty
 			// text gives zero digits and nothing is shown.
-			int val = int.Parse(ch); 
-			array[i] = val; 
+			array[i] = int.Parse(ch); 
 		}
 		return array; 
 	}
