@@ -335,9 +335,9 @@ public class MuseumHUD : MonoBehaviour
 		playerLevelText.text = player.CurrentLevel.ToString("#,##0");
 
 		// Get total resource amount
-		long stone = vaultManager.GetAmount("stone");
-		long ice = vaultManager.GetAmount("ice");
-		long clay = vaultManager.GetAmount("clay");
+		long stone = vaultManager.GetAmount(ResourceManager.RESOURCE_STONE);
+		long ice = vaultManager.GetAmount(ResourceManager.RESOURCE_ICE);
+		long clay = vaultManager.GetAmount(ResourceManager.RESOURCE_CLAY);
 
 		resourceStoneText.text = stone.ToString("#,##0");
 		resourceIceText.text = ice.ToString("#,##0");
