@@ -30,7 +30,7 @@ public class MusicManager : MonoBehaviour
 	private float blendTime = 1.0f;
 	private float blendTotalTime = 1.0f;
 
-	private RemoteAssetLoader remoteAssetLoader;
+	private RemoteAssetLoader ral;
 
 	private Dictionary<string, MusicConfig> config;
 
@@ -48,7 +48,7 @@ public class MusicManager : MonoBehaviour
 		OnMusicSettingChanged(gameSettings.audio.music.Value);
 
 		// get this once instead of using GAME.Instance lookup everytime
-		remoteAssetLoader = GeneralManager.Instance.GetComponent<RemoteAssetLoader>();
+		ral = GeneralManager.Instance.GetComponent<RemoteAssetLoader>();
 	}
 
 	public void SetConfig(Dictionary<string, MusicConfig> config)
@@ -84,7 +84,7 @@ public class MusicManager : MonoBehaviour
 
 	public void LoadClipAndTransition(string filename, float time = 0, float volume = 1.0f, bool looping = true)
 	{
-		remoteAssetLoader.LoadAssetAsync<AudioClip>(filename, delegate(Object asset) {
+		ral.LoadAssetAsync<AudioClip>(filename, delegate(Object asset) {
 			AudioClip clip = asset as AudioClip;
 			TransitionToClip(clip, time, volume, looping);
 		});
