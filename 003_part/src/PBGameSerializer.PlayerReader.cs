@@ -7,696 +7,694 @@ using PBGame;
 
 public sealed partial class PBGameSerializer : TypeModel {
 	/// <summary>
-	/// Merges one serialized PBPlayer message from r into instance and returns it. If instance is
+	/// Merges one serialized PBPlayer message from reader into player and returns it. If player is
 	/// null, a new PBPlayer is created on the first field, or at the end for an empty message, so
 	/// the result is never null. Fields that already hold values are overwritten only by fields
-	/// present in the stream; absent fields keep whatever instance already had.
+	/// present in the stream; absent fields keep whatever player already had.
 	/// </summary>
-	private static PBPlayer Read(PBPlayer instance, global::ProtoBuf.ProtoReader r) {
-		int num;
+	private static PBPlayer Read(PBPlayer player, global::ProtoBuf.ProtoReader reader) {
+		int field;
 		// ReadFieldHeader returns the next field number, or zero at the end of the current message
 		// or sub-item, which ends the loop. Each case must consume exactly its field's payload, or
 		// every later header is read from the wrong position.
-		while ((num = r.ReadFieldHeader()) > 0) {
-			global::ProtoBuf.SubItemToken token_;
-			switch (num) {
+		while ((field = reader.ReadFieldHeader()) > 0) {
+			global::ProtoBuf.SubItemToken token;
+			switch (field) {
 				case 1: {
 					// The player is created lazily, just before its first field is stored.
 					// NoteObject registers it with the reader, so any reference-tracked data later
 					// in the stream can resolve back to this same object.
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					PBMuseum x;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					PBMuseum museum;
 					// StartSubItem and EndSubItem must stay paired around the nested read. The
 					// token limits the nested Read to the length-prefixed sub-message, so its
 					// field loop stops at that boundary rather than consuming the player's
 					// remaining fields.
-					token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
+					token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 					// The existing Museum is passed in, so a second Museum field in the stream
 					// merges into the first instead of replacing it.
-					PBMuseum diskx = Read(instance.Museum, r);
-					global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-					x = diskx;
+					PBMuseum merged = Read(player.Museum, reader);
+					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+					museum = merged;
 					// A null result leaves the existing Museum in place. Every single-message
 					// field below (53 to 56) follows this same merge-then-assign pattern.
-					if (x != null) instance.Museum = x;
+					if (museum != null) player.Museum = museum;
 					continue;
 				}
 				case 2: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					float level = r.ReadSingle();
-					instance.Level = level;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					float level = reader.ReadSingle();
+					player.Level = level;
 					continue;
 				}
 				case 3: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
 					// Repeated fields append to the existing list rather than clearing it. Reading
 					// the same stream into an already filled player therefore duplicates entries:
 					// two achievements become four.
-					IList<string> orig_completedAchievements = instance.CompletedAchievements;
-					IList<string> newList_completedAchievements = orig_completedAchievements;
+					IList<string> completedAchievements = player.CompletedAchievements;
+					IList<string> original = completedAchievements;
 					// The collection is created only when the property is null. The reference
 					// comparison at the end then assigns the property only in that case, so an
 					// existing list the caller holds is filled in place and never swapped out.
-					if (orig_completedAchievements == null) {
-						orig_completedAchievements = new List<string>();
+					if (completedAchievements == null) {
+						completedAchievements = new List<string>();
 					}
 					// FieldNumber is the current field's number, not an element count.
-					// TryReadFieldHeader(count) consumes the next header only if it carries this
+					// TryReadFieldHeader(fieldNumber) consumes the next header only if it carries this
 					// same number, so consecutive entries of one repeated field are read in a
 					// single pass. Entries split by other fields come back through this case again
 					// and keep appending.
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					// The do-while always reads at least one element, which is correct because
 					// this case is entered only after a header for this field was already read.
-					do { orig_completedAchievements.Add(r.ReadString()); }while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_completedAchievements, newList_completedAchievements)) instance.CompletedAchievements = orig_completedAchievements;
+					do { completedAchievements.Add(reader.ReadString()); }while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(completedAchievements, original)) player.CompletedAchievements = completedAchievements;
 					continue;
 				}
 				case 4: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					int workers = r.ReadInt32();
-					instance.Workers = workers;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					int workers = reader.ReadInt32();
+					player.Workers = workers;
 					continue;
 				}
 				case 5: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					long extraXP = r.ReadInt64();
-					instance.ExtraXP = extraXP;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					long extraXP = reader.ReadInt64();
+					player.ExtraXP = extraXP;
 					continue;
 				}
 				case 6: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IList<string> orig_fBFriends = instance.FBFriends;
-					IList<string> newList_fBFriends = orig_fBFriends;
-					if (orig_fBFriends == null) {
-						orig_fBFriends = new List<string>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IList<string> fbFriends = player.FBFriends;
+					IList<string> original = fbFriends;
+					if (fbFriends == null) {
+						fbFriends = new List<string>();
 					}
-					int count = r.FieldNumber;
-					do { orig_fBFriends.Add(r.ReadString()); }while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_fBFriends, newList_fBFriends)) instance.FBFriends = orig_fBFriends;
+					int fieldNumber = reader.FieldNumber;
+					do { fbFriends.Add(reader.ReadString()); }while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(fbFriends, original)) player.FBFriends = fbFriends;
 					continue;
 				}
 				case 7: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, PBFBFriendsData> orig_fBFriendsData = instance.FBFriendsData;
-					IDictionary<string, PBFBFriendsData> newList_fBFriendsData = orig_fBFriendsData;
-					if (orig_fBFriendsData == null) {
-						orig_fBFriendsData = new Dictionary<string, PBFBFriendsData>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, PBFBFriendsData> fbFriendsData = player.FBFriendsData;
+					IDictionary<string, PBFBFriendsData> original = fbFriendsData;
+					if (fbFriendsData == null) {
+						fbFriendsData = new Dictionary<string, PBFBFriendsData>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						// Each map entry is its own length-prefixed sub-message holding a key and
 						// a value, decoded by the KeyValuePair overload of Read. The default pair
 						// is only a placeholder for that call.
-						KeyValuePair<string, PBFBFriendsData> pair = Read(default(KeyValuePair<string, PBFBFriendsData>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
+						KeyValuePair<string, PBFBFriendsData> pair = Read(default(KeyValuePair<string, PBFBFriendsData>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						// IDictionary.Add, through the ICollection of pairs, throws on a duplicate
 						// key. A stream that repeats a friend id, or a reload into a dictionary
 						// that already holds the same keys, fails here instead of overwriting. The
 						// same holds for every dictionary field in this method.
-						orig_fBFriendsData.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_fBFriendsData, newList_fBFriendsData)) instance.FBFriendsData = orig_fBFriendsData;
+						fbFriendsData.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(fbFriendsData, original)) player.FBFriendsData = fbFriendsData;
 					continue;
 				}
 				case 8: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IList<string> orig_favorites = instance.Favorites;
-					IList<string> newList_favorites = orig_favorites;
-					if (orig_favorites == null) {
-						orig_favorites = new List<string>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IList<string> favorites = player.Favorites;
+					IList<string> original = favorites;
+					if (favorites == null) {
+						favorites = new List<string>();
 					}
-					int count = r.FieldNumber;
-					do { orig_favorites.Add(r.ReadString()); }while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_favorites, newList_favorites)) instance.Favorites = orig_favorites;
+					int fieldNumber = reader.FieldNumber;
+					do { favorites.Add(reader.ReadString()); }while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(favorites, original)) player.Favorites = favorites;
 					continue;
 				}
 				case 9: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					string _facebookId = r.ReadString();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					string facebookId = reader.ReadString();
 					// ReadString returns a string for a present field, so the null check only
 					// keeps the previous value if null is ever returned. An empty string on the
 					// wire is still stored. All string fields up to 38 follow this pattern.
-					if (_facebookId != null) instance.FacebookId = _facebookId;
+					if (facebookId != null) player.FacebookId = facebookId;
 					continue;
 				}
 				case 10: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					string _fBName = r.ReadString();
-					if (_fBName != null) instance.FBName = _fBName;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					string fbName = reader.ReadString();
+					if (fbName != null) player.FBName = fbName;
 					continue;
 				}
 				case 11: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					string _fBThumbnail = r.ReadString();
-					if (_fBThumbnail != null) instance.FBThumbnail = _fBThumbnail;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					string fbThumbnail = reader.ReadString();
+					if (fbThumbnail != null) player.FBThumbnail = fbThumbnail;
 					continue;
 				}
 				case 12: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					string _gameCenterId = r.ReadString();
-					if (_gameCenterId != null) instance.GameCenterId = _gameCenterId;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					string gameCenterId = reader.ReadString();
+					if (gameCenterId != null) player.GameCenterId = gameCenterId;
 					continue;
 				}
 				case 13: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					string _gCName = r.ReadString();
-					if (_gCName != null) instance.GCName = _gCName;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					string gcName = reader.ReadString();
+					if (gcName != null) player.GCName = gcName;
 					continue;
 				}
 				case 14: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					string _name = r.ReadString();
-					if (_name != null) instance.Name = _name;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					string name = reader.ReadString();
+					if (name != null) player.Name = name;
 					continue;
 				}
 				case 15: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, int> orig_dialogsShown = instance.DialogsShown;
-					IDictionary<string, int> newList_dialogsShown = orig_dialogsShown;
-					if (orig_dialogsShown == null) {
-						orig_dialogsShown = new Dictionary<string, int>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, int> dialogsShown = player.DialogsShown;
+					IDictionary<string, int> original = dialogsShown;
+					if (dialogsShown == null) {
+						dialogsShown = new Dictionary<string, int>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<string, int> pair = Read(default(KeyValuePair<string, int>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<string, int> pair = Read(default(KeyValuePair<string, int>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						// Counts per dialog key are added, not summed, so a repeated key throws
 						// rather than adding to the earlier count.
-						orig_dialogsShown.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_dialogsShown, newList_dialogsShown)) instance.DialogsShown = orig_dialogsShown;
+						dialogsShown.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(dialogsShown, original)) player.DialogsShown = dialogsShown;
 					continue;
 				}
 				case 16: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					int dialogsShownToday = r.ReadInt32();
-					instance.DialogsShownToday = dialogsShownToday;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					int dialogsShownToday = reader.ReadInt32();
+					player.DialogsShownToday = dialogsShownToday;
 					continue;
 				}
 				case 17: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, PBCamera> orig_cameras = instance.Cameras;
-					IDictionary<string, PBCamera> newList_cameras = orig_cameras;
-					if (orig_cameras == null) {
-						orig_cameras = new Dictionary<string, PBCamera>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, PBCamera> cameras = player.Cameras;
+					IDictionary<string, PBCamera> original = cameras;
+					if (cameras == null) {
+						cameras = new Dictionary<string, PBCamera>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<string, PBCamera> pair = Read(default(KeyValuePair<string, PBCamera>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_cameras.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_cameras, newList_cameras)) instance.Cameras = orig_cameras;
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<string, PBCamera> pair = Read(default(KeyValuePair<string, PBCamera>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						cameras.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(cameras, original)) player.Cameras = cameras;
 					continue;
 				}
 				case 18: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, PBVehicle> orig_vehicles = instance.Vehicles;
-					IDictionary<string, PBVehicle> newList_vehicles = orig_vehicles;
-					if (orig_vehicles == null) {
-						orig_vehicles = new Dictionary<string, PBVehicle>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, PBVehicle> vehicles = player.Vehicles;
+					IDictionary<string, PBVehicle> original = vehicles;
+					if (vehicles == null) {
+						vehicles = new Dictionary<string, PBVehicle>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<string, PBVehicle> pair = Read(default(KeyValuePair<string, PBVehicle>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_vehicles.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_vehicles, newList_vehicles)) instance.Vehicles = orig_vehicles;
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<string, PBVehicle> pair = Read(default(KeyValuePair<string, PBVehicle>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						vehicles.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(vehicles, original)) player.Vehicles = vehicles;
 					continue;
 				}
 				case 19: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, PBWalletCurrency> orig_wallet = instance.Wallet;
-					IDictionary<string, PBWalletCurrency> newList_wallet = orig_wallet;
-					if (orig_wallet == null) {
-						orig_wallet = new Dictionary<string, PBWalletCurrency>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, PBWalletCurrency> wallet = player.Wallet;
+					IDictionary<string, PBWalletCurrency> original = wallet;
+					if (wallet == null) {
+						wallet = new Dictionary<string, PBWalletCurrency>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<string, PBWalletCurrency> pair = Read(default(KeyValuePair<string, PBWalletCurrency>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_wallet.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_wallet, newList_wallet)) instance.Wallet = orig_wallet;
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<string, PBWalletCurrency> pair = Read(default(KeyValuePair<string, PBWalletCurrency>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						wallet.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(wallet, original)) player.Wallet = wallet;
 					continue;
 				}
 				case 20: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, PBAchievementProgress> orig_inProgressAchievements = instance.InProgressAchievements;
-					IDictionary<string, PBAchievementProgress> newList_inProgressAchievements = orig_inProgressAchievements;
-					if (orig_inProgressAchievements == null) {
-						orig_inProgressAchievements = new Dictionary<string, PBAchievementProgress>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, PBAchievementProgress> inProgressAchievements = player.InProgressAchievements;
+					IDictionary<string, PBAchievementProgress> original = inProgressAchievements;
+					if (inProgressAchievements == null) {
+						inProgressAchievements = new Dictionary<string, PBAchievementProgress>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<string, PBAchievementProgress> pair = Read(default(KeyValuePair<string, PBAchievementProgress>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_inProgressAchievements.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_inProgressAchievements, newList_inProgressAchievements)) instance.InProgressAchievements = orig_inProgressAchievements;
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<string, PBAchievementProgress> pair = Read(default(KeyValuePair<string, PBAchievementProgress>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						inProgressAchievements.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(inProgressAchievements, original)) player.InProgressAchievements = inProgressAchievements;
 					continue;
 				}
 				case 21: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					float nextTicketRemainingTime = r.ReadSingle();
-					instance.NextTicketRemainingTime = nextTicketRemainingTime;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					float nextTicketRemainingTime = reader.ReadSingle();
+					player.NextTicketRemainingTime = nextTicketRemainingTime;
 					continue;
 				}
 				case 22: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IList<PBPicture> orig_album = instance.Album;
-					IList<PBPicture> newList_album = orig_album;
-					if (orig_album == null) {
-						orig_album = new List<PBPicture>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IList<PBPicture> album = player.Album;
+					IList<PBPicture> original = album;
+					if (album == null) {
+						album = new List<PBPicture>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do { 
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						// List elements are read with a null seed, so each picture is a new object
 						// even when Album already held pictures. Nothing is merged by position.
-						PBPicture dualx = Read((PBPicture)null, r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
+						PBPicture picture = Read((PBPicture)null, reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						// The result of Read is added without a null check; the list may hold
 						// whatever the nested Read returns for each entry.
-						orig_album.Add(dualx);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_album, newList_album)) instance.Album = orig_album;
+						album.Add(picture);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(album, original)) player.Album = album;
 					continue;
 				}
 				case 23: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, int> orig_inventory = instance.Inventory;
-					IDictionary<string, int> newList_inventory = orig_inventory;
-					if (orig_inventory == null) {
-						orig_inventory = new Dictionary<string, int>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, int> inventory = player.Inventory;
+					IDictionary<string, int> original = inventory;
+					if (inventory == null) {
+						inventory = new Dictionary<string, int>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<string, int> pair = Read(default(KeyValuePair<string, int>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_inventory.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_inventory, newList_inventory)) instance.Inventory = orig_inventory;
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<string, int> pair = Read(default(KeyValuePair<string, int>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						inventory.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(inventory, original)) player.Inventory = inventory;
 					continue;
 				}
 				case 24: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, PBResource> orig_resources = instance.Resources;
-					IDictionary<string, PBResource> newList_resources = orig_resources;
-					if (orig_resources == null) {
-						orig_resources = new Dictionary<string, PBResource>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, PBResource> resources = player.Resources;
+					IDictionary<string, PBResource> original = resources;
+					if (resources == null) {
+						resources = new Dictionary<string, PBResource>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<string, PBResource> pair = Read(default(KeyValuePair<string, PBResource>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_resources.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_resources, newList_resources)) instance.Resources = orig_resources;
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<string, PBResource> pair = Read(default(KeyValuePair<string, PBResource>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						resources.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(resources, original)) player.Resources = resources;
 					continue;
 				}
 				case 25: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
 					// This map is keyed by int, so keys are decoded as integers by the matching
 					// KeyValuePair overload. Duplicate keys still throw on Add.
-					IDictionary<int, PBLocalNotification> orig_localNotifications = instance.LocalNotifications;
-					IDictionary<int, PBLocalNotification> newList_localNotifications = orig_localNotifications;
-					if (orig_localNotifications == null) {
-						orig_localNotifications = new Dictionary<int, PBLocalNotification>();
+					IDictionary<int, PBLocalNotification> localNotifications = player.LocalNotifications;
+					IDictionary<int, PBLocalNotification> original = localNotifications;
+					if (localNotifications == null) {
+						localNotifications = new Dictionary<int, PBLocalNotification>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<int, PBLocalNotification> pair = Read(default(KeyValuePair<int, PBLocalNotification>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_localNotifications.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_localNotifications, newList_localNotifications)) instance.LocalNotifications = orig_localNotifications;
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<int, PBLocalNotification> pair = Read(default(KeyValuePair<int, PBLocalNotification>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						localNotifications.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(localNotifications, original)) player.LocalNotifications = localNotifications;
 					continue;
 				}
 				case 26: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, string> orig_settings = instance.Settings;
-					IDictionary<string, string> newList_settings = orig_settings;
-					if (orig_settings == null) {
-						orig_settings = new Dictionary<string, string>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, string> settings = player.Settings;
+					IDictionary<string, string> original = settings;
+					if (settings == null) {
+						settings = new Dictionary<string, string>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<string, string> pair = Read(default(KeyValuePair<string, string>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_settings.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_settings, newList_settings)) instance.Settings = orig_settings;
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<string, string> pair = Read(default(KeyValuePair<string, string>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						settings.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(settings, original)) player.Settings = settings;
 					continue;
 				}
 				case 27: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					int tutorialStep = r.ReadInt32();
-					instance.TutorialStep = tutorialStep;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					int tutorialStep = reader.ReadInt32();
+					player.TutorialStep = tutorialStep;
 					continue;
 				}
 				case 28: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					int tutorialFlags = r.ReadInt32();
-					instance.TutorialFlags = tutorialFlags;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					int tutorialFlags = reader.ReadInt32();
+					player.TutorialFlags = tutorialFlags;
 					continue;
 				}
 				case 29: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					int nextTicketIndex = r.ReadInt32();
-					instance.NextTicketIndex = nextTicketIndex;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					int nextTicketIndex = reader.ReadInt32();
+					player.NextTicketIndex = nextTicketIndex;
 					continue;
 				}
 				case 30: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, PBObjectiveProgress> orig_objectivesInProgress = instance.ObjectivesInProgress;
-					IDictionary<string, PBObjectiveProgress> newList_objectivesInProgress = orig_objectivesInProgress;
-					if (orig_objectivesInProgress == null) {
-						orig_objectivesInProgress = new Dictionary<string, PBObjectiveProgress>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, PBObjectiveProgress> objectivesInProgress = player.ObjectivesInProgress;
+					IDictionary<string, PBObjectiveProgress> original = objectivesInProgress;
+					if (objectivesInProgress == null) {
+						objectivesInProgress = new Dictionary<string, PBObjectiveProgress>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<string, PBObjectiveProgress> pair = Read(default(KeyValuePair<string, PBObjectiveProgress>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_objectivesInProgress.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_objectivesInProgress, newList_objectivesInProgress)) instance.ObjectivesInProgress = orig_objectivesInProgress;
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<string, PBObjectiveProgress> pair = Read(default(KeyValuePair<string, PBObjectiveProgress>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						objectivesInProgress.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(objectivesInProgress, original)) player.ObjectivesInProgress = objectivesInProgress;
 					continue;
 				}
 				case 31: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IList<string> orig_completedQuests = instance.CompletedQuests;
-					IList<string> newList_completedQuests = orig_completedQuests;
-					if (orig_completedQuests == null) {
-						orig_completedQuests = new List<string>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IList<string> completedQuests = player.CompletedQuests;
+					IList<string> original = completedQuests;
+					if (completedQuests == null) {
+						completedQuests = new List<string>();
 					}
-					int count = r.FieldNumber;
-					do { orig_completedQuests.Add(r.ReadString()); }while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_completedQuests, newList_completedQuests)) instance.CompletedQuests = orig_completedQuests;
+					int fieldNumber = reader.FieldNumber;
+					do { completedQuests.Add(reader.ReadString()); }while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(completedQuests, original)) player.CompletedQuests = completedQuests;
 					continue;
 				}
 				case 32: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IList<PBIAPRecord> orig_iAPHistory = instance.IAPHistory;
-					IList<PBIAPRecord> newList_iAPHistory = orig_iAPHistory;
-					if (orig_iAPHistory == null) {
-						orig_iAPHistory = new List<PBIAPRecord>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IList<PBIAPRecord> iapHistory = player.IAPHistory;
+					IList<PBIAPRecord> original = iapHistory;
+					if (iapHistory == null) {
+						iapHistory = new List<PBIAPRecord>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do { 
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						// Purchase records, like pictures, are always freshly built per entry and
 						// appended in stream order, so the history order matches the order they
 						// were written.
-						PBIAPRecord dualx = Read((PBIAPRecord)null, r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_iAPHistory.Add(dualx);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_iAPHistory, newList_iAPHistory)) instance.IAPHistory = orig_iAPHistory;
+						PBIAPRecord record = Read((PBIAPRecord)null, reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						iapHistory.Add(record);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(iapHistory, original)) player.IAPHistory = iapHistory;
 					continue;
 				}
 				case 33: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
 					// The wire value for this field must be a fixed 64-bit double. A writer that
 					// stores it as float or varint desynchronizes or fails the read, since each
 					// case trusts the wire type expected by its reader call.
-					double totalIAPUSD = r.ReadDouble();
-					instance.TotalIAPUSD = totalIAPUSD;
+					double totalIAPUSD = reader.ReadDouble();
+					player.TotalIAPUSD = totalIAPUSD;
 					continue;
 				}
 				case 34: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					int picturesShared = r.ReadInt32();
-					instance.PicturesShared = picturesShared;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					int picturesShared = reader.ReadInt32();
+					player.PicturesShared = picturesShared;
 					continue;
 				}
 				case 35: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IList<string> orig_expiredQuests = instance.ExpiredQuests;
-					IList<string> newList_expiredQuests = orig_expiredQuests;
-					if (orig_expiredQuests == null) {
-						orig_expiredQuests = new List<string>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IList<string> expiredQuests = player.ExpiredQuests;
+					IList<string> original = expiredQuests;
+					if (expiredQuests == null) {
+						expiredQuests = new List<string>();
 					}
-					int count = r.FieldNumber;
-					do { orig_expiredQuests.Add(r.ReadString()); }while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_expiredQuests, newList_expiredQuests)) instance.ExpiredQuests = orig_expiredQuests;
+					int fieldNumber = reader.FieldNumber;
+					do { expiredQuests.Add(reader.ReadString()); }while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(expiredQuests, original)) player.ExpiredQuests = expiredQuests;
 					continue;
 				}
 				case 36: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IList<string> orig_expiredAchievements = instance.ExpiredAchievements;
-					IList<string> newList_expiredAchievements = orig_expiredAchievements;
-					if (orig_expiredAchievements == null) {
-						orig_expiredAchievements = new List<string>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IList<string> expiredAchievements = player.ExpiredAchievements;
+					IList<string> original = expiredAchievements;
+					if (expiredAchievements == null) {
+						expiredAchievements = new List<string>();
 					}
-					int count = r.FieldNumber;
-					do { orig_expiredAchievements.Add(r.ReadString()); }while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_expiredAchievements, newList_expiredAchievements)) instance.ExpiredAchievements = orig_expiredAchievements;
+					int fieldNumber = reader.FieldNumber;
+					do { expiredAchievements.Add(reader.ReadString()); }while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(expiredAchievements, original)) player.ExpiredAchievements = expiredAchievements;
 					continue;
 				}
 				case 37: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					double maxIAPUSD = r.ReadDouble();
-					instance.MaxIAPUSD = maxIAPUSD;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					double maxIAPUSD = reader.ReadDouble();
+					player.MaxIAPUSD = maxIAPUSD;
 					continue;
 				}
 				case 38: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					string _maxIAPBought = r.ReadString();
-					if (_maxIAPBought != null) instance.MaxIAPBought = _maxIAPBought;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					string maxIAPBought = reader.ReadString();
+					if (maxIAPBought != null) player.MaxIAPBought = maxIAPBought;
 					continue;
 				}
 				case 39: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
 					// SaveTime is read as a double and SaveNumber as a 32-bit int; their meaning
 					// is left to the caller, and this method applies no range or ordering check
 					// between them.
-					double saveTime = r.ReadDouble();
-					instance.SaveTime = saveTime;
+					double saveTime = reader.ReadDouble();
+					player.SaveTime = saveTime;
 					continue;
 				}
 				case 40: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					int saveNumber = r.ReadInt32();
-					instance.SaveNumber = saveNumber;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					int saveNumber = reader.ReadInt32();
+					player.SaveNumber = saveNumber;
 					continue;
 				}
 				case 41: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IList<PBObjectiveProgress> orig_orphanObjectivesInProgress = instance.OrphanObjectivesInProgress;
-					IList<PBObjectiveProgress> newList_orphanObjectivesInProgress = orig_orphanObjectivesInProgress;
-					if (orig_orphanObjectivesInProgress == null) {
-						orig_orphanObjectivesInProgress = new List<PBObjectiveProgress>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IList<PBObjectiveProgress> orphanObjectivesInProgress = player.OrphanObjectivesInProgress;
+					IList<PBObjectiveProgress> original = orphanObjectivesInProgress;
+					if (orphanObjectivesInProgress == null) {
+						orphanObjectivesInProgress = new List<PBObjectiveProgress>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do { 
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						// Orphan objectives are a plain list, unlike the keyed
 						// ObjectivesInProgress in field 30. The same PBObjectiveProgress reader
 						// serves both, with a fresh object for each entry.
-						PBObjectiveProgress dualx = Read((PBObjectiveProgress)null, r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_orphanObjectivesInProgress.Add(dualx);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_orphanObjectivesInProgress, newList_orphanObjectivesInProgress)) instance.OrphanObjectivesInProgress = orig_orphanObjectivesInProgress;
+						PBObjectiveProgress progress = Read((PBObjectiveProgress)null, reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						orphanObjectivesInProgress.Add(progress);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(orphanObjectivesInProgress, original)) player.OrphanObjectivesInProgress = orphanObjectivesInProgress;
 					continue;
 				}
 				case 42: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, int> orig_socialRewardsDailyTrack = instance.SocialRewardsDailyTrack;
-					IDictionary<string, int> newList_socialRewardsDailyTrack = orig_socialRewardsDailyTrack;
-					if (orig_socialRewardsDailyTrack == null) {
-						orig_socialRewardsDailyTrack = new Dictionary<string, int>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, int> socialRewardsDailyTrack = player.SocialRewardsDailyTrack;
+					IDictionary<string, int> original = socialRewardsDailyTrack;
+					if (socialRewardsDailyTrack == null) {
+						socialRewardsDailyTrack = new Dictionary<string, int>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<string, int> pair = Read(default(KeyValuePair<string, int>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_socialRewardsDailyTrack.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_socialRewardsDailyTrack, newList_socialRewardsDailyTrack)) instance.SocialRewardsDailyTrack = orig_socialRewardsDailyTrack;
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<string, int> pair = Read(default(KeyValuePair<string, int>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						socialRewardsDailyTrack.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(socialRewardsDailyTrack, original)) player.SocialRewardsDailyTrack = socialRewardsDailyTrack;
 					continue;
 				}
 				case 43: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, PBGiftInfo> orig_giftsPerUser = instance.GiftsPerUser;
-					IDictionary<string, PBGiftInfo> newList_giftsPerUser = orig_giftsPerUser;
-					if (orig_giftsPerUser == null) {
-						orig_giftsPerUser = new Dictionary<string, PBGiftInfo>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, PBGiftInfo> giftsPerUser = player.GiftsPerUser;
+					IDictionary<string, PBGiftInfo> original = giftsPerUser;
+					if (giftsPerUser == null) {
+						giftsPerUser = new Dictionary<string, PBGiftInfo>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<string, PBGiftInfo> pair = Read(default(KeyValuePair<string, PBGiftInfo>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_giftsPerUser.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_giftsPerUser, newList_giftsPerUser)) instance.GiftsPerUser = orig_giftsPerUser;
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<string, PBGiftInfo> pair = Read(default(KeyValuePair<string, PBGiftInfo>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						giftsPerUser.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(giftsPerUser, original)) player.GiftsPerUser = giftsPerUser;
 					continue;
 				}
 				case 44: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					int numGiftsAccepted = r.ReadInt32();
-					instance.NumGiftsAccepted = numGiftsAccepted;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					int numGiftsAccepted = reader.ReadInt32();
+					player.NumGiftsAccepted = numGiftsAccepted;
 					continue;
 				}
 				case 45: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					int numGiftsSent = r.ReadInt32();
-					instance.NumGiftsSent = numGiftsSent;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					int numGiftsSent = reader.ReadInt32();
+					player.NumGiftsSent = numGiftsSent;
 					continue;
 				}
 				case 46: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					int numGiftsThankyouSent = r.ReadInt32();
-					instance.NumGiftsThankyouSent = numGiftsThankyouSent;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					int numGiftsThankyouSent = reader.ReadInt32();
+					player.NumGiftsThankyouSent = numGiftsThankyouSent;
 					continue;
 				}
 				case 47: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					long timeSinceLastGiftSent = r.ReadInt64();
-					instance.TimeSinceLastGiftSent = timeSinceLastGiftSent;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					long timeSinceLastGiftSent = reader.ReadInt64();
+					player.TimeSinceLastGiftSent = timeSinceLastGiftSent;
 					continue;
 				}
 				case 48: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					long numFriendRequestAccepted = r.ReadInt64();
-					instance.NumFriendRequestAccepted = numFriendRequestAccepted;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					long numFriendRequestAccepted = reader.ReadInt64();
+					player.NumFriendRequestAccepted = numFriendRequestAccepted;
 					continue;
 				}
 				case 49: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					long numFriendRequestRejected = r.ReadInt64();
-					instance.NumFriendRequestRejected = numFriendRequestRejected;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					long numFriendRequestRejected = reader.ReadInt64();
+					player.NumFriendRequestRejected = numFriendRequestRejected;
 					continue;
 				}
 				case 50: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					int numFriends = r.ReadInt32();
-					instance.NumFriends = numFriends;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					int numFriends = reader.ReadInt32();
+					player.NumFriends = numFriends;
 					continue;
 				}
 				case 51: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, string> orig_flags = instance.Flags;
-					IDictionary<string, string> newList_flags = orig_flags;
-					if (orig_flags == null) {
-						orig_flags = new Dictionary<string, string>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, string> flags = player.Flags;
+					IDictionary<string, string> original = flags;
+					if (flags == null) {
+						flags = new Dictionary<string, string>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<string, string> pair = Read(default(KeyValuePair<string, string>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_flags.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_flags, newList_flags)) instance.Flags = orig_flags;
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<string, string> pair = Read(default(KeyValuePair<string, string>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						flags.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(flags, original)) player.Flags = flags;
 					continue;
 				}
 				case 52: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					IDictionary<string, PBPromotionInfo> orig_promotions = instance.Promotions;
-					IDictionary<string, PBPromotionInfo> newList_promotions = orig_promotions;
-					if (orig_promotions == null) {
-						orig_promotions = new Dictionary<string, PBPromotionInfo>();
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					IDictionary<string, PBPromotionInfo> promotions = player.Promotions;
+					IDictionary<string, PBPromotionInfo> original = promotions;
+					if (promotions == null) {
+						promotions = new Dictionary<string, PBPromotionInfo>();
 					}
-					int count = r.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do {
-						token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-						KeyValuePair<string, PBPromotionInfo> pair = Read(default(KeyValuePair<string, PBPromotionInfo>), r);
-						global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-						orig_promotions.Add(pair);
-					}while(r.TryReadFieldHeader(count));
-					if(!object.ReferenceEquals(orig_promotions, newList_promotions)) instance.Promotions = orig_promotions;
+						token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+						KeyValuePair<string, PBPromotionInfo> pair = Read(default(KeyValuePair<string, PBPromotionInfo>), reader);
+						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						promotions.Add(pair);
+					}while(reader.TryReadFieldHeader(fieldNumber));
+					if(!object.ReferenceEquals(promotions, original)) player.Promotions = promotions;
 					continue;
 				}
 				case 53: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
 					PBDailySnap dailySnap;
-					token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
+					token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 					// The existing DailySnap is passed in as the merge target. This keeps nested
 					// state that the stream omits, such as fields set before loading.
-					PBDailySnap worklistx = Read(instance.DailySnap, r);
-					global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-					dailySnap = worklistx;
-					if (dailySnap != null) instance.DailySnap = dailySnap;
+					PBDailySnap merged = Read(player.DailySnap, reader);
+					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+					dailySnap = merged;
+					if (dailySnap != null) player.DailySnap = dailySnap;
 					continue;
 				}
 				case 54: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
 					PBFerrisWheel ferrisWheel;
-					token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-					PBFerrisWheel localx = Read(instance.FerrisWheel, r);
-					global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-					ferrisWheel = localx;
-					if (ferrisWheel != null) instance.FerrisWheel = ferrisWheel;
+					token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+					PBFerrisWheel merged = Read(player.FerrisWheel, reader);
+					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+					ferrisWheel = merged;
+					if (ferrisWheel != null) player.FerrisWheel = ferrisWheel;
 					continue;
 				}
 				case 55: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					PBLeaderboard spellcheckLeaderboard;
-					token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-					// Field 55 fills the Leaderboard property; the local names here do not match
-					// the property but refer to the same value.
-					PBLeaderboard spellcheckLeaderboardx = Read(instance.Leaderboard, r);
-					global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-					spellcheckLeaderboard = spellcheckLeaderboardx;
-					if (spellcheckLeaderboard != null) instance.Leaderboard = spellcheckLeaderboard;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					PBLeaderboard leaderboard;
+					token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+					PBLeaderboard merged = Read(player.Leaderboard, reader);
+					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+					leaderboard = merged;
+					if (leaderboard != null) player.Leaderboard = leaderboard;
 					continue;
 				}
 				case 56: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
 					PBPopcorn popcorn;
-					token_ = global::ProtoBuf.ProtoReader.StartSubItem(r);
-					PBPopcorn popcornx = Read(instance.Popcorn, r);
-					global::ProtoBuf.ProtoReader.EndSubItem(token_, r);
-					popcorn = popcornx;
-					if (popcorn != null) instance.Popcorn = popcorn;
+					token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+					PBPopcorn merged = Read(player.Popcorn, reader);
+					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+					popcorn = merged;
+					if (popcorn != null) player.Popcorn = popcorn;
 					continue;
 				}
 				case 57: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-					int requiredFilesCurrentPriority = r.ReadInt32();
-					instance.RequiredFilesCurrentPriority = requiredFilesCurrentPriority;
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+					int requiredFilesCurrentPriority = reader.ReadInt32();
+					player.RequiredFilesCurrentPriority = requiredFilesCurrentPriority;
 					continue;
 				}
 				case 58: {
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
 					// ReadBoolean treats any nonzero varint as true.
-					bool adsEnabled = r.ReadBoolean();
-					instance.AdsEnabled = adsEnabled;
+					bool adsEnabled = reader.ReadBoolean();
+					player.AdsEnabled = adsEnabled;
 					continue;
 				}
 				// Unrecognised field numbers are skipped, so data written by a newer schema still
 				// loads. The player is still created, so even a message made only of unknown
 				// fields yields a non-null result.
 				default:
-					if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
+					if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
 					// SkipField uses the header's wire type to step over the payload. This is the
 					// only place unread data is discarded instead of stored.
-					r.SkipField();
+					reader.SkipField();
 					// Here break leaves the switch, not the loop, so reading resumes with the next
 					// header just like continue in the other cases.
 					break;
 			}
 		}
-		// This covers an empty message, where no header ran and instance is still null. The caller
+		// This covers an empty message, where no header ran and player is still null. The caller
 		// always gets a registered PBPlayer back, never null.
-		if (instance == null) { instance = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, r); }
-		return instance;
+		if (player == null) { player = new PBPlayer(); global::ProtoBuf.ProtoReader.NoteObject(player, reader); }
+		return player;
 	}
 }
