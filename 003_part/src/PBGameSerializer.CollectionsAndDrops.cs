@@ -6,189 +6,189 @@ using PBGame;
 
 public sealed partial class PBGameSerializer : TypeModel
 {
-	private static void Write(PBVehicle pblObject, ProtoWriter protowriter)
+	private static void Write(PBVehicle vehicle, ProtoWriter writer)
 	{
 		// Only the exact type is accepted; a derived instance throws, because this writer knows no
 		// fields beyond the ones below.
-		if ((object)pblObject.GetType() != (object)typeof(PBVehicle))
+		if ((object)vehicle.GetType() != (object)typeof(PBVehicle))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(PBVehicle), pblObject.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(PBVehicle), vehicle.GetType());
 		}
-		int engine = pblObject.Engine;
+		int engine = vehicle.Engine;
 		// Zero is the default and is left off the wire; a reader that finds no field 1 keeps
 		// Engine at its default.
 		if (engine != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Variant, protowriter);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			// A negative engine value still encodes as a 10-byte varint, since Int32 is
 			// sign-extended to 64 bits; for example, -1 takes 10 bytes, not 1.
-			ProtoWriter.WriteInt32(engine, protowriter);
+			ProtoWriter.WriteInt32(engine, writer);
 		}
 	}
 
-	private static PBVehicle Read(PBVehicle pblObject, ProtoReader protoreader)
+	private static PBVehicle Read(PBVehicle vehicle, ProtoReader reader)
 	{
-		int num;
+		int field;
 		// ReadFieldHeader returns 0 at the end of the current sub-item or stream, which ends the
 		// loop.
-		while ((num = protoreader.ReadFieldHeader()) > 0)
+		while ((field = reader.ReadFieldHeader()) > 0)
 		{
 			Object obj;
-			switch (num)
+			switch (field)
 			{
 			case 1:
 			{
 				// The instance is created only when the first field arrives, and NoteObject
 				// registers it with the reader before any child data is read.
-				if ((object)pblObject == null)
+				if ((object)vehicle == null)
 				{
-					PBVehicle pBVehicle = new PBVehicle();
-					ProtoReader.NoteObject(pBVehicle, protoreader);
-					pblObject = pBVehicle;
+					PBVehicle newVehicle = new PBVehicle();
+					ProtoReader.NoteObject(newVehicle, reader);
+					vehicle = newVehicle;
 				}
-				int engine = protoreader.ReadInt32();
-				pblObject.Engine = engine;
+				int engine = reader.ReadInt32();
+				vehicle.Engine = engine;
 				break;
 			}
 			default:
 			{
 				// Unknown field numbers are skipped rather than rejected, so data written with
 				// extra fields still loads.
-				obj = pblObject;
+				obj = vehicle;
 				if (obj == null)
 				{
-					PBVehicle pBVehicle3 = new PBVehicle();
-					ProtoReader.NoteObject(pBVehicle3, protoreader);
-					pblObject = pBVehicle3;
+					PBVehicle newVehicle = new PBVehicle();
+					ProtoReader.NoteObject(newVehicle, reader);
+					vehicle = newVehicle;
 				}
-				protoreader.SkipField();
+				reader.SkipField();
 				break;
 			}
 			}
 		}
 		// A message with no fields at all still yields a fresh default object, so callers never
 		// get null back.
-		bool flag = (object)pblObject == null;
-		if (flag)
+		bool isNull = (object)vehicle == null;
+		if (isNull)
 		{
-			PBVehicle pBVehicle4 = new PBVehicle();
-			ProtoReader.NoteObject(pBVehicle4, protoreader);
-			pblObject = pBVehicle4;
+			PBVehicle newVehicle = new PBVehicle();
+			ProtoReader.NoteObject(newVehicle, reader);
+			vehicle = newVehicle;
 		}
 
-		return pblObject;
+		return vehicle;
 	}
 
-	private static void Write(PBWalletCurrency pblObject, ProtoWriter protowriter)
+	private static void Write(PBWalletCurrency currency, ProtoWriter writer)
 	{
-		if ((object)pblObject.GetType() != (object)typeof(PBWalletCurrency))
+		if ((object)currency.GetType() != (object)typeof(PBWalletCurrency))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(PBWalletCurrency), pblObject.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(PBWalletCurrency), currency.GetType());
 		}
-		long bought = pblObject.Bought;
+		long bought = currency.Bought;
 		// Each total is written only when non-zero, so a wallet with all three at zero serialises
 		// to an empty message.
 		if (bought != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Variant, protowriter);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			// Field 1 holds Bought, 2 Earned and 3 Spent; the reader below maps the same numbers,
 			// so renumbering one side alone would swap totals.
-			ProtoWriter.WriteInt64(bought, protowriter);
+			ProtoWriter.WriteInt64(bought, writer);
 		}
-		long earned = pblObject.Earned;
+		long earned = currency.Earned;
 		if (earned != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Variant, protowriter);
-			ProtoWriter.WriteInt64(earned, protowriter);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteInt64(earned, writer);
 		}
-		long spent = pblObject.Spent;
+		long spent = currency.Spent;
 		if (spent != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Variant, protowriter);
-			ProtoWriter.WriteInt64(spent, protowriter);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteInt64(spent, writer);
 		}
 	}
 
-	private static PBWalletCurrency Read(PBWalletCurrency pblObject, ProtoReader protoreader)
+	private static PBWalletCurrency Read(PBWalletCurrency currency, ProtoReader reader)
 	{
-		int num;
-		while ((num = protoreader.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = reader.ReadFieldHeader()) > 0)
 		{
-			switch (num)
+			switch (field)
 			{
 			case 1:
 			{
-				if ((object)pblObject == null)
+				if ((object)currency == null)
 				{
-					PBWalletCurrency pBWalletCurrency = new PBWalletCurrency();
-					ProtoReader.NoteObject(pBWalletCurrency, protoreader);
-					pblObject = pBWalletCurrency;
+					PBWalletCurrency newCurrency = new PBWalletCurrency();
+					ProtoReader.NoteObject(newCurrency, reader);
+					currency = newCurrency;
 				}
-				long bought = protoreader.ReadInt64();
-				pblObject.Bought = bought;
+				long bought = reader.ReadInt64();
+				currency.Bought = bought;
 				break;
 			}
 			case 2:
 			{
-				if ((object)pblObject == null)
+				if ((object)currency == null)
 				{
-					PBWalletCurrency pBWalletCurrency3 = new PBWalletCurrency();
-					ProtoReader.NoteObject(pBWalletCurrency3, protoreader);
-					pblObject = pBWalletCurrency3;
+					PBWalletCurrency newCurrency = new PBWalletCurrency();
+					ProtoReader.NoteObject(newCurrency, reader);
+					currency = newCurrency;
 				}
-				long earned = protoreader.ReadInt64();
-				pblObject.Earned = earned;
+				long earned = reader.ReadInt64();
+				currency.Earned = earned;
 				break;
 			}
 			case 3:
 			{
-				if ((object)pblObject == null)
+				if ((object)currency == null)
 				{
-					PBWalletCurrency pBWalletCurrency5 = new PBWalletCurrency();
-					ProtoReader.NoteObject(pBWalletCurrency5, protoreader);
-					pblObject = pBWalletCurrency5;
+					PBWalletCurrency newCurrency = new PBWalletCurrency();
+					ProtoReader.NoteObject(newCurrency, reader);
+					currency = newCurrency;
 				}
-				long spent = protoreader.ReadInt64();
-				pblObject.Spent = spent;
+				long spent = reader.ReadInt64();
+				currency.Spent = spent;
 				break;
 			}
 			default:
 			{
-				Object obj = pblObject;
+				Object obj = currency;
 				if (obj == null)
 				{
-					PBWalletCurrency pBWalletCurrency7 = new PBWalletCurrency();
-					ProtoReader.NoteObject(pBWalletCurrency7, protoreader);
-					pblObject = pBWalletCurrency7;
+					PBWalletCurrency newCurrency = new PBWalletCurrency();
+					ProtoReader.NoteObject(newCurrency, reader);
+					currency = newCurrency;
 				}
-				protoreader.SkipField();
+				reader.SkipField();
 				break;
 			}
 			}
 		}
-		bool flag = (object)pblObject == null;
-		if (flag)
+		bool isNull = (object)currency == null;
+		if (isNull)
 		{
-			PBWalletCurrency pBWalletCurrency8 = new PBWalletCurrency();
-			ProtoReader.NoteObject(pBWalletCurrency8, protoreader);
-			pblObject = pBWalletCurrency8;
+			PBWalletCurrency newCurrency = new PBWalletCurrency();
+			ProtoReader.NoteObject(newCurrency, reader);
+			currency = newCurrency;
 		}
 
-		return pblObject;
+		return currency;
 	}
 
-	private static void Write(PBCollection pblObject, ProtoWriter protowriter)
+	private static void Write(PBCollection collection, ProtoWriter writer)
 	{
-		if ((object)pblObject.GetType() != (object)typeof(PBCollection))
+		if ((object)collection.GetType() != (object)typeof(PBCollection))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(PBCollection), pblObject.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(PBCollection), collection.GetType());
 		}
 		// Each dictionary entry becomes its own length-prefixed sub-message under field 1. The
 		// order follows Dictionary enumeration, so byte output for equal data is not guaranteed to
 		// match between runs.
-		Dictionary<string, PBAnimalCollection> collectionData = pblObject.CollectionData;
-		bool flag = collectionData != null;
-		if (flag)
+		Dictionary<string, PBAnimalCollection> collectionData = collection.CollectionData;
+		bool hasCollectionData = collectionData != null;
+		if (hasCollectionData)
 		{
 			Dictionary<string, PBAnimalCollection> dictionary = collectionData;
 			using (Dictionary<string, PBAnimalCollection>.Enumerator enumerator = dictionary.GetEnumerator())
@@ -196,22 +196,22 @@ public sealed partial class PBGameSerializer : TypeModel
 				while (enumerator.MoveNext())
 				{
 					KeyValuePair<string, PBAnimalCollection> keyValuePair = enumerator.Current;
-					ProtoWriter.WriteFieldHeader(1, WireType.String, protowriter);
+					ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 					// A null object is passed because a key/value pair is a value type with no
 					// reference identity to track.
-					SubItemToken subItemToken = ProtoWriter.StartSubItem(null, protowriter);
-					Write(keyValuePair, protowriter);
-					ProtoWriter.EndSubItem(subItemToken, protowriter);
+					SubItemToken subItemToken = ProtoWriter.StartSubItem(null, writer);
+					Write(keyValuePair, writer);
+					ProtoWriter.EndSubItem(subItemToken, writer);
 				}
 			}
 		}
-		float totalScore = pblObject.TotalScore;
+		float totalScore = collection.TotalScore;
 		// -0f compares equal to 0f and is dropped, while NaN never equals 0f and is written.
 		if (totalScore != 0f)
 		{
 			// A float is Fixed32: 1 header byte plus 4 data bytes, 5 in all.
-			ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, protowriter);
-			ProtoWriter.WriteSingle(totalScore, protowriter);
+			ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, writer);
+			ProtoWriter.WriteSingle(totalScore, writer);
 		}
 	}
 
@@ -219,105 +219,105 @@ public sealed partial class PBGameSerializer : TypeModel
 	/// This method merges into an existing instance when one is passed in: scalars are overwritten
 	/// and map entries are added to any dictionary already present.
 	/// </summary>
-	private static PBCollection Read(PBCollection pblObject, ProtoReader protoreader)
+	private static PBCollection Read(PBCollection collection, ProtoReader reader)
 	{
-		int num;
-		while ((num = protoreader.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = reader.ReadFieldHeader()) > 0)
 		{
-			switch (num)
+			switch (field)
 			{
 			case 1:
 			{
-				if ((object)pblObject == null)
+				if ((object)collection == null)
 				{
-					PBCollection pBCollection = new PBCollection();
-					ProtoReader.NoteObject(pBCollection, protoreader);
-					pblObject = pBCollection;
+					PBCollection newCollection = new PBCollection();
+					ProtoReader.NoteObject(newCollection, reader);
+					collection = newCollection;
 				}
 				// The existing dictionary is filled in place; a new one is made only when the
 				// property is null.
-				Dictionary<string, PBAnimalCollection> dictionary = pblObject.CollectionData;
-				Dictionary<string, PBAnimalCollection> dictionary2 = dictionary;
-				bool flag2 = dictionary == null;
-				if (flag2)
+				Dictionary<string, PBAnimalCollection> collectionData = collection.CollectionData;
+				Dictionary<string, PBAnimalCollection> original = collectionData;
+				bool createNew = collectionData == null;
+				if (createNew)
 				{
-					dictionary = new Dictionary<string, PBAnimalCollection>();
+					collectionData = new Dictionary<string, PBAnimalCollection>();
 				}
 				// Consecutive entries with the same field number are consumed in this one loop
 				// through TryReadFieldHeader.
-				int fieldNumber = protoreader.FieldNumber;
+				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					ICollection<KeyValuePair<string, PBAnimalCollection>> target = dictionary;
+					ICollection<KeyValuePair<string, PBAnimalCollection>> target = collectionData;
 					KeyValuePair<string, PBAnimalCollection> keyValuePair = default(KeyValuePair<string, PBAnimalCollection>);
 					KeyValuePair<string, PBAnimalCollection> emptyPair = keyValuePair;
-					SubItemToken token = ProtoReader.StartSubItem(protoreader);
-					KeyValuePair<string, PBAnimalCollection> item = Read(emptyPair, protoreader);
-					ProtoReader.EndSubItem(token, protoreader);
+					SubItemToken token = ProtoReader.StartSubItem(reader);
+					KeyValuePair<string, PBAnimalCollection> item = Read(emptyPair, reader);
+					ProtoReader.EndSubItem(token, reader);
 					// ICollection.Add on a Dictionary throws ArgumentException when the key is
 					// already present, so a repeated key in the data, or a key already in a
 					// dictionary being merged into, stops the read.
 					target.Add(item);
 				}
-				while (protoreader.TryReadFieldHeader(fieldNumber));
+				while (reader.TryReadFieldHeader(fieldNumber));
 				// The property is assigned only when a new dictionary was created; if the existing
 				// one was filled in place, no assignment is needed.
-				dictionary2 = ((dictionary2 != dictionary) ? dictionary : null);
-				bool flag3 = dictionary2 != null;
-				if (flag3)
+				original = ((original != collectionData) ? collectionData : null);
+				bool isNew = original != null;
+				if (isNew)
 				{
-					pblObject.CollectionData = dictionary2;
+					collection.CollectionData = original;
 				}
 				break;
 			}
 			case 2:
 			{
-				if ((object)pblObject == null)
+				if ((object)collection == null)
 				{
-					PBCollection pBCollection2 = new PBCollection();
-					ProtoReader.NoteObject(pBCollection2, protoreader);
-					pblObject = pBCollection2;
+					PBCollection newCollection = new PBCollection();
+					ProtoReader.NoteObject(newCollection, reader);
+					collection = newCollection;
 				}
-				float totalScore = protoreader.ReadSingle();
-				pblObject.TotalScore = totalScore;
+				float totalScore = reader.ReadSingle();
+				collection.TotalScore = totalScore;
 				break;
 			}
 			default:
 			{
-				Object obj = pblObject;
+				Object obj = collection;
 				if (obj == null)
 				{
-					PBCollection pBCollection4 = new PBCollection();
-					ProtoReader.NoteObject(pBCollection4, protoreader);
-					pblObject = pBCollection4;
+					PBCollection newCollection = new PBCollection();
+					ProtoReader.NoteObject(newCollection, reader);
+					collection = newCollection;
 				}
-				protoreader.SkipField();
+				reader.SkipField();
 				break;
 			}
 			}
 		}
-		bool flag = (object)pblObject == null;
-		if (flag)
+		bool isNull = (object)collection == null;
+		if (isNull)
 		{
-			PBCollection pBCollection5 = new PBCollection();
-			ProtoReader.NoteObject(pBCollection5, protoreader);
-			pblObject = pBCollection5;
+			PBCollection newCollection = new PBCollection();
+			ProtoReader.NoteObject(newCollection, reader);
+			collection = newCollection;
 		}
 
-		return pblObject;
+		return collection;
 	}
 
-	private static void Write(PBAnimalCollection pblObject, ProtoWriter protowriter)
+	private static void Write(PBAnimalCollection animalCollection, ProtoWriter writer)
 	{
-		if ((object)pblObject.GetType() != (object)typeof(PBAnimalCollection))
+		if ((object)animalCollection.GetType() != (object)typeof(PBAnimalCollection))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(PBAnimalCollection), pblObject.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(PBAnimalCollection), animalCollection.GetType());
 		}
 		// Slots are keyed by int and written like CollectionData, one sub-message per pair under
 		// field 1.
-		Dictionary<int, PBCollectionSlot> slots = pblObject.Slots;
-		bool flag = slots != null;
-		if (flag)
+		Dictionary<int, PBCollectionSlot> slots = animalCollection.Slots;
+		bool hasSlots = slots != null;
+		if (hasSlots)
 		{
 			Dictionary<int, PBCollectionSlot> dictionary = slots;
 			using (Dictionary<int, PBCollectionSlot>.Enumerator enumerator = dictionary.GetEnumerator())
@@ -325,299 +325,299 @@ public sealed partial class PBGameSerializer : TypeModel
 				while (enumerator.MoveNext())
 				{
 					KeyValuePair<int, PBCollectionSlot> keyValuePair = enumerator.Current;
-					ProtoWriter.WriteFieldHeader(1, WireType.String, protowriter);
-					SubItemToken subItemToken = ProtoWriter.StartSubItem(null, protowriter);
-					Write(keyValuePair, protowriter);
-					ProtoWriter.EndSubItem(subItemToken, protowriter);
+					ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+					SubItemToken subItemToken = ProtoWriter.StartSubItem(null, writer);
+					Write(keyValuePair, writer);
+					ProtoWriter.EndSubItem(subItemToken, writer);
 				}
 			}
 		}
-		string animalUid = pblObject.AnimalUid;
+		string animalUid = animalCollection.AnimalUid;
 		// A null AnimalUid is omitted, but an empty string is still written as a header plus a
 		// zero length.
-		bool flag2 = animalUid != null;
-		if (flag2)
+		bool hasAnimalUid = animalUid != null;
+		if (hasAnimalUid)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.String, protowriter);
-			ProtoWriter.WriteString(animalUid, protowriter);
+			ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+			ProtoWriter.WriteString(animalUid, writer);
 		}
-		int usedSlots = pblObject.UsedSlots;
+		int usedSlots = animalCollection.UsedSlots;
 		if (usedSlots != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Variant, protowriter);
-			ProtoWriter.WriteInt32(usedSlots, protowriter);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(usedSlots, writer);
 		}
-		int state = pblObject.State;
+		int state = animalCollection.State;
 		if (state != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Variant, protowriter);
-			ProtoWriter.WriteInt32(state, protowriter);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(state, writer);
 		}
 	}
 
-	private static PBAnimalCollection Read(PBAnimalCollection pblObject, ProtoReader protoreader)
+	private static PBAnimalCollection Read(PBAnimalCollection animalCollection, ProtoReader reader)
 	{
-		int num;
-		while ((num = protoreader.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = reader.ReadFieldHeader()) > 0)
 		{
-			switch (num)
+			switch (field)
 			{
 			case 1:
 			{
-				if ((object)pblObject == null)
+				if ((object)animalCollection == null)
 				{
-					PBAnimalCollection pBAnimalCollection = new PBAnimalCollection();
-					ProtoReader.NoteObject(pBAnimalCollection, protoreader);
-					pblObject = pBAnimalCollection;
+					PBAnimalCollection newAnimalCollection = new PBAnimalCollection();
+					ProtoReader.NoteObject(newAnimalCollection, reader);
+					animalCollection = newAnimalCollection;
 				}
 				// Same merge rule as CollectionData: new slots are added to an existing Slots
 				// dictionary, and a duplicate slot number throws.
-				Dictionary<int, PBCollectionSlot> dictionary = pblObject.Slots;
-				Dictionary<int, PBCollectionSlot> dictionary2 = dictionary;
-				bool flag2 = dictionary == null;
-				if (flag2)
+				Dictionary<int, PBCollectionSlot> slots = animalCollection.Slots;
+				Dictionary<int, PBCollectionSlot> original = slots;
+				bool createNew = slots == null;
+				if (createNew)
 				{
-					dictionary = new Dictionary<int, PBCollectionSlot>();
+					slots = new Dictionary<int, PBCollectionSlot>();
 				}
-				int fieldNumber = protoreader.FieldNumber;
+				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					ICollection<KeyValuePair<int, PBCollectionSlot>> target = dictionary;
+					ICollection<KeyValuePair<int, PBCollectionSlot>> target = slots;
 					KeyValuePair<int, PBCollectionSlot> keyValuePair = default(KeyValuePair<int, PBCollectionSlot>);
 					KeyValuePair<int, PBCollectionSlot> emptyPair = keyValuePair;
-					SubItemToken token = ProtoReader.StartSubItem(protoreader);
-					KeyValuePair<int, PBCollectionSlot> item = Read(emptyPair, protoreader);
-					ProtoReader.EndSubItem(token, protoreader);
+					SubItemToken token = ProtoReader.StartSubItem(reader);
+					KeyValuePair<int, PBCollectionSlot> item = Read(emptyPair, reader);
+					ProtoReader.EndSubItem(token, reader);
 					target.Add(item);
 				}
-				while (protoreader.TryReadFieldHeader(fieldNumber));
-				dictionary2 = ((dictionary2 != dictionary) ? dictionary : null);
-				bool flag3 = dictionary2 != null;
-				if (flag3)
+				while (reader.TryReadFieldHeader(fieldNumber));
+				original = ((original != slots) ? slots : null);
+				bool isNew = original != null;
+				if (isNew)
 				{
-					pblObject.Slots = dictionary2;
+					animalCollection.Slots = original;
 				}
 				break;
 			}
 			case 2:
 			{
-				if ((object)pblObject == null)
+				if ((object)animalCollection == null)
 				{
-					PBAnimalCollection pBAnimalCollection2 = new PBAnimalCollection();
-					ProtoReader.NoteObject(pBAnimalCollection2, protoreader);
-					pblObject = pBAnimalCollection2;
+					PBAnimalCollection newAnimalCollection = new PBAnimalCollection();
+					ProtoReader.NoteObject(newAnimalCollection, reader);
+					animalCollection = newAnimalCollection;
 				}
-				string animalUid = protoreader.ReadString();
+				string animalUid = reader.ReadString();
 				// Only a non-null result replaces AnimalUid, so an existing value is otherwise
 				// kept.
-				bool flag6 = animalUid != null;
-				if (flag6)
+				bool hasAnimalUid = animalUid != null;
+				if (hasAnimalUid)
 				{
-					pblObject.AnimalUid = animalUid;
+					animalCollection.AnimalUid = animalUid;
 				}
 				break;
 			}
 			case 3:
 			{
-				if ((object)pblObject == null)
+				if ((object)animalCollection == null)
 				{
-					PBAnimalCollection pBAnimalCollection4 = new PBAnimalCollection();
-					ProtoReader.NoteObject(pBAnimalCollection4, protoreader);
-					pblObject = pBAnimalCollection4;
+					PBAnimalCollection newAnimalCollection = new PBAnimalCollection();
+					ProtoReader.NoteObject(newAnimalCollection, reader);
+					animalCollection = newAnimalCollection;
 				}
-				int usedSlots = protoreader.ReadInt32();
-				pblObject.UsedSlots = usedSlots;
+				int usedSlots = reader.ReadInt32();
+				animalCollection.UsedSlots = usedSlots;
 				break;
 			}
 			case 4:
 			{
-				if ((object)pblObject == null)
+				if ((object)animalCollection == null)
 				{
-					PBAnimalCollection pBAnimalCollection6 = new PBAnimalCollection();
-					ProtoReader.NoteObject(pBAnimalCollection6, protoreader);
-					pblObject = pBAnimalCollection6;
+					PBAnimalCollection newAnimalCollection = new PBAnimalCollection();
+					ProtoReader.NoteObject(newAnimalCollection, reader);
+					animalCollection = newAnimalCollection;
 				}
-				int state = protoreader.ReadInt32();
-				pblObject.State = state;
+				int state = reader.ReadInt32();
+				animalCollection.State = state;
 				break;
 			}
 			default:
 			{
-				Object obj = pblObject;
+				Object obj = animalCollection;
 				if (obj == null)
 				{
-					PBAnimalCollection pBAnimalCollection9 = new PBAnimalCollection();
-					ProtoReader.NoteObject(pBAnimalCollection9, protoreader);
-					pblObject = pBAnimalCollection9;
+					PBAnimalCollection newAnimalCollection = new PBAnimalCollection();
+					ProtoReader.NoteObject(newAnimalCollection, reader);
+					animalCollection = newAnimalCollection;
 				}
-				protoreader.SkipField();
+				reader.SkipField();
 				break;
 			}
 			}
 		}
-		bool flag = (object)pblObject == null;
-		if (flag)
+		bool isNull = (object)animalCollection == null;
+		if (isNull)
 		{
-			PBAnimalCollection pBAnimalCollection10 = new PBAnimalCollection();
-			ProtoReader.NoteObject(pBAnimalCollection10, protoreader);
-			pblObject = pBAnimalCollection10;
+			PBAnimalCollection newAnimalCollection = new PBAnimalCollection();
+			ProtoReader.NoteObject(newAnimalCollection, reader);
+			animalCollection = newAnimalCollection;
 		}
 
-		return pblObject;
+		return animalCollection;
 	}
 
-	private static void Write(PBCollectionSlot pblObject, ProtoWriter protowriter)
+	private static void Write(PBCollectionSlot slot, ProtoWriter writer)
 	{
-		if ((object)pblObject.GetType() != (object)typeof(PBCollectionSlot))
+		if ((object)slot.GetType() != (object)typeof(PBCollectionSlot))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(PBCollectionSlot), pblObject.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(PBCollectionSlot), slot.GetType());
 		}
-		PBPicture picture = pblObject.Picture;
-		bool flag = picture != null;
-		if (flag)
+		PBPicture picture = slot.Picture;
+		bool hasPicture = picture != null;
+		if (hasPicture)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.String, protowriter);
+			ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 			// Pictures are reference objects, so the instance itself is passed to StartSubItem,
 			// unlike the key/value pairs.
-			SubItemToken subItemToken = ProtoWriter.StartSubItem(picture, protowriter);
-			Write(picture, protowriter);
-			ProtoWriter.EndSubItem(subItemToken, protowriter);
+			SubItemToken subItemToken = ProtoWriter.StartSubItem(picture, writer);
+			Write(picture, writer);
+			ProtoWriter.EndSubItem(subItemToken, writer);
 		}
-		int mastery = pblObject.Mastery;
+		int mastery = slot.Mastery;
 		if (mastery != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Variant, protowriter);
-			ProtoWriter.WriteInt32(mastery, protowriter);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(mastery, writer);
 		}
-		PBPicture previousPicture = pblObject.PreviousPicture;
-		bool flag2 = previousPicture != null;
-		if (flag2)
+		PBPicture previousPicture = slot.PreviousPicture;
+		bool hasPreviousPicture = previousPicture != null;
+		if (hasPreviousPicture)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.String, protowriter);
-			SubItemToken subItemToken2 = ProtoWriter.StartSubItem(previousPicture, protowriter);
-			Write(previousPicture, protowriter);
-			ProtoWriter.EndSubItem(subItemToken2, protowriter);
+			ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+			SubItemToken subItemToken2 = ProtoWriter.StartSubItem(previousPicture, writer);
+			Write(previousPicture, writer);
+			ProtoWriter.EndSubItem(subItemToken2, writer);
 		}
-		int state = pblObject.State;
+		int state = slot.State;
 		if (state != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Variant, protowriter);
-			ProtoWriter.WriteInt32(state, protowriter);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(state, writer);
 		}
 	}
 
-	private static PBCollectionSlot Read(PBCollectionSlot pblObject, ProtoReader protoreader)
+	private static PBCollectionSlot Read(PBCollectionSlot slot, ProtoReader reader)
 	{
-		int num;
-		while ((num = protoreader.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = reader.ReadFieldHeader()) > 0)
 		{
-			switch (num)
+			switch (field)
 			{
 			case 1:
 			{
-				if ((object)pblObject == null)
+				if ((object)slot == null)
 				{
-					PBCollectionSlot pBCollectionSlot = new PBCollectionSlot();
-					ProtoReader.NoteObject(pBCollectionSlot, protoreader);
-					pblObject = pBCollectionSlot;
+					PBCollectionSlot newSlot = new PBCollectionSlot();
+					ProtoReader.NoteObject(newSlot, reader);
+					slot = newSlot;
 				}
 				// The current Picture is handed to the nested Read, so incoming picture fields
 				// merge into it rather than replacing it wholesale.
-				PBPicture picture = pblObject.Picture;
-				SubItemToken token = ProtoReader.StartSubItem(protoreader);
-				PBPicture collectionSlot = Read(picture, protoreader);
-				ProtoReader.EndSubItem(token, protoreader);
-				PBPicture pBPicture = collectionSlot;
-				bool flag3 = pBPicture != null;
-				if (flag3)
+				PBPicture picture = slot.Picture;
+				SubItemToken token = ProtoReader.StartSubItem(reader);
+				PBPicture merged = Read(picture, reader);
+				ProtoReader.EndSubItem(token, reader);
+				PBPicture result = merged;
+				bool hasResult = result != null;
+				if (hasResult)
 				{
 					// The nested Read creates an instance when it is given null, so after the
 					// first read the property holds that new object.
-					pblObject.Picture = pBPicture;
+					slot.Picture = result;
 				}
 				break;
 			}
 			case 2:
 			{
-				if ((object)pblObject == null)
+				if ((object)slot == null)
 				{
-					PBCollectionSlot pBCollectionSlot2 = new PBCollectionSlot();
-					ProtoReader.NoteObject(pBCollectionSlot2, protoreader);
-					pblObject = pBCollectionSlot2;
+					PBCollectionSlot newSlot = new PBCollectionSlot();
+					ProtoReader.NoteObject(newSlot, reader);
+					slot = newSlot;
 				}
-				int mastery = protoreader.ReadInt32();
-				pblObject.Mastery = mastery;
+				int mastery = reader.ReadInt32();
+				slot.Mastery = mastery;
 				break;
 			}
 			case 3:
 			{
-				if ((object)pblObject == null)
+				if ((object)slot == null)
 				{
-					PBCollectionSlot pBCollectionSlot4 = new PBCollectionSlot();
-					ProtoReader.NoteObject(pBCollectionSlot4, protoreader);
-					pblObject = pBCollectionSlot4;
+					PBCollectionSlot newSlot = new PBCollectionSlot();
+					ProtoReader.NoteObject(newSlot, reader);
+					slot = newSlot;
 				}
 				// PreviousPicture follows the same merge-into-existing rule as Picture.
-				PBPicture previousPicture = pblObject.PreviousPicture;
-				SubItemToken token2 = ProtoReader.StartSubItem(protoreader);
-				PBPicture collectionSlot2 = Read(previousPicture, protoreader);
-				ProtoReader.EndSubItem(token2, protoreader);
-				PBPicture pBPicture = collectionSlot2;
-				bool flag6 = pBPicture != null;
-				if (flag6)
+				PBPicture previousPicture = slot.PreviousPicture;
+				SubItemToken token2 = ProtoReader.StartSubItem(reader);
+				PBPicture merged = Read(previousPicture, reader);
+				ProtoReader.EndSubItem(token2, reader);
+				PBPicture result = merged;
+				bool hasResult = result != null;
+				if (hasResult)
 				{
-					pblObject.PreviousPicture = pBPicture;
+					slot.PreviousPicture = result;
 				}
 				break;
 			}
 			case 4:
 			{
-				if ((object)pblObject == null)
+				if ((object)slot == null)
 				{
-					PBCollectionSlot pBCollectionSlot6 = new PBCollectionSlot();
-					ProtoReader.NoteObject(pBCollectionSlot6, protoreader);
-					pblObject = pBCollectionSlot6;
+					PBCollectionSlot newSlot = new PBCollectionSlot();
+					ProtoReader.NoteObject(newSlot, reader);
+					slot = newSlot;
 				}
-				int state = protoreader.ReadInt32();
-				pblObject.State = state;
+				int state = reader.ReadInt32();
+				slot.State = state;
 				break;
 			}
 			default:
 			{
-				Object obj = pblObject;
+				Object obj = slot;
 				if (obj == null)
 				{
-					PBCollectionSlot pBCollectionSlot9 = new PBCollectionSlot();
-					ProtoReader.NoteObject(pBCollectionSlot9, protoreader);
-					pblObject = pBCollectionSlot9;
+					PBCollectionSlot newSlot = new PBCollectionSlot();
+					ProtoReader.NoteObject(newSlot, reader);
+					slot = newSlot;
 				}
-				protoreader.SkipField();
+				reader.SkipField();
 				break;
 			}
 			}
 		}
-		bool flag = (object)pblObject == null;
-		if (flag)
+		bool isNull = (object)slot == null;
+		if (isNull)
 		{
-			PBCollectionSlot pBCollectionSlot10 = new PBCollectionSlot();
-			ProtoReader.NoteObject(pBCollectionSlot10, protoreader);
-			pblObject = pBCollectionSlot10;
+			PBCollectionSlot newSlot = new PBCollectionSlot();
+			ProtoReader.NoteObject(newSlot, reader);
+			slot = newSlot;
 		}
 
-		return pblObject;
+		return slot;
 	}
 
-	private static void Write(PBWorldDrop pblObject, ProtoWriter protowriter)
+	private static void Write(PBWorldDrop drop, ProtoWriter writer)
 	{
-		if ((object)pblObject.GetType() != (object)typeof(PBWorldDrop))
+		if ((object)drop.GetType() != (object)typeof(PBWorldDrop))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(PBWorldDrop), pblObject.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(PBWorldDrop), drop.GetType());
 		}
 		// Each coordinate is written as its own field 1 entry, not packed; three floats cost 3 ×
 		// (1 + 4) = 15 bytes.
-		List<float> position = pblObject.Position;
-		bool flag = position != null;
-		if (flag)
+		List<float> position = drop.Position;
+		bool hasPosition = position != null;
+		if (hasPosition)
 		{
 			List<float> list = position;
 			using (List<float>.Enumerator enumerator = list.GetEnumerator())
@@ -625,29 +625,29 @@ public sealed partial class PBGameSerializer : TypeModel
 
 				while (enumerator.MoveNext())
 				{
-					float num = enumerator.Current;
-					ProtoWriter.WriteFieldHeader(1, WireType.Fixed32, protowriter);
-					ProtoWriter.WriteSingle(num, protowriter);
+					float coordinate = enumerator.Current;
+					ProtoWriter.WriteFieldHeader(1, WireType.Fixed32, writer);
+					ProtoWriter.WriteSingle(coordinate, writer);
 				}
 			}
 		}
-		int type = pblObject.Type;
-		bool flag2 = type != 0;
-		if (flag2)
+		int type = drop.Type;
+		bool hasType = type != 0;
+		if (hasType)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Variant, protowriter);
-			ProtoWriter.WriteInt32(type, protowriter);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(type, writer);
 		}
-		string islandUId = pblObject.IslandUId;
-		bool flag3 = islandUId != null;
-		if (flag3)
+		string islandUId = drop.IslandUId;
+		bool hasIslandUId = islandUId != null;
+		if (hasIslandUId)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.String, protowriter);
-			ProtoWriter.WriteString(islandUId, protowriter);
+			ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+			ProtoWriter.WriteString(islandUId, writer);
 		}
-		Dictionary<string, string> data = pblObject.Data;
-		bool flag4 = data != null;
-		if (flag4)
+		Dictionary<string, string> data = drop.Data;
+		bool hasData = data != null;
+		if (hasData)
 		{
 			Dictionary<string, string> dictionary = data;
 			using (Dictionary<string, string>.Enumerator enumerator2 = dictionary.GetEnumerator())
@@ -656,418 +656,418 @@ public sealed partial class PBGameSerializer : TypeModel
 				while (enumerator2.MoveNext())
 				{
 					KeyValuePair<string, string> keyValuePair = enumerator2.Current;
-					ProtoWriter.WriteFieldHeader(4, WireType.String, protowriter);
-					SubItemToken subItemToken = ProtoWriter.StartSubItem(null, protowriter);
-					Write(keyValuePair, protowriter);
-					ProtoWriter.EndSubItem(subItemToken, protowriter);
+					ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+					SubItemToken subItemToken = ProtoWriter.StartSubItem(null, writer);
+					Write(keyValuePair, writer);
+					ProtoWriter.EndSubItem(subItemToken, writer);
 				}
 			}
 		}
 	}
 
-	private static PBWorldDrop Read(PBWorldDrop pblObject, ProtoReader protoreader)
+	private static PBWorldDrop Read(PBWorldDrop drop, ProtoReader reader)
 	{
-		int num;
-		while ((num = protoreader.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = reader.ReadFieldHeader()) > 0)
 		{
-			Dictionary<string, string> dictionary;
-			switch (num)
+			Dictionary<string, string> data;
+			switch (field)
 			{
 			case 1:
 			{
-				if ((object)pblObject == null)
+				if ((object)drop == null)
 				{
-					PBWorldDrop pBWorldDrop = new PBWorldDrop();
-					ProtoReader.NoteObject(pBWorldDrop, protoreader);
-					pblObject = pBWorldDrop;
+					PBWorldDrop newDrop = new PBWorldDrop();
+					ProtoReader.NoteObject(newDrop, reader);
+					drop = newDrop;
 				}
-				List<float> list = pblObject.Position;
-				List<float> list2 = list;
-				bool flag2 = list == null;
-				if (flag2)
+				List<float> position = drop.Position;
+				List<float> original = position;
+				bool createNew = position == null;
+				if (createNew)
 				{
-					list = new List<float>();
+					position = new List<float>();
 				}
 				// Both encodings are accepted: repeated Fixed32 fields, or one length-delimited
 				// packed block. Data written by either form reads into the same list.
-				bool flag3 = protoreader.WireType != WireType.String;
-				if (flag3)
+				bool unpacked = reader.WireType != WireType.String;
+				if (unpacked)
 				{
-					int fieldNumber = protoreader.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						list.Add(protoreader.ReadSingle());
+						position.Add(reader.ReadSingle());
 					}
-					while (protoreader.TryReadFieldHeader(fieldNumber));
+					while (reader.TryReadFieldHeader(fieldNumber));
 				}
 				else
 				{
-					SubItemToken token = ProtoReader.StartSubItem(protoreader);
+					SubItemToken token = ProtoReader.StartSubItem(reader);
 					// In the packed form, values are read until the block's length is used up.
-					while (ProtoReader.HasSubValue(WireType.Fixed32, protoreader))
+					while (ProtoReader.HasSubValue(WireType.Fixed32, reader))
 					{
-						list.Add(protoreader.ReadSingle());
+						position.Add(reader.ReadSingle());
 					}
-					ProtoReader.EndSubItem(token, protoreader);
+					ProtoReader.EndSubItem(token, reader);
 				}
 				// Values are appended to any existing Position list, so reading into a populated
 				// object extends it instead of replacing it.
-				list2 = ((list2 != list) ? list : null);
-				bool flag4 = list2 != null;
-				if (flag4)
+				original = ((original != position) ? position : null);
+				bool isNew = original != null;
+				if (isNew)
 				{
-					pblObject.Position = list2;
+					drop.Position = original;
 				}
 				break;
 			}
 			case 2:
 			{
-				if ((object)pblObject == null)
+				if ((object)drop == null)
 				{
-					PBWorldDrop pBWorldDrop3 = new PBWorldDrop();
-					ProtoReader.NoteObject(pBWorldDrop3, protoreader);
-					pblObject = pBWorldDrop3;
+					PBWorldDrop newDrop = new PBWorldDrop();
+					ProtoReader.NoteObject(newDrop, reader);
+					drop = newDrop;
 				}
-				int type = protoreader.ReadInt32();
-				pblObject.Type = type;
+				int type = reader.ReadInt32();
+				drop.Type = type;
 				break;
 			}
 			case 3:
 			{
-				if ((object)pblObject == null)
+				if ((object)drop == null)
 				{
-					PBWorldDrop pBWorldDrop5 = new PBWorldDrop();
-					ProtoReader.NoteObject(pBWorldDrop5, protoreader);
-					pblObject = pBWorldDrop5;
+					PBWorldDrop newDrop = new PBWorldDrop();
+					ProtoReader.NoteObject(newDrop, reader);
+					drop = newDrop;
 				}
-				string islandUId = protoreader.ReadString();
-				bool flag7 = islandUId != null;
-				if (flag7)
+				string islandUId = reader.ReadString();
+				bool hasIslandUId = islandUId != null;
+				if (hasIslandUId)
 				{
-					pblObject.IslandUId = islandUId;
+					drop.IslandUId = islandUId;
 				}
 				break;
 			}
 			case 4:
 			{
-				if ((object)pblObject == null)
+				if ((object)drop == null)
 				{
-					PBWorldDrop pBWorldDrop7 = new PBWorldDrop();
-					ProtoReader.NoteObject(pBWorldDrop7, protoreader);
-					pblObject = pBWorldDrop7;
+					PBWorldDrop newDrop = new PBWorldDrop();
+					ProtoReader.NoteObject(newDrop, reader);
+					drop = newDrop;
 				}
 				// Data is a string-to-string map with the same add rule: a repeated key throws.
-				dictionary = pblObject.Data;
-				Dictionary<string, string> dictionary2 = dictionary;
-				bool flag9 = dictionary == null;
-				if (flag9)
+				data = drop.Data;
+				Dictionary<string, string> original = data;
+				bool createNew = data == null;
+				if (createNew)
 				{
-					dictionary = new Dictionary<string, string>();
+					data = new Dictionary<string, string>();
 				}
-				int fieldNumber2 = protoreader.FieldNumber;
+				int fieldNumber2 = reader.FieldNumber;
 				do
 				{
-					ICollection<KeyValuePair<string, string>> target = dictionary;
+					ICollection<KeyValuePair<string, string>> target = data;
 					KeyValuePair<string, string> keyValuePair = default(KeyValuePair<string, string>);
 					KeyValuePair<string, string> emptyPair = keyValuePair;
-					SubItemToken token2 = ProtoReader.StartSubItem(protoreader);
-					KeyValuePair<string, string> item = Read(emptyPair, protoreader);
-					ProtoReader.EndSubItem(token2, protoreader);
+					SubItemToken token2 = ProtoReader.StartSubItem(reader);
+					KeyValuePair<string, string> item = Read(emptyPair, reader);
+					ProtoReader.EndSubItem(token2, reader);
 					target.Add(item);
 				}
-				while (protoreader.TryReadFieldHeader(fieldNumber2));
-				dictionary2 = ((dictionary2 != dictionary) ? dictionary : null);
-				bool flag10 = dictionary2 != null;
-				if (flag10)
+				while (reader.TryReadFieldHeader(fieldNumber2));
+				original = ((original != data) ? data : null);
+				bool isNew = original != null;
+				if (isNew)
 				{
-					pblObject.Data = dictionary2;
+					drop.Data = original;
 				}
 				break;
 			}
 			default:
 			{
-				Object obj = pblObject;
+				Object obj = drop;
 				if (obj == null)
 				{
-					PBWorldDrop pBWorldDrop9 = new PBWorldDrop();
-					ProtoReader.NoteObject(pBWorldDrop9, protoreader);
-					pblObject = pBWorldDrop9;
+					PBWorldDrop newDrop = new PBWorldDrop();
+					ProtoReader.NoteObject(newDrop, reader);
+					drop = newDrop;
 				}
-				protoreader.SkipField();
+				reader.SkipField();
 				break;
 			}
 			}
 		}
-		bool flag11 = (object)pblObject == null;
-		if (flag11)
+		bool isNull = (object)drop == null;
+		if (isNull)
 		{
-			PBWorldDrop pBWorldDrop10 = new PBWorldDrop();
-			ProtoReader.NoteObject(pBWorldDrop10, protoreader);
-			pblObject = pBWorldDrop10;
+			PBWorldDrop newDrop = new PBWorldDrop();
+			ProtoReader.NoteObject(newDrop, reader);
+			drop = newDrop;
 		}
 
-		return pblObject;
+		return drop;
 	}
 
-	private static void Write(PBWorldDrops pblObject, ProtoWriter protowriter)
+	private static void Write(PBWorldDrops worldDrops, ProtoWriter writer)
 	{
-		if ((object)pblObject.GetType() != (object)typeof(PBWorldDrops))
+		if ((object)worldDrops.GetType() != (object)typeof(PBWorldDrops))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(PBWorldDrops), pblObject.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(PBWorldDrops), worldDrops.GetType());
 		}
 		// Each drop is its own sub-message under field 1, with the instance passed for reference
 		// tracking.
-		List<PBWorldDrop> drops = pblObject.Drops;
-		bool flag = drops != null;
-		if (flag)
+		List<PBWorldDrop> drops = worldDrops.Drops;
+		bool hasDrops = drops != null;
+		if (hasDrops)
 		{
 			List<PBWorldDrop> list = drops;
 			using (List<PBWorldDrop>.Enumerator enumerator = list.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
-					PBWorldDrop pblObject2 = enumerator.Current;
-					ProtoWriter.WriteFieldHeader(1, WireType.String, protowriter);
-					SubItemToken subItemToken = ProtoWriter.StartSubItem(pblObject2, protowriter);
-					Write(pblObject2, protowriter);
-					ProtoWriter.EndSubItem(subItemToken, protowriter);
+					PBWorldDrop drop = enumerator.Current;
+					ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+					SubItemToken subItemToken = ProtoWriter.StartSubItem(drop, writer);
+					Write(drop, writer);
+					ProtoWriter.EndSubItem(subItemToken, writer);
 				}
 			}
 		}
 		// Times are written unpacked as Fixed64; three values cost 3 × (1 + 8) = 27 bytes.
-		List<double> lastDropTime = pblObject.LastDropTime;
-		bool flag2 = lastDropTime != null;
-		if (flag2)
+		List<double> lastDropTime = worldDrops.LastDropTime;
+		bool hasLastDropTime = lastDropTime != null;
+		if (hasLastDropTime)
 		{
 			List<double> list2 = lastDropTime;
 			using (List<double>.Enumerator enumerator2 = list2.GetEnumerator())
 			{
 				while (enumerator2.MoveNext())
 				{
-					double num = enumerator2.Current;
-					ProtoWriter.WriteFieldHeader(2, WireType.Fixed64, protowriter);
-					ProtoWriter.WriteDouble(num, protowriter);
+					double dropTime = enumerator2.Current;
+					ProtoWriter.WriteFieldHeader(2, WireType.Fixed64, writer);
+					ProtoWriter.WriteDouble(dropTime, writer);
 				}
 			}
 		}
 	}
 
-	private static PBWorldDrops Read(PBWorldDrops pblObject, ProtoReader protoreader)
+	private static PBWorldDrops Read(PBWorldDrops worldDrops, ProtoReader reader)
 	{
-		int num;
-		while ((num = protoreader.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = reader.ReadFieldHeader()) > 0)
 		{
-			switch (num)
+			switch (field)
 			{
 			case 1:
 			{
-				if ((object)pblObject == null)
+				if ((object)worldDrops == null)
 				{
-					PBWorldDrops pBWorldDrops = new PBWorldDrops();
-					ProtoReader.NoteObject(pBWorldDrops, protoreader);
-					pblObject = pBWorldDrops;
+					PBWorldDrops newWorldDrops = new PBWorldDrops();
+					ProtoReader.NoteObject(newWorldDrops, reader);
+					worldDrops = newWorldDrops;
 				}
-				List<PBWorldDrop> list = pblObject.Drops;
-				List<PBWorldDrop> originalDrops = list;
-				bool flag4 = list == null;
-				if (flag4)
+				List<PBWorldDrop> drops = worldDrops.Drops;
+				List<PBWorldDrop> originalDrops = drops;
+				bool createNew = drops == null;
+				if (createNew)
 				{
-					list = new List<PBWorldDrop>();
+					drops = new List<PBWorldDrop>();
 				}
-				int fieldNumber = protoreader.FieldNumber;
+				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					List<PBWorldDrop> list2 = list;
-					SubItemToken token = ProtoReader.StartSubItem(protoreader);
+					List<PBWorldDrop> target = drops;
+					SubItemToken token = ProtoReader.StartSubItem(reader);
 					// Every drop is read into a fresh object, because null is passed, and
 					// appended; existing drops are never merged with incoming ones.
-					PBWorldDrop item = Read((PBWorldDrop)null, protoreader);
-					ProtoReader.EndSubItem(token, protoreader);
-					list2.Add(item);
+					PBWorldDrop item = Read((PBWorldDrop)null, reader);
+					ProtoReader.EndSubItem(token, reader);
+					target.Add(item);
 				}
-				while (protoreader.TryReadFieldHeader(fieldNumber));
+				while (reader.TryReadFieldHeader(fieldNumber));
 				// The list property is set only when a new list was created; an existing list was
 				// already appended to.
-				List<PBWorldDrop> list3 = (list == originalDrops) ? null : list;
-				bool flag5 = list3 != null;
-				if (flag5)
+				List<PBWorldDrop> newDrops = (drops == originalDrops) ? null : drops;
+				bool isNew = newDrops != null;
+				if (isNew)
 				{
-					pblObject.Drops = list3;
+					worldDrops.Drops = newDrops;
 				}
 				break;
 			}
 			case 2:
 			{
-				if ((object)pblObject == null)
+				if ((object)worldDrops == null)
 				{
-					PBWorldDrops pBWorldDrops3 = new PBWorldDrops();
-					ProtoReader.NoteObject(pBWorldDrops3, protoreader);
-					pblObject = pBWorldDrops3;
+					PBWorldDrops newWorldDrops = new PBWorldDrops();
+					ProtoReader.NoteObject(newWorldDrops, reader);
+					worldDrops = newWorldDrops;
 				}
-				List<double> list4 = pblObject.LastDropTime;
-				List<double> originalTimes = list4;
-				bool flag7 = list4 == null;
-				if (flag7)
+				List<double> lastDropTime = worldDrops.LastDropTime;
+				List<double> originalTimes = lastDropTime;
+				bool createNew = lastDropTime == null;
+				if (createNew)
 				{
-					list4 = new List<double>();
+					lastDropTime = new List<double>();
 				}
 				// LastDropTime accepts both the unpacked Fixed64 form and a packed
 				// length-delimited block.
-				bool flag8 = protoreader.WireType != WireType.String;
-				if (flag8)
+				bool unpacked = reader.WireType != WireType.String;
+				if (unpacked)
 				{
-					int fieldNumber2 = protoreader.FieldNumber;
+					int fieldNumber2 = reader.FieldNumber;
 					do
 					{
-						list4.Add(protoreader.ReadDouble());
+						lastDropTime.Add(reader.ReadDouble());
 					}
-					while (protoreader.TryReadFieldHeader(fieldNumber2));
+					while (reader.TryReadFieldHeader(fieldNumber2));
 				}
 				else
 				{
-					SubItemToken token2 = ProtoReader.StartSubItem(protoreader);
-					while (ProtoReader.HasSubValue(WireType.Fixed64, protoreader))
+					SubItemToken token2 = ProtoReader.StartSubItem(reader);
+					while (ProtoReader.HasSubValue(WireType.Fixed64, reader))
 					{
-						list4.Add(protoreader.ReadDouble());
+						lastDropTime.Add(reader.ReadDouble());
 					}
-					ProtoReader.EndSubItem(token2, protoreader);
+					ProtoReader.EndSubItem(token2, reader);
 				}
 				// The reader does not tie Drops and LastDropTime together in count or order; each
 				// list is filled on its own.
-				List<double> list5 = (list4 == originalTimes) ? null : list4;
-				bool flag9 = list5 != null;
-				if (flag9)
+				List<double> newTimes = (lastDropTime == originalTimes) ? null : lastDropTime;
+				bool isNew = newTimes != null;
+				if (isNew)
 				{
-					pblObject.LastDropTime = list5;
+					worldDrops.LastDropTime = newTimes;
 				}
 				break;
 			}
 			default:
 			{
-				Object obj = pblObject;
+				Object obj = worldDrops;
 				if (obj == null)
 				{
-					PBWorldDrops pBWorldDrops7 = new PBWorldDrops();
-					ProtoReader.NoteObject(pBWorldDrops7, protoreader);
-					pblObject = pBWorldDrops7;
+					PBWorldDrops newWorldDrops = new PBWorldDrops();
+					ProtoReader.NoteObject(newWorldDrops, reader);
+					worldDrops = newWorldDrops;
 				}
-				protoreader.SkipField();
+				reader.SkipField();
 				break;
 			}
 			}
 		}
-		bool flag = (object)pblObject == null;
-		if (flag)
+		bool isNull = (object)worldDrops == null;
+		if (isNull)
 		{
-			PBWorldDrops pBWorldDrops8 = new PBWorldDrops();
-			ProtoReader.NoteObject(pBWorldDrops8, protoreader);
-			pblObject = pBWorldDrops8;
+			PBWorldDrops newWorldDrops = new PBWorldDrops();
+			ProtoReader.NoteObject(newWorldDrops, reader);
+			worldDrops = newWorldDrops;
 		}
 
-		return pblObject;
+		return worldDrops;
 	}
 
-	private static void Write(PBIAPRecord pblObject, ProtoWriter protowriter)
+	private static void Write(PBIAPRecord record, ProtoWriter writer)
 	{
-		if ((object)pblObject.GetType() != (object)typeof(PBIAPRecord))
+		if ((object)record.GetType() != (object)typeof(PBIAPRecord))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(PBIAPRecord), pblObject.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(PBIAPRecord), record.GetType());
 		}
-		string uid = pblObject.Uid;
-		bool flag = uid != null;
-		if (flag)
+		string uid = record.Uid;
+		bool hasUid = uid != null;
+		if (hasUid)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.String, protowriter);
-			ProtoWriter.WriteString(uid, protowriter);
+			ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+			ProtoWriter.WriteString(uid, writer);
 		}
-		double priceUSD = pblObject.PriceUSD;
+		double priceUSD = record.PriceUSD;
 		// A zero price and a zero timestamp are both omitted, so on reading they cannot be told
 		// apart from fields that were never set.
 		if (priceUSD != 0.0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Fixed64, protowriter);
+			ProtoWriter.WriteFieldHeader(2, WireType.Fixed64, writer);
 			// Doubles use Fixed64, so each stored value takes 1 header byte plus 8 data bytes.
-			ProtoWriter.WriteDouble(priceUSD, protowriter);
+			ProtoWriter.WriteDouble(priceUSD, writer);
 		}
-		double timestamp = pblObject.Timestamp;
+		double timestamp = record.Timestamp;
 		if (timestamp != 0.0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Fixed64, protowriter);
-			ProtoWriter.WriteDouble(timestamp, protowriter);
+			ProtoWriter.WriteFieldHeader(3, WireType.Fixed64, writer);
+			ProtoWriter.WriteDouble(timestamp, writer);
 		}
 	}
 
-	private static PBIAPRecord Read(PBIAPRecord pblObject, ProtoReader protoreader)
+	private static PBIAPRecord Read(PBIAPRecord record, ProtoReader reader)
 	{
-		int num;
-		while ((num = protoreader.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = reader.ReadFieldHeader()) > 0)
 		{
-			switch (num)
+			switch (field)
 			{
 			case 1:
 			{
-				if ((object)pblObject == null)
+				if ((object)record == null)
 				{
-					PBIAPRecord pBIAPRecord = new PBIAPRecord();
-					ProtoReader.NoteObject(pBIAPRecord, protoreader);
-					pblObject = pBIAPRecord;
+					PBIAPRecord newRecord = new PBIAPRecord();
+					ProtoReader.NoteObject(newRecord, reader);
+					record = newRecord;
 				}
-				string uid = protoreader.ReadString();
+				string uid = reader.ReadString();
 				// Only a non-null result replaces Uid; an absent field leaves any existing Uid as
 				// it was.
-				bool flag2 = uid != null;
-				if (flag2)
+				bool hasUid = uid != null;
+				if (hasUid)
 				{
-					pblObject.Uid = uid;
+					record.Uid = uid;
 				}
 				break;
 			}
 			case 2:
 			{
-				if ((object)pblObject == null)
+				if ((object)record == null)
 				{
-					PBIAPRecord pBIAPRecord2 = new PBIAPRecord();
-					ProtoReader.NoteObject(pBIAPRecord2, protoreader);
-					pblObject = pBIAPRecord2;
+					PBIAPRecord newRecord = new PBIAPRecord();
+					ProtoReader.NoteObject(newRecord, reader);
+					record = newRecord;
 				}
-				double priceUSD = protoreader.ReadDouble();
-				pblObject.PriceUSD = priceUSD;
+				double priceUSD = reader.ReadDouble();
+				record.PriceUSD = priceUSD;
 				break;
 			}
 			case 3:
 			{
-				if ((object)pblObject == null)
+				if ((object)record == null)
 				{
-					PBIAPRecord pBIAPRecord4 = new PBIAPRecord();
-					ProtoReader.NoteObject(pBIAPRecord4, protoreader);
-					pblObject = pBIAPRecord4;
+					PBIAPRecord newRecord = new PBIAPRecord();
+					ProtoReader.NoteObject(newRecord, reader);
+					record = newRecord;
 				}
-				double timestamp = protoreader.ReadDouble();
-				pblObject.Timestamp = timestamp;
+				double timestamp = reader.ReadDouble();
+				record.Timestamp = timestamp;
 				break;
 			}
 			default:
 			{
-				Object obj = pblObject;
+				Object obj = record;
 				if (obj == null)
 				{
-					PBIAPRecord pBIAPRecord7 = new PBIAPRecord();
-					ProtoReader.NoteObject(pBIAPRecord7, protoreader);
-					pblObject = pBIAPRecord7;
+					PBIAPRecord newRecord = new PBIAPRecord();
+					ProtoReader.NoteObject(newRecord, reader);
+					record = newRecord;
 				}
-				protoreader.SkipField();
+				reader.SkipField();
 				break;
 			}
 			}
 		}
-		bool flag = (object)pblObject == null;
-		if (flag)
+		bool isNull = (object)record == null;
+		if (isNull)
 		{
-			PBIAPRecord pBIAPRecord8 = new PBIAPRecord();
-			ProtoReader.NoteObject(pBIAPRecord8, protoreader);
-			pblObject = pBIAPRecord8;
+			PBIAPRecord newRecord = new PBIAPRecord();
+			ProtoReader.NoteObject(newRecord, reader);
+			record = newRecord;
 		}
 
-		return pblObject;
+		return record;
 	}
 }
