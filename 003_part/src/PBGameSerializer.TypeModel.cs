@@ -89,7 +89,7 @@ public sealed partial class PBGameSerializer : TypeModel
 				// header carries the same number, so consecutive entries are consumed in one pass.
 				// An entry separated by another field re-enters this branch and adds to the same
 				// dictionary.
-				int next = reader.FieldNumber;
+				int fieldNumber = reader.FieldNumber;
 				do
 				{
 					Dictionary<string,string> target = userInfo;
@@ -104,7 +104,7 @@ public sealed partial class PBGameSerializer : TypeModel
 					// whether it repeats within the stream or was in the dictionary before
 					// reading. Entries are appended and never replace earlier contents.
 					target.Add(pair.Key, pair.Value);
-				} while (reader.TryReadFieldHeader(next));
+				} while (reader.TryReadFieldHeader(fieldNumber));
 				// Assign only when a new dictionary was made. When the existing one was filled in
 				// place, the reference is already on the object and no setter call is needed.
 				original = object.ReferenceEquals(original, userInfo) ? null : userInfo;
@@ -435,8 +435,8 @@ public sealed partial class PBGameSerializer : TypeModel
 	/// </summary>
 	protected override int GetKeyImpl(Type type)
 	{
-		int valueFound;
-		return knownTypes.TryGetValue(type, out valueFound)?valueFound:-1;
+		int key;
+		return knownTypes.TryGetValue(type, out key)?key:-1;
 	}
 	/// <summary>
 	/// Each case number must agree with the key knownTypes assigns to that type. A mismatch would
@@ -677,51 +677,51 @@ public sealed partial class PBGameSerializer : TypeModel
 				return Read((PBGame.PBGiftInfo)value, reader);
 			case 24:
 				return Read((PBGame.PBPopcorn)value, reader);
-			// Keys for KeyValuePair types go through the _NN helpers rather than a direct cast,
+			// Keys for KeyValuePair types go through the Read...Entry helpers rather than a direct cast,
 			// because the incoming value may be null and a struct cannot be unboxed from null.
 			// Class types cast null without error and reach Read directly.
 			case 25:
-				return _25(value, reader);
+				return ReadAchievementObjectiveProgressEntry(value, reader);
 			case 26:
-				return _26(value, reader);
+				return ReadStringEntry(value, reader);
 			case 27:
-				return _27(value, reader);
+				return ReadIntEntry(value, reader);
 			case 28:
-				return _28(value, reader);
+				return ReadExhibitDataEntry(value, reader);
 			case 29:
 				return Read((PBGame.PBMuseumStat)value, reader);
 			case 30:
-				return _30(value, reader);
+				return ReadBoolEntry(value, reader);
 			case 31:
-				return _31(value, reader);
+				return ReadLevelShuffleBagEntry(value, reader);
 			case 32:
-				return _32(value, reader);
+				return ReadIslandEntry(value, reader);
 			case 33:
-				return _33(value, reader);
+				return ReadCollectionEntry(value, reader);
 			case 34:
-				return _34(value, reader);
+				return ReadFloatEntry(value, reader);
 			case 35:
-				return _35(value, reader);
+				return ReadFBFriendsDataEntry(value, reader);
 			case 36:
-				return _36(value, reader);
+				return ReadCameraEntry(value, reader);
 			case 37:
-				return _37(value, reader);
+				return ReadVehicleEntry(value, reader);
 			case 38:
-				return _38(value, reader);
+				return ReadWalletCurrencyEntry(value, reader);
 			case 39:
-				return _39(value, reader);
+				return ReadAchievementProgressEntry(value, reader);
 			case 40:
-				return _40(value, reader);
+				return ReadResourceEntry(value, reader);
 			case 41:
-				return _41(value, reader);
+				return ReadLocalNotificationEntry(value, reader);
 			case 42:
-				return _42(value, reader);
+				return ReadObjectiveProgressEntry(value, reader);
 			case 43:
 				return Read((PBGame.PBObjectiveProgress)value, reader);
 			case 44:
-				return _44(value, reader);
+				return ReadGiftInfoEntry(value, reader);
 			case 45:
-				return _45(value, reader);
+				return ReadPromotionInfoEntry(value, reader);
 			case 46:
 				return Read((PBGame.PBDailySnap)value, reader);
 			case 47:
@@ -729,9 +729,9 @@ public sealed partial class PBGameSerializer : TypeModel
 			case 48:
 				return Read((PBGame.PBLeaderboard)value, reader);
 			case 49:
-				return _49(value, reader);
+				return ReadAnimalCollectionEntry(value, reader);
 			case 50:
-				return _50(value, reader);
+				return ReadCollectionSlotEntry(value, reader);
 			case 51:
 				return Read((PBGame.PBResource)value, reader);
 			case 52:
@@ -747,9 +747,9 @@ public sealed partial class PBGameSerializer : TypeModel
 	/// <summary>
 	/// Unboxing a null object to a KeyValuePair struct would throw NullReferenceException, so a
 	/// null value is replaced by a default pair whose key and value are null or zero. The same
-	/// holds for every _NN helper below.
+	/// holds for every Read...Entry helper below.
 	/// </summary>
-	internal static object _25(object value, ProtoReader reader)
+	internal static object ReadAchievementObjectiveProgressEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -757,7 +757,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBAchievementObjectiveProgress>(), reader);
 	}
-	internal static object _26(object value, ProtoReader reader)
+	internal static object ReadStringEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -765,7 +765,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,string>(), reader);
 	}
-	internal static object _27(object value, ProtoReader reader)
+	internal static object ReadIntEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -773,7 +773,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,int>(), reader);
 	}
-	internal static object _28(object value, ProtoReader reader)
+	internal static object ReadExhibitDataEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -781,7 +781,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBExhibitData>(), reader);
 	}
-	internal static object _30(object value, ProtoReader reader)
+	internal static object ReadBoolEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -789,7 +789,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,bool>(), reader);
 	}
-	internal static object _31(object value, ProtoReader reader)
+	internal static object ReadLevelShuffleBagEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -797,7 +797,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBLevelShuffleBag>(), reader);
 	}
-	internal static object _32(object value, ProtoReader reader)
+	internal static object ReadIslandEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -805,7 +805,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBIsland>(), reader);
 	}
-	internal static object _33(object value, ProtoReader reader)
+	internal static object ReadCollectionEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -813,7 +813,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBCollection>(), reader);
 	}
-	internal static object _34(object value, ProtoReader reader)
+	internal static object ReadFloatEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -821,7 +821,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,float>(), reader);
 	}
-	internal static object _35(object value, ProtoReader reader)
+	internal static object ReadFBFriendsDataEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -829,7 +829,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBFBFriendsData>(), reader);
 	}
-	internal static object _36(object value, ProtoReader reader)
+	internal static object ReadCameraEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -837,7 +837,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBCamera>(), reader);
 	}
-	internal static object _37(object value, ProtoReader reader)
+	internal static object ReadVehicleEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -845,7 +845,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBVehicle>(), reader);
 	}
-	internal static object _38(object value, ProtoReader reader)
+	internal static object ReadWalletCurrencyEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -853,7 +853,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBWalletCurrency>(), reader);
 	}
-	internal static object _39(object value, ProtoReader reader)
+	internal static object ReadAchievementProgressEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -861,7 +861,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBAchievementProgress>(), reader);
 	}
-	internal static object _40(object value, ProtoReader reader)
+	internal static object ReadResourceEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -869,7 +869,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBResource>(), reader);
 	}
-	internal static object _41(object value, ProtoReader reader)
+	internal static object ReadLocalNotificationEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -877,7 +877,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<int,PBGame.PBLocalNotification>(), reader);
 	}
-	internal static object _42(object value, ProtoReader reader)
+	internal static object ReadObjectiveProgressEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -885,7 +885,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBObjectiveProgress>(), reader);
 	}
-	internal static object _44(object value, ProtoReader reader)
+	internal static object ReadGiftInfoEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -893,7 +893,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBGiftInfo>(), reader);
 	}
-	internal static object _45(object value, ProtoReader reader)
+	internal static object ReadPromotionInfoEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -901,7 +901,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBPromotionInfo>(), reader);
 	}
-	internal static object _49(object value, ProtoReader reader)
+	internal static object ReadAnimalCollectionEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -909,7 +909,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		return Read(new KeyValuePair<string,PBGame.PBAnimalCollection>(), reader);
 	}
-	internal static object _50(object value, ProtoReader reader)
+	internal static object ReadCollectionSlotEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
