@@ -49,10 +49,10 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel
                         {
                             // The field number is kept so the loop stops at the first header for a
                             // different field. That header is left for the outer loop to handle.
-                            value = reader.FieldNumber;
+                            int fieldNumber = reader.FieldNumber;
                             do
                                 list.Add(reader.ReadInt64());
-                            while (reader.TryReadFieldHeader(value));
+                            while (reader.TryReadFieldHeader(fieldNumber));
                         }
                         else
                         {
@@ -375,7 +375,7 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel
                         // Consecutive field-5 headers are consumed here. A field-5 entry that
                         // shows up after another field re-enters this case and adds to the same
                         // map.
-                        value = reader.FieldNumber;
+                        int fieldNumber = reader.FieldNumber;
                         do
                         {
                             // Each entry is its own length-delimited sub-message. It is decoded by
@@ -391,7 +391,7 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel
                             // read into an object whose map already holds that key.
                             target.Add(pair.Key, pair.Value);
                         }
-                        while (reader.TryReadFieldHeader(value));
+                        while (reader.TryReadFieldHeader(fieldNumber));
                         // As with the lists, a map that already existed is filled in place and is
                         // only assigned when it was newly created.
                         original = original == map ? null : map;
@@ -413,10 +413,10 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel
                             list = new List<string>();
                         // Each string arrives under its own header. Consecutive ones are read in
                         // one pass.
-                        value = reader.FieldNumber;
+                        int fieldNumber = reader.FieldNumber;
                         do
                             list.Add(reader.ReadString());
-                        while (reader.TryReadFieldHeader(value));
+                        while (reader.TryReadFieldHeader(fieldNumber));
                         original = original == list ? null : list;
                         if (original != null)
                             obj.GiftShopItems = original;
@@ -434,10 +434,10 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel
                         List<string> original = list;
                         if (list == null)
                             list = new List<string>();
-                        value = reader.FieldNumber;
+                        int fieldNumber = reader.FieldNumber;
                         do
                             list.Add(reader.ReadString());
-                        while (reader.TryReadFieldHeader(value));
+                        while (reader.TryReadFieldHeader(fieldNumber));
                         original = original == list ? null : list;
                         if (original != null)
                             obj.Artifacts = original;
@@ -455,7 +455,7 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel
                         Dictionary<string,int> original = map;
                         if (map == null)
                             map = new Dictionary<string, int>();
-                        value = reader.FieldNumber;
+                        int fieldNumber = reader.FieldNumber;
                         do
                         {
                             Dictionary<string,int> target = map;
@@ -466,7 +466,7 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel
                             ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             target.Add(pair.Key, pair.Value);
                         }
-                        while (reader.TryReadFieldHeader(value));
+                        while (reader.TryReadFieldHeader(fieldNumber));
                         original = original == map ? null : map;
                         if (original != null)
                             obj.MaxTourOnLevel = original;

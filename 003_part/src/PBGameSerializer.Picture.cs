@@ -14,9 +14,9 @@ public sealed partial class PBGameSerializer : TypeModel
         // Only the exact type is written. A subclass would lose its extra members, so it is
         // rejected instead.
         if (obj.GetType() != typeof(PBGame.PBPicture)) TypeModel.ThrowUnexpectedSubtype(typeof(PBGame.PBPicture), obj.GetType());
-        IDictionary<string, float> dictValue = obj.Score;
-        if (dictValue != null) {
-            foreach (System.Collections.Generic.KeyValuePair<string, float> item in dictValue) {
+        IDictionary<string, float> score = obj.Score;
+        if (score != null) {
+            foreach (System.Collections.Generic.KeyValuePair<string, float> item in score) {
                 // Each Score entry is its own length-prefixed field 1 record holding one key and
                 // value, so a dictionary with three judges emits three field 1 records.
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
@@ -25,29 +25,29 @@ public sealed partial class PBGameSerializer : TypeModel
                 ProtoWriter.EndSubItem(token, writer);
             }
         }
-        string strValue = obj.ExhibitUid;
-        if (strValue != null) {
+        string text = obj.ExhibitUid;
+        if (text != null) {
             ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-            ProtoWriter.WriteString(strValue, writer);
+            ProtoWriter.WriteString(text, writer);
         }
-        strValue = obj.Level;
-        if (strValue != null) {
+        text = obj.Level;
+        if (text != null) {
             ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
-            ProtoWriter.WriteString(strValue, writer);
+            ProtoWriter.WriteString(text, writer);
         }
-        IList<string> listValue = obj.Animals;
-        if (listValue != null) {
+        IList<string> animals = obj.Animals;
+        if (animals != null) {
             // Each animal is a separate field 4 record. A null item inside the list is passed to
             // WriteString as it stands.
-            foreach (string item in listValue) {
+            foreach (string item in animals) {
                 ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
                 ProtoWriter.WriteString(item, writer);
             }
         }
-        strValue = obj.Filename;
-        if (strValue != null) {
+        text = obj.Filename;
+        if (text != null) {
             ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
-            ProtoWriter.WriteString(strValue, writer);
+            ProtoWriter.WriteString(text, writer);
         }
         int intValue = obj.Slot;
         // A zero Slot is skipped, so slot 0 and no slot look the same on the wire.
@@ -55,17 +55,17 @@ public sealed partial class PBGameSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32(intValue, writer);
         }
-        strValue = obj.MainAnimal;
-        if (strValue != null) {
+        text = obj.MainAnimal;
+        if (text != null) {
             ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
-            ProtoWriter.WriteString(strValue, writer);
+            ProtoWriter.WriteString(text, writer);
         }
-        float floatValue = obj.AverageScore;
+        float averageScore = obj.AverageScore;
         // An AverageScore of 0 is not written. Negative zero compares equal to 0 and is dropped
         // too.
-        if (floatValue != (float)0) {
+        if (averageScore != (float)0) {
             ProtoWriter.WriteFieldHeader(8, WireType.Fixed32, writer);
-            ProtoWriter.WriteSingle(floatValue, writer);
+            ProtoWriter.WriteSingle(averageScore, writer);
         }
         intValue = obj.TotalScore;
         if (intValue != (int)0) {
@@ -90,23 +90,23 @@ public sealed partial class PBGameSerializer : TypeModel
     /// </summary>
     private static PBGame.PBPicture Read(PBGame.PBPicture obj, ProtoReader reader)
     {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            System.Collections.Generic.IDictionary<string, float> dictValue;
-            IDictionary<string, float> tmpDict;
+            System.Collections.Generic.IDictionary<string, float> score;
+            IDictionary<string, float> originalScore;
             System.Collections.Generic.KeyValuePair<string, float> keyValuePair;
             SubItemToken token;
-            switch (num)
+            switch (field)
             {
                 case 1:
-                    if (obj == null) { PBGame.PBPicture tmp = new PBGame.PBPicture(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
-                    dictValue = obj.Score;
-                    tmpDict = dictValue;
+                    if (obj == null) { PBGame.PBPicture newPicture = new PBGame.PBPicture(); ProtoReader.NoteObject(newPicture, reader); obj = newPicture; }
+                    score = obj.Score;
+                    originalScore = score;
                     // A fresh dictionary is only created when Score was null. Otherwise entries
                     // are added to the existing one, and a duplicate judge key makes Add throw.
-                    if (dictValue == null) dictValue = new System.Collections.Generic.Dictionary<string, float>();
-                    int field = reader.FieldNumber;
+                    if (score == null) score = new System.Collections.Generic.Dictionary<string, float>();
+                    int fieldNumber = reader.FieldNumber;
                     // Consecutive field 1 records are consumed in one pass. TryReadFieldHeader
                     // only advances when the next header has the same number.
                     do
@@ -116,85 +116,85 @@ public sealed partial class PBGameSerializer : TypeModel
                         token = ProtoReader.StartSubItem(reader);
                         item = Read(item, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        dictValue.Add(item);
-                    } while (reader.TryReadFieldHeader(field));
+                        score.Add(item);
+                    } while (reader.TryReadFieldHeader(fieldNumber));
                     // The property is assigned only when a new collection was built. If the
                     // existing instance was filled in place, it is not set again.
-                    tmpDict = (tmpDict == dictValue ? null : dictValue);
-                    if (tmpDict != null) obj.Score = tmpDict;
+                    originalScore = (originalScore == score ? null : score);
+                    if (originalScore != null) obj.Score = originalScore;
                     continue;
                 case 2:
-                    if (obj == null) { PBGame.PBPicture tmp = new PBGame.PBPicture(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
-                    string primValue = reader.ReadString();
+                    if (obj == null) { PBGame.PBPicture newPicture = new PBGame.PBPicture(); ProtoReader.NoteObject(newPicture, reader); obj = newPicture; }
+                    string text = reader.ReadString();
                     // A null string never overwrites the current value.
-                    if (primValue != null) obj.ExhibitUid = primValue;
+                    if (text != null) obj.ExhibitUid = text;
                     continue;
                 case 3:
-                    if (obj == null) { PBGame.PBPicture tmp = new PBGame.PBPicture(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
-                    primValue = reader.ReadString();
-                    if (primValue != null) obj.Level = primValue;
+                    if (obj == null) { PBGame.PBPicture newPicture = new PBGame.PBPicture(); ProtoReader.NoteObject(newPicture, reader); obj = newPicture; }
+                    text = reader.ReadString();
+                    if (text != null) obj.Level = text;
                     continue;
                 case 4:
-                    if (obj == null) { PBGame.PBPicture tmp = new PBGame.PBPicture(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
-                    System.Collections.Generic.IList<string> listValue = obj.Animals;
-                    IList<string> tmpList = listValue;
+                    if (obj == null) { PBGame.PBPicture newPicture = new PBGame.PBPicture(); ProtoReader.NoteObject(newPicture, reader); obj = newPicture; }
+                    System.Collections.Generic.IList<string> animals = obj.Animals;
+                    IList<string> originalAnimals = animals;
                     // Same merge rule as Score. Animals read from the stream are appended after
                     // any already in the list.
-                    if (listValue == null) listValue = new System.Collections.Generic.List<string>();
-                    field = reader.FieldNumber;
+                    if (animals == null) animals = new System.Collections.Generic.List<string>();
+                    fieldNumber = reader.FieldNumber;
                     do
                     {
-                        listValue.Add(reader.ReadString());
-                    } while (reader.TryReadFieldHeader(field));
-                    tmpList = (tmpList == listValue ? null : listValue);
-                    if (tmpList != null) obj.Animals = tmpList;
+                        animals.Add(reader.ReadString());
+                    } while (reader.TryReadFieldHeader(fieldNumber));
+                    originalAnimals = (originalAnimals == animals ? null : animals);
+                    if (originalAnimals != null) obj.Animals = originalAnimals;
                     continue;
                 case 5:
-                    if (obj == null) { PBGame.PBPicture tmp = new PBGame.PBPicture(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
-                    primValue = reader.ReadString();
-                    if (primValue != null) obj.Filename = primValue;
+                    if (obj == null) { PBGame.PBPicture newPicture = new PBGame.PBPicture(); ProtoReader.NoteObject(newPicture, reader); obj = newPicture; }
+                    text = reader.ReadString();
+                    if (text != null) obj.Filename = text;
                     continue;
                 case 6:
-                    if (obj == null) { PBGame.PBPicture tmp = new PBGame.PBPicture(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
-                    // field is reused as a scratch int here. It is only used as a field number
+                    if (obj == null) { PBGame.PBPicture newPicture = new PBGame.PBPicture(); ProtoReader.NoteObject(newPicture, reader); obj = newPicture; }
+                    // fieldNumber is reused as a scratch int here. It is only used as a field number
                     // inside cases 1 and 4, where it is set again first.
-                    field = reader.ReadInt32();
-                    obj.Slot = field;
+                    fieldNumber = reader.ReadInt32();
+                    obj.Slot = fieldNumber;
                     continue;
                 case 7:
-                    if (obj == null) { PBGame.PBPicture tmp = new PBGame.PBPicture(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
-                    primValue = reader.ReadString();
-                    if (primValue != null) obj.MainAnimal = primValue;
+                    if (obj == null) { PBGame.PBPicture newPicture = new PBGame.PBPicture(); ProtoReader.NoteObject(newPicture, reader); obj = newPicture; }
+                    text = reader.ReadString();
+                    if (text != null) obj.MainAnimal = text;
                     continue;
                 case 8:
-                    if (obj == null) { PBGame.PBPicture tmp = new PBGame.PBPicture(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
-                    float floatValue = reader.ReadSingle();
-                    obj.AverageScore = floatValue;
+                    if (obj == null) { PBGame.PBPicture newPicture = new PBGame.PBPicture(); ProtoReader.NoteObject(newPicture, reader); obj = newPicture; }
+                    float averageScore = reader.ReadSingle();
+                    obj.AverageScore = averageScore;
                     continue;
                 case 9:
-                    if (obj == null) { PBGame.PBPicture tmp = new PBGame.PBPicture(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
-                    field = reader.ReadInt32();
-                    obj.TotalScore = field;
+                    if (obj == null) { PBGame.PBPicture newPicture = new PBGame.PBPicture(); ProtoReader.NoteObject(newPicture, reader); obj = newPicture; }
+                    fieldNumber = reader.ReadInt32();
+                    obj.TotalScore = fieldNumber;
                     continue;
                 case 10:
-                    if (obj == null) { PBGame.PBPicture tmp = new PBGame.PBPicture(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                    if (obj == null) { PBGame.PBPicture newPicture = new PBGame.PBPicture(); ProtoReader.NoteObject(newPicture, reader); obj = newPicture; }
                     bool boolValue = reader.ReadBoolean();
                     obj.Uploaded = boolValue;
                     continue;
                 case 11:
-                    if (obj == null) { PBGame.PBPicture tmp = new PBGame.PBPicture(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                    if (obj == null) { PBGame.PBPicture newPicture = new PBGame.PBPicture(); ProtoReader.NoteObject(newPicture, reader); obj = newPicture; }
                     boolValue = reader.ReadBoolean();
                     obj.Persist = boolValue;
                     continue;
                 // Unknown field numbers are skipped, so data written with more fields still loads.
                 default:
-                    if (obj == null) { PBGame.PBPicture tmp = new PBGame.PBPicture(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                    if (obj == null) { PBGame.PBPicture newPicture = new PBGame.PBPicture(); ProtoReader.NoteObject(newPicture, reader); obj = newPicture; }
                     reader.SkipField();
                     break;
             }
         }
         // An empty message still yields a non-null PBPicture with default values.
-        if (obj == null) { PBGame.PBPicture tmp = new PBGame.PBPicture(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+        if (obj == null) { PBGame.PBPicture newPicture = new PBGame.PBPicture(); ProtoReader.NoteObject(newPicture, reader); obj = newPicture; }
         return obj;
     }
 }

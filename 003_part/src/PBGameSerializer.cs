@@ -181,26 +181,26 @@ public sealed partial class PBGameSerializer : TypeModel
                              // null, the cast below passes null and Read(PBBank) creates the
                              // instance.
                              if(obj != null && !(obj is global::PBGame.PBBank)) { global::PBGame.PBBank bank = new global::PBGame.PBBank(); ProtoReader.NoteObject(bank, reader); obj=(global::PBGame.PBBuilding)ProtoReader.Merge(reader, obj, bank); }
-                             global::PBGame.PBBank dear=(global::PBGame.PBBank)obj;SubItemToken token = ProtoReader.StartSubItem(reader);
-                                       global::PBGame.PBBank ret=Read(dear, reader);
+                             global::PBGame.PBBank current=(global::PBGame.PBBank)obj;SubItemToken token = ProtoReader.StartSubItem(reader);
+                                       global::PBGame.PBBank merged=Read(current, reader);
                                        ProtoReader.EndSubItem(token, reader);
-                                       obj=ret; break;} case 101:{ 
+                                       obj=merged; break;} case 101:{ 
                              // This is the same upgrade step for the lobby subtype. Whatever was
                              // read as a plain building is merged into a new PBLobby before the
                              // nested fields are applied.
                              if(obj != null && !(obj is global::PBGame.PBLobby)) { global::PBGame.PBLobby lobby = new global::PBGame.PBLobby(); ProtoReader.NoteObject(lobby, reader); obj=(global::PBGame.PBBuilding)ProtoReader.Merge(reader, obj, lobby); }
-                             global::PBGame.PBLobby dear=(global::PBGame.PBLobby)obj;SubItemToken token = ProtoReader.StartSubItem(reader);
-                                       global::PBGame.PBLobby ret=Read(dear, reader);
+                             global::PBGame.PBLobby current=(global::PBGame.PBLobby)obj;SubItemToken token = ProtoReader.StartSubItem(reader);
+                                       global::PBGame.PBLobby merged=Read(current, reader);
                                        ProtoReader.EndSubItem(token, reader);
-                                       obj=ret; break;} case 102:{ 
+                                       obj=merged; break;} case 102:{ 
                              // This is the same upgrade step for the explorer subtype. A plain
                              // building read so far is merged into a new PBExplorerBuilding, so
                              // base fields placed before field 102 are not lost.
                              if(obj != null && !(obj is global::PBGame.PBExplorerBuilding)) { global::PBGame.PBExplorerBuilding explorer = new global::PBGame.PBExplorerBuilding(); ProtoReader.NoteObject(explorer, reader); obj=(global::PBGame.PBBuilding)ProtoReader.Merge(reader, obj, explorer); }
-                             global::PBGame.PBExplorerBuilding dear=(global::PBGame.PBExplorerBuilding)obj;SubItemToken token = ProtoReader.StartSubItem(reader);
-                                       global::PBGame.PBExplorerBuilding ret=Read(dear, reader);
+                             global::PBGame.PBExplorerBuilding current=(global::PBGame.PBExplorerBuilding)obj;SubItemToken token = ProtoReader.StartSubItem(reader);
+                                       global::PBGame.PBExplorerBuilding merged=Read(current, reader);
                                        ProtoReader.EndSubItem(token, reader);
-                                       obj=ret; break;} default: if (obj == null) ProtoReader.NoteObject(obj = new global::PBGame.PBBuilding(), reader);reader.SkipField(); break; } }
+                                       obj=merged; break;} default: if (obj == null) ProtoReader.NoteObject(obj = new global::PBGame.PBBuilding(), reader);reader.SkipField(); break; } }
         // An empty building message produces a plain PBBuilding, never a subtype.
         if (obj == null) ProtoReader.NoteObject(obj = new global::PBGame.PBBuilding(), reader);return obj; }
         private static void Write(global::PBGame.PBExplorerBuilding obj, ProtoWriter writer) { 
