@@ -10,85 +10,85 @@ public sealed partial class PBGameSerializer : TypeModel {
 	// on PBDailySnap and any extra state on a subclass would be silently lost.
 	if(!ReferenceEquals(obj.GetType(), typeof(PBGame.PBDailySnap)))
 	ThrowUnexpectedSubtype(typeof(PBGame.PBDailySnap), obj.GetType());
-		int tmp = obj.PlayerLevel;
+		int playerLevel = obj.PlayerLevel;
 		// Default values are never written. A zero level and an absent level decode the same way,
 		// as 0.
-		if(tmp != default(int))
+		if(playerLevel != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(tmp, writer);
+			ProtoWriter.WriteInt32(playerLevel, writer);
 		}
-		List<PBGame.PBDailySnapSil> list = obj.SilsAvailable;
-		if(list != null) {
-			foreach(var subItem in list) {
+		List<PBGame.PBDailySnapSil> silsAvailable = obj.SilsAvailable;
+		if(silsAvailable != null) {
+			foreach(var sil in silsAvailable) {
 				// Repeated entries are not packed: each element gets its own field-2 header and
 				// length prefix. A list that is null and one that is empty both produce no bytes.
 				ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-				var token = ProtoWriter.StartSubItem(subItem, writer);
-				Write(subItem, writer);
+				var token = ProtoWriter.StartSubItem(sil, writer);
+				Write(sil, writer);
 				ProtoWriter.EndSubItem(token, writer);
 			}
 		}
-		List<PBGame.PBDailySnapSil> list1 = obj.SilsUsed;
-		if(list1 != null) {
-			foreach(var subItem in list1) {
+		List<PBGame.PBDailySnapSil> silsUsed = obj.SilsUsed;
+		if(silsUsed != null) {
+			foreach(var sil in silsUsed) {
 				ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
-				var token = ProtoWriter.StartSubItem(subItem, writer);
-				Write(subItem, writer);
+				var token = ProtoWriter.StartSubItem(sil, writer);
+				Write(sil, writer);
 				ProtoWriter.EndSubItem(token, writer);
 			}
 		}
-		List<PBGame.PBDailySnapSil> list2 = obj.CurrentSils;
-		if(list2 != null) {
-			foreach(var subItem in list2) {
+		List<PBGame.PBDailySnapSil> currentSils = obj.CurrentSils;
+		if(currentSils != null) {
+			foreach(var sil in currentSils) {
 				ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
-				var token = ProtoWriter.StartSubItem(subItem, writer);
-				Write(subItem, writer);
+				var token = ProtoWriter.StartSubItem(sil, writer);
+				Write(sil, writer);
 				ProtoWriter.EndSubItem(token, writer);
 			}
 		}
-		double num = obj.EndTime;
+		double endTime = obj.EndTime;
 		// NaN is not equal to 0 and is written. Negative zero compares equal to 0, so it is
 		// skipped and reads back as +0.
-		if(num != default(double))
+		if(endTime != default(double))
 		{
 			ProtoWriter.WriteFieldHeader(5, WireType.Fixed64, writer);
-			ProtoWriter.WriteDouble(num, writer);
+			ProtoWriter.WriteDouble(endTime, writer);
 		}
-		string str = obj.Keyword;
+		string keyword = obj.Keyword;
 		// Only null is skipped. An empty string is written as a zero-length field and reads back
 		// as empty, not null.
-		if(str != null)
+		if(keyword != null)
 		{
 			ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
-			ProtoWriter.WriteString(str, writer);
+			ProtoWriter.WriteString(keyword, writer);
 		}
-		PBGame.PBDailySnapPrize subObj = obj.Prize;
-		if(subObj != null)
+		PBGame.PBDailySnapPrize prize = obj.Prize;
+		if(prize != null)
 		{
 			ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
-			var token = ProtoWriter.StartSubItem(subObj, writer);
-			Write(subObj, writer);
+			var token = ProtoWriter.StartSubItem(prize, writer);
+			Write(prize, writer);
 			ProtoWriter.EndSubItem(token, writer);
 		}
-		bool bol = obj.Ended;
+		bool ended = obj.Ended;
 		// Only true is written. A missing field 8 leaves Ended at its default of false.
-		if(bol)
+		if(ended)
 		{
 			ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
-			ProtoWriter.WriteBoolean(bol, writer);
+			ProtoWriter.WriteBoolean(ended, writer);
 		}
-		string str1 = obj.WeightsConfigUid;
-		if(str1 != null)
+		string weightsConfigUid = obj.WeightsConfigUid;
+		if(weightsConfigUid != null)
 		{
 			ProtoWriter.WriteFieldHeader(9, WireType.String, writer);
-			ProtoWriter.WriteString(str1, writer);
+			ProtoWriter.WriteString(weightsConfigUid, writer);
 		}
-		int num1 = obj.TimesCompleted;
-		if(num1 != default(int))
+		int timesCompleted = obj.TimesCompleted;
+		if(timesCompleted != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(num1, writer);
+			ProtoWriter.WriteInt32(timesCompleted, writer);
 		}
 	}
 	
@@ -106,112 +106,112 @@ public sealed partial class PBGameSerializer : TypeModel {
 			// NoteObject registers the new instance with the reader before any field is read, so
 			// it must run before the first assignment.
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBDailySnap(), reader);
-			int subItem = reader.ReadInt32();
-			obj.PlayerLevel = subItem;
+			int playerLevel = reader.ReadInt32();
+			obj.PlayerLevel = playerLevel;
 			break;
 		}
 		case 2: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBDailySnap(), reader);
-			var tmp = obj.SilsAvailable;
-			// __base remembers the list that was already on the object. When one exists, items are
+			var silsAvailable = obj.SilsAvailable;
+			// original remembers the list that was already on the object. When one exists, items are
 			// appended to it in place and the setter is skipped. When it was null, the new list is
 			// assigned.
-			var __base = tmp;
-			if(tmp == null) tmp = new List<PBGame.PBDailySnapSil>();
-			int numVal = reader.FieldNumber;
+			var original = silsAvailable;
+			if(silsAvailable == null) silsAvailable = new List<PBGame.PBDailySnapSil>();
+			int fieldNumber = reader.FieldNumber;
 			do {
-				var list = tmp;
+				var target = silsAvailable;
 				var token = ProtoReader.StartSubItem(reader);
-				var subItem = Read(((PBGame.PBDailySnapSil)null), reader);
+				var sil = Read(((PBGame.PBDailySnapSil)null), reader);
 				ProtoReader.EndSubItem(token, reader);
-				list.Add(subItem);
-			} while(reader.TryReadFieldHeader(numVal));
-			tmp = ReferenceEquals(tmp, __base) ? null : tmp;
-			if(tmp != null) obj.SilsAvailable = tmp;
+				target.Add(sil);
+			} while(reader.TryReadFieldHeader(fieldNumber));
+			silsAvailable = ReferenceEquals(silsAvailable, original) ? null : silsAvailable;
+			if(silsAvailable != null) obj.SilsAvailable = silsAvailable;
 			break;
 		}
 		case 3: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBDailySnap(), reader);
-			var tmp = obj.SilsUsed;
-			var __base = tmp;
-			if(tmp == null) tmp = new List<PBGame.PBDailySnapSil>();
-			int numVal = reader.FieldNumber;
+			var silsUsed = obj.SilsUsed;
+			var original = silsUsed;
+			if(silsUsed == null) silsUsed = new List<PBGame.PBDailySnapSil>();
+			int fieldNumber = reader.FieldNumber;
 			do {
-				var list = tmp;
+				var target = silsUsed;
 				var token = ProtoReader.StartSubItem(reader);
-				var subItem = Read(((PBGame.PBDailySnapSil)null), reader);
+				var sil = Read(((PBGame.PBDailySnapSil)null), reader);
 				ProtoReader.EndSubItem(token, reader);
-				list.Add(subItem);
-			} while(reader.TryReadFieldHeader(numVal));
-			tmp = ReferenceEquals(tmp, __base) ? null : tmp;
-			if(tmp != null) obj.SilsUsed = tmp;
+				target.Add(sil);
+			} while(reader.TryReadFieldHeader(fieldNumber));
+			silsUsed = ReferenceEquals(silsUsed, original) ? null : silsUsed;
+			if(silsUsed != null) obj.SilsUsed = silsUsed;
 			break;
 		}
 		case 4: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBDailySnap(), reader);
-			var tmp = obj.CurrentSils;
-			var __base = tmp;
-			if(tmp == null) tmp = new List<PBGame.PBDailySnapSil>();
-			int numVal = reader.FieldNumber;
+			var currentSils = obj.CurrentSils;
+			var original = currentSils;
+			if(currentSils == null) currentSils = new List<PBGame.PBDailySnapSil>();
+			int fieldNumber = reader.FieldNumber;
 			do {
-				var list = tmp;
+				var target = currentSils;
 				var token = ProtoReader.StartSubItem(reader);
-				var subItem = Read(((PBGame.PBDailySnapSil)null), reader);
+				var sil = Read(((PBGame.PBDailySnapSil)null), reader);
 				ProtoReader.EndSubItem(token, reader);
-				list.Add(subItem);
-			} while(reader.TryReadFieldHeader(numVal));
-			tmp = ReferenceEquals(tmp, __base) ? null : tmp;
-			if(tmp != null) obj.CurrentSils = tmp;
+				target.Add(sil);
+			} while(reader.TryReadFieldHeader(fieldNumber));
+			currentSils = ReferenceEquals(currentSils, original) ? null : currentSils;
+			if(currentSils != null) obj.CurrentSils = currentSils;
 			break;
 		}
 		case 5: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBDailySnap(), reader);
-			double subItem = reader.ReadDouble();
-			obj.EndTime = subItem;
+			double endTime = reader.ReadDouble();
+			obj.EndTime = endTime;
 			break;
 		}
 		case 6: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBDailySnap(), reader);
-			string subItem = reader.ReadString();
-			if(subItem != null) obj.Keyword = subItem;
+			string keyword = reader.ReadString();
+			if(keyword != null) obj.Keyword = keyword;
 			break;
 		}
 		case 7: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBDailySnap(), reader);
-			var tmp = obj.Prize;
+			var current = obj.Prize;
 			var token = ProtoReader.StartSubItem(reader);
 			// The current Prize is handed to the nested read. Only a non-null result replaces it.
-			var subItem = Read(tmp, reader);
+			var merged = Read(current, reader);
 			ProtoReader.EndSubItem(token, reader);
-			var val = subItem;
-			if(val != null) obj.Prize = val;
+			var result = merged;
+			if(result != null) obj.Prize = result;
 			break;
 		}
 		case 8: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBDailySnap(), reader);
-			bool subItem = reader.ReadBoolean();
-			obj.Ended = subItem;
+			bool ended = reader.ReadBoolean();
+			obj.Ended = ended;
 			break;
 		}
 		case 9: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBDailySnap(), reader);
-			string subItem = reader.ReadString();
-			if(subItem != null) obj.WeightsConfigUid = subItem;
+			string weightsConfigUid = reader.ReadString();
+			if(weightsConfigUid != null) obj.WeightsConfigUid = weightsConfigUid;
 			break;
 		}
 		case 10: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBDailySnap(), reader);
-			int subItem = reader.ReadInt32();
-			obj.TimesCompleted = subItem;
+			int timesCompleted = reader.ReadInt32();
+			obj.TimesCompleted = timesCompleted;
 			break;
 		}
 		default: {
@@ -233,53 +233,53 @@ public sealed partial class PBGameSerializer : TypeModel {
 	private static void Write(PBGame.PBFerrisWheel obj, ProtoWriter writer) {
 	if(!ReferenceEquals(obj.GetType(), typeof(PBGame.PBFerrisWheel)))
 	ThrowUnexpectedSubtype(typeof(PBGame.PBFerrisWheel), obj.GetType());
-		int num = obj.RandomSeed;
-		if(num != default(int))
+		int randomSeed = obj.RandomSeed;
+		if(randomSeed != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(num, writer);
+			ProtoWriter.WriteInt32(randomSeed, writer);
 		}
-		int num1 = obj.CurrentReSpinTry;
-		if(num1 != default(int))
+		int currentReSpinTry = obj.CurrentReSpinTry;
+		if(currentReSpinTry != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(num1, writer);
+			ProtoWriter.WriteInt32(currentReSpinTry, writer);
 		}
-		long num2 = obj.LastTimePlayed;
-		if(num2 != default(long))
+		long lastTimePlayed = obj.LastTimePlayed;
+		if(lastTimePlayed != default(long))
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-			ProtoWriter.WriteInt64(num2, writer);
+			ProtoWriter.WriteInt64(lastTimePlayed, writer);
 		}
-		int num3 = obj.NumTimesPlayed;
-		if(num3 != default(int))
+		int numTimesPlayed = obj.NumTimesPlayed;
+		if(numTimesPlayed != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(num3, writer);
+			ProtoWriter.WriteInt32(numTimesPlayed, writer);
 		}
-		int num4 = obj.ReSpinTries;
-		if(num4 != default(int))
+		int reSpinTries = obj.ReSpinTries;
+		if(reSpinTries != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(num4, writer);
+			ProtoWriter.WriteInt32(reSpinTries, writer);
 		}
-		int num5 = obj.NumTimesDisplayed;
-		if(num5 != default(int))
+		int numTimesDisplayed = obj.NumTimesDisplayed;
+		if(numTimesDisplayed != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(num5, writer);
+			ProtoWriter.WriteInt32(numTimesDisplayed, writer);
 		}
-		int num6 = obj.NumTimesDisplayedWeekly;
-		if(num6 != default(int))
+		int numTimesDisplayedWeekly = obj.NumTimesDisplayedWeekly;
+		if(numTimesDisplayedWeekly != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(num6, writer);
+			ProtoWriter.WriteInt32(numTimesDisplayedWeekly, writer);
 		}
-		Dictionary<string, int> dictionary = obj.PlaysByMuseumLevel;
-		if(dictionary != null) {
+		Dictionary<string, int> playsByMuseumLevel = obj.PlaysByMuseumLevel;
+		if(playsByMuseumLevel != null) {
 			// Entries are written in the dictionary's enumeration order, so equal contents can
 			// produce different bytes.
-			foreach(var item in dictionary) {
+			foreach(var item in playsByMuseumLevel) {
 				ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
 				// A KeyValuePair is a struct and has no identity to track, so null is passed
 				// instead of the item.
@@ -296,73 +296,73 @@ public sealed partial class PBGameSerializer : TypeModel {
 		case 1: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBFerrisWheel(), reader);
-			int subItem = reader.ReadInt32();
-			obj.RandomSeed = subItem;
+			int randomSeed = reader.ReadInt32();
+			obj.RandomSeed = randomSeed;
 			break;
 		}
 		case 2: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBFerrisWheel(), reader);
-			int subItem = reader.ReadInt32();
-			obj.CurrentReSpinTry = subItem;
+			int currentReSpinTry = reader.ReadInt32();
+			obj.CurrentReSpinTry = currentReSpinTry;
 			break;
 		}
 		case 3: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBFerrisWheel(), reader);
-			long subItem = reader.ReadInt64();
-			obj.LastTimePlayed = subItem;
+			long lastTimePlayed = reader.ReadInt64();
+			obj.LastTimePlayed = lastTimePlayed;
 			break;
 		}
 		case 4: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBFerrisWheel(), reader);
-			int subItem = reader.ReadInt32();
-			obj.NumTimesPlayed = subItem;
+			int numTimesPlayed = reader.ReadInt32();
+			obj.NumTimesPlayed = numTimesPlayed;
 			break;
 		}
 		case 5: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBFerrisWheel(), reader);
-			int subItem = reader.ReadInt32();
-			obj.ReSpinTries = subItem;
+			int reSpinTries = reader.ReadInt32();
+			obj.ReSpinTries = reSpinTries;
 			break;
 		}
 		case 6: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBFerrisWheel(), reader);
-			int subItem = reader.ReadInt32();
-			obj.NumTimesDisplayed = subItem;
+			int numTimesDisplayed = reader.ReadInt32();
+			obj.NumTimesDisplayed = numTimesDisplayed;
 			break;
 		}
 		case 7: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBFerrisWheel(), reader);
-			int subItem = reader.ReadInt32();
-			obj.NumTimesDisplayedWeekly = subItem;
+			int numTimesDisplayedWeekly = reader.ReadInt32();
+			obj.NumTimesDisplayedWeekly = numTimesDisplayedWeekly;
 			break;
 		}
 		case 8: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBFerrisWheel(), reader);
-			var tmp = obj.PlaysByMuseumLevel;
-			var __base = tmp;
-			if(tmp == null) tmp = new Dictionary<string, int>();
-			int numVal = reader.FieldNumber;
+			var playsByMuseumLevel = obj.PlaysByMuseumLevel;
+			var original = playsByMuseumLevel;
+			if(playsByMuseumLevel == null) playsByMuseumLevel = new Dictionary<string, int>();
+			int fieldNumber = reader.FieldNumber;
 			// Entries go through Dictionary.Add, so a key repeated in the stream throws instead of
 			// overwriting the earlier value.
 			do {
-				var list = tmp;
+				var target = playsByMuseumLevel;
 				// An entry missing field 1 comes back with a null key, and Add then throws. An
 				// entry missing field 2 gets 0 as its value.
-				KeyValuePair<string, int> fieldVal = default(KeyValuePair<string, int>);
+				KeyValuePair<string, int> emptyPair = default(KeyValuePair<string, int>);
 				var token = ProtoReader.StartSubItem(reader);
-				var subItem = Read(fieldVal, reader);
+				var entry = Read(emptyPair, reader);
 				ProtoReader.EndSubItem(token, reader);
-				((ICollection<KeyValuePair<string, int>>)list).Add(subItem);
-			} while(reader.TryReadFieldHeader(numVal));
-			tmp = ReferenceEquals(tmp, __base) ? null : tmp;
-			if(tmp != null) obj.PlaysByMuseumLevel = tmp;
+				((ICollection<KeyValuePair<string, int>>)target).Add(entry);
+			} while(reader.TryReadFieldHeader(fieldNumber));
+			playsByMuseumLevel = ReferenceEquals(playsByMuseumLevel, original) ? null : playsByMuseumLevel;
+			if(playsByMuseumLevel != null) obj.PlaysByMuseumLevel = playsByMuseumLevel;
 			break;
 		}
 		default: {
@@ -383,17 +383,17 @@ public sealed partial class PBGameSerializer : TypeModel {
 	ThrowUnexpectedSubtype(typeof(PBGame.PBLeaderboard), obj.GetType());
 		// Int32 values are plain varints. A negative position costs ten bytes, for example -1 is
 		// written as ten bytes where 1 takes one.
-		int num = obj.LastPositionInGlobal;
-		if(num != default(int))
+		int lastPositionInGlobal = obj.LastPositionInGlobal;
+		if(lastPositionInGlobal != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(num, writer);
+			ProtoWriter.WriteInt32(lastPositionInGlobal, writer);
 		}
-		int num1 = obj.LastPositionInFriends;
-		if(num1 != default(int))
+		int lastPositionInFriends = obj.LastPositionInFriends;
+		if(lastPositionInFriends != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(num1, writer);
+			ProtoWriter.WriteInt32(lastPositionInFriends, writer);
 		}
 	}
 	
@@ -403,15 +403,15 @@ public sealed partial class PBGameSerializer : TypeModel {
 		case 1: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBLeaderboard(), reader);
-			int subItem = reader.ReadInt32();
-			obj.LastPositionInGlobal = subItem;
+			int lastPositionInGlobal = reader.ReadInt32();
+			obj.LastPositionInGlobal = lastPositionInGlobal;
 			break;
 		}
 		case 2: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBLeaderboard(), reader);
-			int subItem = reader.ReadInt32();
-			obj.LastPositionInFriends = subItem;
+			int lastPositionInFriends = reader.ReadInt32();
+			obj.LastPositionInFriends = lastPositionInFriends;
 			break;
 		}
 		default: {
@@ -431,17 +431,17 @@ public sealed partial class PBGameSerializer : TypeModel {
 	/// of the entry.
 	/// </summary>
 	private static void Write(KeyValuePair<string, PBGame.PBAnimalCollection> kv, ProtoWriter writer) {
-		string outerVal = kv.Key;
-		if(outerVal != null)
+		string key = kv.Key;
+		if(key != null)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-			ProtoWriter.WriteString(outerVal, writer);
+			ProtoWriter.WriteString(key, writer);
 		}
-		PBGame.PBAnimalCollection outerVal1 = kv.Value;
-		if(outerVal1 != null) {
+		PBGame.PBAnimalCollection value = kv.Value;
+		if(value != null) {
 			ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-			var token = ProtoWriter.StartSubItem(outerVal1, writer);
-			Write(outerVal1, writer);
+			var token = ProtoWriter.StartSubItem(value, writer);
+			Write(value, writer);
 			ProtoWriter.EndSubItem(token, writer);
 		}
 	}
@@ -451,48 +451,48 @@ public sealed partial class PBGameSerializer : TypeModel {
 	/// </summary>
 	private static KeyValuePair<string, PBGame.PBAnimalCollection> Read(KeyValuePair<string, PBGame.PBAnimalCollection> kv, ProtoReader reader) {
 		string key = kv.Key;
-		PBGame.PBAnimalCollection val = kv.Value;
+		PBGame.PBAnimalCollection value = kv.Value;
 		int field;
 		while((field = reader.ReadFieldHeader()) > 0) switch(field) {
 		case 1:
-			var subItem = reader.ReadString();
-			if(subItem != null) key = subItem;
+			var readKey = reader.ReadString();
+			if(readKey != null) key = readKey;
 			break;
 		case 2:
-			var tmp = val;
+			var existing = value;
 			var token = ProtoReader.StartSubItem(reader);
-			var subItem1 = Read(tmp, reader);
+			var readValue = Read(existing, reader);
 			ProtoReader.EndSubItem(token, reader);
-			var val1 = subItem1;
-			if(val1 != null) val = val1;
+			var result = readValue;
+			if(result != null) value = result;
 			break;
 		default:
 			reader.SkipField();
 			break;
 		}
-		return new KeyValuePair<string, PBGame.PBAnimalCollection>(key, val);
+		return new KeyValuePair<string, PBGame.PBAnimalCollection>(key, value);
 	}
 
 	
 	
 	private static void Write(KeyValuePair<int, PBGame.PBCollectionSlot> kv, ProtoWriter writer) {
 	
-		int outerVal = kv.Key;
+		int key = kv.Key;
 		// The int key is written even when it is 0. This keeps key 0 explicit instead of relying
 		// on the missing-field default.
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-		ProtoWriter.WriteInt32(outerVal, writer);
-		PBGame.PBCollectionSlot outerVal1 = kv.Value;
-		if(outerVal1 != null) {
+		ProtoWriter.WriteInt32(key, writer);
+		PBGame.PBCollectionSlot value = kv.Value;
+		if(value != null) {
 			ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-			var token = ProtoWriter.StartSubItem(outerVal1, writer);
-			Write(outerVal1, writer);
+			var token = ProtoWriter.StartSubItem(value, writer);
+			Write(value, writer);
 			ProtoWriter.EndSubItem(token, writer);
 		}
 	}
 	private static KeyValuePair<int, PBGame.PBCollectionSlot> Read(KeyValuePair<int, PBGame.PBCollectionSlot> kv, ProtoReader reader) {
 		int key = kv.Key;
-		PBGame.PBCollectionSlot val = kv.Value;
+		PBGame.PBCollectionSlot value = kv.Value;
 		int field;
 		while((field = reader.ReadFieldHeader()) > 0) switch(field) {
 		case 1:
@@ -500,18 +500,18 @@ public sealed partial class PBGameSerializer : TypeModel {
 			key = reader.ReadInt32();
 			break;
 		case 2:
-			var tmp = val;
+			var existing = value;
 			var token = ProtoReader.StartSubItem(reader);
-			var subItem = Read(tmp, reader);
+			var readValue = Read(existing, reader);
 			ProtoReader.EndSubItem(token, reader);
-			var val1 = subItem;
-			if(val1 != null) val = val1;
+			var result = readValue;
+			if(result != null) value = result;
 			break;
 		default:
 			reader.SkipField();
 			break;
 		}
-		return new KeyValuePair<int, PBGame.PBCollectionSlot>(key, val);
+		return new KeyValuePair<int, PBGame.PBCollectionSlot>(key, value);
 	}
 
 	
@@ -519,23 +519,23 @@ public sealed partial class PBGameSerializer : TypeModel {
 	if(!ReferenceEquals(obj.GetType(), typeof(PBGame.PBResource)))
 	ThrowUnexpectedSubtype(typeof(PBGame.PBResource), obj.GetType());
 	// All three tallies are 64-bit varints. A zero tally is omitted and reads back as 0.
-	long num = obj.Bought;
-		if(num != default(long))
+	long bought = obj.Bought;
+		if(bought != default(long))
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-			ProtoWriter.WriteInt64(num, writer);
+			ProtoWriter.WriteInt64(bought, writer);
 		}
-		long num1 = obj.Earned;
-		if(num1 != default(long))
+		long earned = obj.Earned;
+		if(earned != default(long))
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-			ProtoWriter.WriteInt64(num1, writer);
+			ProtoWriter.WriteInt64(earned, writer);
 		}
-		long num2 = obj.Spent;
-		if(num2 != default(long))
+		long spent = obj.Spent;
+		if(spent != default(long))
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-			ProtoWriter.WriteInt64(num2, writer);
+			ProtoWriter.WriteInt64(spent, writer);
 		}
 	}
 	
@@ -545,22 +545,22 @@ public sealed partial class PBGameSerializer : TypeModel {
 		case 1: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBResource(), reader);
-			long subItem = reader.ReadInt64();
-			obj.Bought = subItem;
+			long bought = reader.ReadInt64();
+			obj.Bought = bought;
 			break;
 		}
 		case 2: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBResource(), reader);
-			long subItem = reader.ReadInt64();
-			obj.Earned = subItem;
+			long earned = reader.ReadInt64();
+			obj.Earned = earned;
 			break;
 		}
 		case 3: {
 			
 			if(ReferenceEquals(obj, null)) ProtoReader.NoteObject(obj = new PBGame.PBResource(), reader);
-			long subItem = reader.ReadInt64();
-			obj.Spent = subItem;
+			long spent = reader.ReadInt64();
+			obj.Spent = spent;
 			break;
 		}
 		default: {
@@ -579,37 +579,37 @@ public sealed partial class PBGameSerializer : TypeModel {
 	private static void Write(PBGame.PBLocalNotification obj, ProtoWriter writer) {
 	if(!ReferenceEquals(obj.GetType(), typeof(PBGame.PBLocalNotification)))
 	ThrowUnexpectedSubtype(typeof(PBGame.PBLocalNotification), obj.GetType());
-		string str = obj.NotificationId;
-		if(str != null)
+		string notificationId = obj.NotificationId;
+		if(notificationId != null)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-			ProtoWriter.WriteString(str, writer);
+			ProtoWriter.WriteString(notificationId, writer);
 		}
-		float num = obj.Time;
+		float time = obj.Time;
 		// Written as a 4-byte little-endian float. The same zero, negative-zero and NaN rules as
 		// EndTime apply.
-		if(num != default(float))
+		if(time != default(float))
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, writer);
-			ProtoWriter.WriteSingle(num, writer);
+			ProtoWriter.WriteSingle(time, writer);
 		}
-		string str1 = obj.Message;
-		if(str1 != null)
+		string message = obj.Message;
+		if(message != null)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
-			ProtoWriter.WriteString(str1, writer);
+			ProtoWriter.WriteString(message, writer);
 		}
-		int num1 = obj.NotificationType;
-		if(num1 != default(int))
+		int notificationType = obj.NotificationType;
+		if(notificationType != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(num1, writer);
+			ProtoWriter.WriteInt32(notificationType, writer);
 		}
-		Dictionary<string, string> dictionary = obj.UserInfo;
-		if(dictionary != null) {
+		Dictionary<string, string> userInfo = obj.UserInfo;
+		if(userInfo != null) {
 			// Each UserInfo pair becomes its own field-5 entry. A null dictionary and an empty one
 			// both write nothing.
-			foreach(var item in dictionary) {
+			foreach(var item in userInfo) {
 				ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
 				var token = ProtoWriter.StartSubItem(null, writer);
 				Write(item, writer);
