@@ -10,7 +10,7 @@ public sealed partial class PBGameSerializer : TypeModel
 	{
 		// Only the exact type is accepted; a derived instance throws, because this writer knows no
 		// fields beyond the ones below.
-		if ((object)vehicle.GetType() != (object)typeof(PBVehicle))
+		if (vehicle.GetType() != typeof(PBVehicle))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBVehicle), vehicle.GetType());
 		}
@@ -40,7 +40,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			{
 				// The instance is created only when the first field arrives, and NoteObject
 				// registers it with the reader before any child data is read.
-				if ((object)vehicle == null)
+				if (vehicle == null)
 				{
 					PBVehicle newVehicle = new PBVehicle();
 					ProtoReader.NoteObject(newVehicle, reader);
@@ -68,7 +68,7 @@ public sealed partial class PBGameSerializer : TypeModel
 		}
 		// A message with no fields at all still yields a fresh default object, so callers never
 		// get null back.
-		bool isNull = (object)vehicle == null;
+		bool isNull = vehicle == null;
 		if (isNull)
 		{
 			PBVehicle newVehicle = new PBVehicle();
@@ -81,7 +81,7 @@ public sealed partial class PBGameSerializer : TypeModel
 
 	private static void Write(PBWalletCurrency currency, ProtoWriter writer)
 	{
-		if ((object)currency.GetType() != (object)typeof(PBWalletCurrency))
+		if (currency.GetType() != typeof(PBWalletCurrency))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBWalletCurrency), currency.GetType());
 		}
@@ -118,7 +118,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			{
 			case 1:
 			{
-				if ((object)currency == null)
+				if (currency == null)
 				{
 					PBWalletCurrency newCurrency = new PBWalletCurrency();
 					ProtoReader.NoteObject(newCurrency, reader);
@@ -130,7 +130,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 2:
 			{
-				if ((object)currency == null)
+				if (currency == null)
 				{
 					PBWalletCurrency newCurrency = new PBWalletCurrency();
 					ProtoReader.NoteObject(newCurrency, reader);
@@ -142,7 +142,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 3:
 			{
-				if ((object)currency == null)
+				if (currency == null)
 				{
 					PBWalletCurrency newCurrency = new PBWalletCurrency();
 					ProtoReader.NoteObject(newCurrency, reader);
@@ -166,7 +166,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			}
 		}
-		bool isNull = (object)currency == null;
+		bool isNull = currency == null;
 		if (isNull)
 		{
 			PBWalletCurrency newCurrency = new PBWalletCurrency();
@@ -179,7 +179,7 @@ public sealed partial class PBGameSerializer : TypeModel
 
 	private static void Write(PBCollection collection, ProtoWriter writer)
 	{
-		if ((object)collection.GetType() != (object)typeof(PBCollection))
+		if (collection.GetType() != typeof(PBCollection))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBCollection), collection.GetType());
 		}
@@ -228,7 +228,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			{
 			case 1:
 			{
-				if ((object)collection == null)
+				if (collection == null)
 				{
 					PBCollection newCollection = new PBCollection();
 					ProtoReader.NoteObject(newCollection, reader);
@@ -272,7 +272,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 2:
 			{
-				if ((object)collection == null)
+				if (collection == null)
 				{
 					PBCollection newCollection = new PBCollection();
 					ProtoReader.NoteObject(newCollection, reader);
@@ -296,7 +296,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			}
 		}
-		bool isNull = (object)collection == null;
+		bool isNull = collection == null;
 		if (isNull)
 		{
 			PBCollection newCollection = new PBCollection();
@@ -309,7 +309,7 @@ public sealed partial class PBGameSerializer : TypeModel
 
 	private static void Write(PBAnimalCollection animalCollection, ProtoWriter writer)
 	{
-		if ((object)animalCollection.GetType() != (object)typeof(PBAnimalCollection))
+		if (animalCollection.GetType() != typeof(PBAnimalCollection))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBAnimalCollection), animalCollection.GetType());
 		}
@@ -364,7 +364,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			{
 			case 1:
 			{
-				if ((object)animalCollection == null)
+				if (animalCollection == null)
 				{
 					PBAnimalCollection newAnimalCollection = new PBAnimalCollection();
 					ProtoReader.NoteObject(newAnimalCollection, reader);
@@ -401,7 +401,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 2:
 			{
-				if ((object)animalCollection == null)
+				if (animalCollection == null)
 				{
 					PBAnimalCollection newAnimalCollection = new PBAnimalCollection();
 					ProtoReader.NoteObject(newAnimalCollection, reader);
@@ -419,7 +419,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 3:
 			{
-				if ((object)animalCollection == null)
+				if (animalCollection == null)
 				{
 					PBAnimalCollection newAnimalCollection = new PBAnimalCollection();
 					ProtoReader.NoteObject(newAnimalCollection, reader);
@@ -431,7 +431,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 4:
 			{
-				if ((object)animalCollection == null)
+				if (animalCollection == null)
 				{
 					PBAnimalCollection newAnimalCollection = new PBAnimalCollection();
 					ProtoReader.NoteObject(newAnimalCollection, reader);
@@ -455,7 +455,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			}
 		}
-		bool isNull = (object)animalCollection == null;
+		bool isNull = animalCollection == null;
 		if (isNull)
 		{
 			PBAnimalCollection newAnimalCollection = new PBAnimalCollection();
@@ -468,7 +468,7 @@ public sealed partial class PBGameSerializer : TypeModel
 
 	private static void Write(PBCollectionSlot slot, ProtoWriter writer)
 	{
-		if ((object)slot.GetType() != (object)typeof(PBCollectionSlot))
+		if (slot.GetType() != typeof(PBCollectionSlot))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBCollectionSlot), slot.GetType());
 		}
@@ -515,7 +515,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			{
 			case 1:
 			{
-				if ((object)slot == null)
+				if (slot == null)
 				{
 					PBCollectionSlot newSlot = new PBCollectionSlot();
 					ProtoReader.NoteObject(newSlot, reader);
@@ -539,7 +539,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 2:
 			{
-				if ((object)slot == null)
+				if (slot == null)
 				{
 					PBCollectionSlot newSlot = new PBCollectionSlot();
 					ProtoReader.NoteObject(newSlot, reader);
@@ -551,7 +551,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 3:
 			{
-				if ((object)slot == null)
+				if (slot == null)
 				{
 					PBCollectionSlot newSlot = new PBCollectionSlot();
 					ProtoReader.NoteObject(newSlot, reader);
@@ -572,7 +572,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 4:
 			{
-				if ((object)slot == null)
+				if (slot == null)
 				{
 					PBCollectionSlot newSlot = new PBCollectionSlot();
 					ProtoReader.NoteObject(newSlot, reader);
@@ -596,7 +596,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			}
 		}
-		bool isNull = (object)slot == null;
+		bool isNull = slot == null;
 		if (isNull)
 		{
 			PBCollectionSlot newSlot = new PBCollectionSlot();
@@ -609,7 +609,7 @@ public sealed partial class PBGameSerializer : TypeModel
 
 	private static void Write(PBWorldDrop drop, ProtoWriter writer)
 	{
-		if ((object)drop.GetType() != (object)typeof(PBWorldDrop))
+		if (drop.GetType() != typeof(PBWorldDrop))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBWorldDrop), drop.GetType());
 		}
@@ -675,7 +675,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			{
 			case 1:
 			{
-				if ((object)drop == null)
+				if (drop == null)
 				{
 					PBWorldDrop newDrop = new PBWorldDrop();
 					ProtoReader.NoteObject(newDrop, reader);
@@ -722,7 +722,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 2:
 			{
-				if ((object)drop == null)
+				if (drop == null)
 				{
 					PBWorldDrop newDrop = new PBWorldDrop();
 					ProtoReader.NoteObject(newDrop, reader);
@@ -734,7 +734,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 3:
 			{
-				if ((object)drop == null)
+				if (drop == null)
 				{
 					PBWorldDrop newDrop = new PBWorldDrop();
 					ProtoReader.NoteObject(newDrop, reader);
@@ -750,7 +750,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 4:
 			{
-				if ((object)drop == null)
+				if (drop == null)
 				{
 					PBWorldDrop newDrop = new PBWorldDrop();
 					ProtoReader.NoteObject(newDrop, reader);
@@ -798,7 +798,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			}
 		}
-		bool isNull = (object)drop == null;
+		bool isNull = drop == null;
 		if (isNull)
 		{
 			PBWorldDrop newDrop = new PBWorldDrop();
@@ -811,7 +811,7 @@ public sealed partial class PBGameSerializer : TypeModel
 
 	private static void Write(PBWorldDrops worldDrops, ProtoWriter writer)
 	{
-		if ((object)worldDrops.GetType() != (object)typeof(PBWorldDrops))
+		if (worldDrops.GetType() != typeof(PBWorldDrops))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBWorldDrops), worldDrops.GetType());
 		}
@@ -861,7 +861,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			{
 			case 1:
 			{
-				if ((object)worldDrops == null)
+				if (worldDrops == null)
 				{
 					PBWorldDrops newWorldDrops = new PBWorldDrops();
 					ProtoReader.NoteObject(newWorldDrops, reader);
@@ -898,7 +898,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 2:
 			{
-				if ((object)worldDrops == null)
+				if (worldDrops == null)
 				{
 					PBWorldDrops newWorldDrops = new PBWorldDrops();
 					ProtoReader.NoteObject(newWorldDrops, reader);
@@ -956,7 +956,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			}
 		}
-		bool isNull = (object)worldDrops == null;
+		bool isNull = worldDrops == null;
 		if (isNull)
 		{
 			PBWorldDrops newWorldDrops = new PBWorldDrops();
@@ -969,7 +969,7 @@ public sealed partial class PBGameSerializer : TypeModel
 
 	private static void Write(PBIAPRecord record, ProtoWriter writer)
 	{
-		if ((object)record.GetType() != (object)typeof(PBIAPRecord))
+		if (record.GetType() != typeof(PBIAPRecord))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBIAPRecord), record.GetType());
 		}
@@ -1006,7 +1006,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			{
 			case 1:
 			{
-				if ((object)record == null)
+				if (record == null)
 				{
 					PBIAPRecord newRecord = new PBIAPRecord();
 					ProtoReader.NoteObject(newRecord, reader);
@@ -1024,7 +1024,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 2:
 			{
-				if ((object)record == null)
+				if (record == null)
 				{
 					PBIAPRecord newRecord = new PBIAPRecord();
 					ProtoReader.NoteObject(newRecord, reader);
@@ -1036,7 +1036,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			case 3:
 			{
-				if ((object)record == null)
+				if (record == null)
 				{
 					PBIAPRecord newRecord = new PBIAPRecord();
 					ProtoReader.NoteObject(newRecord, reader);
@@ -1060,7 +1060,7 @@ public sealed partial class PBGameSerializer : TypeModel
 			}
 			}
 		}
-		bool isNull = (object)record == null;
+		bool isNull = record == null;
 		if (isNull)
 		{
 			PBIAPRecord newRecord = new PBIAPRecord();

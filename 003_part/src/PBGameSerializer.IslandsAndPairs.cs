@@ -2,7 +2,7 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel {
 	private static void Write(global::PBGame.PBLevelShuffleBag obj, global::ProtoBuf.ProtoWriter writer) {
 		// The type must match exactly, because a subclass's extra members have no field numbers
 		// here and would be dropped silently.
-		if ((object)obj.GetType() != (object)typeof(global::PBGame.PBLevelShuffleBag)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBGame.PBLevelShuffleBag), obj.GetType());
+		if (obj.GetType() != typeof(global::PBGame.PBLevelShuffleBag)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBGame.PBLevelShuffleBag), obj.GetType());
 		global::System.Collections.Generic.IList<int> values = (global::System.Collections.Generic.IList<int>)obj.TourShuffleBag;
 		// A null list writes nothing, and so does an empty one. Either way, reading back leaves
 		// the property as the constructor set it.
@@ -23,7 +23,7 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel {
 			case 1:
 				// The instance is created only when the first field arrives, and it is registered
 				// with the reader before any of its fields are filled.
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBLevelShuffleBag(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBLevelShuffleBag(), reader);
 				var original = obj.TourShuffleBag;
 				var tourShuffleBag = original ?? new global::System.Collections.Generic.List<int>();
 				// A length-delimited wire type means the packed form: one header, then a run of
@@ -48,17 +48,17 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel {
 			default:
 				// Unknown field numbers are skipped, so data with extra fields still loads. Those
 				// fields are not kept and will be gone after the next write.
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBLevelShuffleBag(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBLevelShuffleBag(), reader);
 				reader.SkipField();
 				break;
 		}
 		// An empty message has no fields at all, so the object is created here. This method
 		// therefore never returns null.
-		if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBLevelShuffleBag(), reader);
+		if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBLevelShuffleBag(), reader);
 		return obj;
 	}
 	private static void Write(global::PBGame.PBIsland obj, global::ProtoBuf.ProtoWriter writer) {
-		if ((object)obj.GetType() != (object)typeof(global::PBGame.PBIsland)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBGame.PBIsland), obj.GetType());
+		if (obj.GetType() != typeof(global::PBGame.PBIsland)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBGame.PBIsland), obj.GetType());
 		var status = obj.Status;
 		// Zero is never written. On read, an absent field leaves the property at its constructor
 		// value, so a constructor default other than zero would replace a stored zero.
@@ -68,7 +68,7 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		var workStartTime = obj.WorkStartTime;
 		// A stored -0.0 compares equal to 0 and is omitted. NaN compares unequal and is written.
-		if (workStartTime!=((double)0)) {
+		if (workStartTime!=0) {
 			// A double always takes exactly 8 bytes on the wire, regardless of its value.
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Fixed64, writer);
 			global::ProtoBuf.ProtoWriter.WriteDouble(workStartTime, writer);
@@ -78,30 +78,30 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel {
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
 			case 1:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBIsland(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBIsland(), reader);
 				obj.Status = reader.ReadInt32();
 				break;
 			case 2:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBIsland(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBIsland(), reader);
 				obj.WorkStartTime = reader.ReadDouble();
 				break;
 			default:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBIsland(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBIsland(), reader);
 				reader.SkipField();
 				break;
 		}
-		if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBIsland(), reader);
+		if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBIsland(), reader);
 		return obj;
 	}
 	private static void Write(global::PBGame.PBGiftInfo obj, global::ProtoBuf.ProtoWriter writer) {
-		if ((object)obj.GetType() != (object)typeof(global::PBGame.PBGiftInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBGame.PBGiftInfo), obj.GetType());
+		if (obj.GetType() != typeof(global::PBGame.PBGiftInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBGame.PBGiftInfo), obj.GetType());
 		var amount = obj.Amount;
 		if (amount!=0) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(amount, writer);
 		}
 		var time = obj.Time;
-		if (time!=((long)0)) {
+		if (time!=0) {
 			// The value is written as a plain varint, not zigzag. Negative times cost 10 bytes;
 			// for example, -1 becomes ten bytes.
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
@@ -112,23 +112,23 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel {
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
 			case 1:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBGiftInfo(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBGiftInfo(), reader);
 				obj.Amount = reader.ReadInt32();
 				break;
 			case 2:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBGiftInfo(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBGiftInfo(), reader);
 				obj.Time = reader.ReadInt64();
 				break;
 			default:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBGiftInfo(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBGiftInfo(), reader);
 				reader.SkipField();
 				break;
 		}
-		if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBGiftInfo(), reader);
+		if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBGiftInfo(), reader);
 		return obj;
 	}
 	private static void Write(global::PBGame.PBPopcorn obj, global::ProtoBuf.ProtoWriter writer) {
-		if ((object)obj.GetType() != (object)typeof(global::PBGame.PBPopcorn)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBGame.PBPopcorn), obj.GetType());
+		if (obj.GetType() != typeof(global::PBGame.PBPopcorn)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBGame.PBPopcorn), obj.GetType());
 		var isActive = obj.IsActive;
 		// False is the default, so only true is written.
 		if (isActive) {
@@ -155,7 +155,7 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel {
 			}
 		}
 		var endTime = obj.EndTime;
-		if (endTime!=((double)0)) {
+		if (endTime!=0) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Fixed64, writer);
 			global::ProtoBuf.ProtoWriter.WriteDouble(endTime, writer);
 		}
@@ -179,19 +179,19 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel {
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
 			case 1:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
 				obj.IsActive = reader.ReadBoolean();
 				break;
 			case 2:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
 				obj.CurrentStep = reader.ReadInt32();
 				break;
 			case 3:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
 				obj.AccumulatedGems = reader.ReadInt32();
 				break;
 			case 4:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
 				// Step rewards are appended to any list the object already holds. Reading into a
 				// pre-filled object therefore lengthens the list rather than replacing it.
 				var original = obj.StepsReward;
@@ -210,27 +210,27 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel {
 				if (original!=null) obj.StepsReward = original;
 				break;
 			case 5:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
 				obj.EndTime = reader.ReadDouble();
 				break;
 			case 6:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
 				obj.Ended = reader.ReadBoolean();
 				break;
 			case 7:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
 				obj.FirstEventStarted = reader.ReadBoolean();
 				break;
 			case 8:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
 				obj.PayerPriorToFirstEvent = reader.ReadBoolean();
 				break;
 			default:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
 				reader.SkipField();
 				break;
 		}
-		if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
+		if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBPopcorn(), reader);
 		return obj;
 	}
 	/// <summary>
@@ -381,7 +381,7 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel {
 		return pair;
 	}
 	private static void Write(global::PBGame.PBMuseumStat obj, global::ProtoBuf.ProtoWriter writer) {
-		if ((object)obj.GetType() != (object)typeof(global::PBGame.PBMuseumStat)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBGame.PBMuseumStat), obj.GetType());
+		if (obj.GetType() != typeof(global::PBGame.PBMuseumStat)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBGame.PBMuseumStat), obj.GetType());
 		int picturesTaken = obj.PicturesTaken;
 		if (picturesTaken!=0) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
@@ -438,39 +438,39 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel {
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
 			case 1:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
 				obj.PicturesTaken = reader.ReadInt32();
 				break;
 			case 2:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
 				obj.PicturesStored = reader.ReadInt32();
 				break;
 			case 3:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
 				obj.PicturesSold = reader.ReadInt32();
 				break;
 			case 4:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
 				obj.FriendsInvited = reader.ReadInt32();
 				break;
 			case 5:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
 				obj.CoinsSpentDecorations = reader.ReadInt32();
 				break;
 			case 6:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
 				obj.IslandsUnlocked = reader.ReadInt32();
 				break;
 			case 7:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
 				obj.NumberOfRollPacksPurchased = reader.ReadInt32();
 				break;
 			case 8:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
 				obj.NumberOfTimesAlbumWasOpened = reader.ReadInt32();
 				break;
 			case 9:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
 				var original = obj.NumberOfTimesAlbumWasOpenedByLevel;
 				// Entries are added to a dictionary the object may already hold. Keys present
 				// before reading will collide.
@@ -494,11 +494,11 @@ public sealed partial class PBGameSerializer : ProtoBuf.Meta.TypeModel {
 				if (original!=null) obj.NumberOfTimesAlbumWasOpenedByLevel = original;
 				break;
 			default:
-				if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
+				if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
 				reader.SkipField();
 				break;
 		}
-		if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
+		if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::PBGame.PBMuseumStat(), reader);
 		return obj;
 	}
 	private static void Write(global::System.Collections.Generic.KeyValuePair<string, bool> pair, global::ProtoBuf.ProtoWriter writer) {

@@ -51,7 +51,7 @@ public sealed partial class PBGameSerializer : TypeModel
         }
         int intValue = obj.Slot;
         // A zero Slot is skipped, so slot 0 and no slot look the same on the wire.
-        if (intValue != (int)0) {
+        if (intValue != 0) {
             ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32(intValue, writer);
         }
@@ -63,12 +63,12 @@ public sealed partial class PBGameSerializer : TypeModel
         float averageScore = obj.AverageScore;
         // An AverageScore of 0 is not written. Negative zero compares equal to 0 and is dropped
         // too.
-        if (averageScore != (float)0) {
+        if (averageScore != 0) {
             ProtoWriter.WriteFieldHeader(8, WireType.Fixed32, writer);
             ProtoWriter.WriteSingle(averageScore, writer);
         }
         intValue = obj.TotalScore;
-        if (intValue != (int)0) {
+        if (intValue != 0) {
             ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
             ProtoWriter.WriteInt32(intValue, writer);
         }
