@@ -494,9 +494,9 @@ public sealed partial class PBGameSerializer : TypeModel
 		if (hasPreviousPicture)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
-			SubItemToken subItemToken2 = ProtoWriter.StartSubItem(previousPicture, writer);
+			SubItemToken subItemToken = ProtoWriter.StartSubItem(previousPicture, writer);
 			Write(previousPicture, writer);
-			ProtoWriter.EndSubItem(subItemToken2, writer);
+			ProtoWriter.EndSubItem(subItemToken, writer);
 		}
 		int state = slot.State;
 		if (state != 0)
@@ -559,9 +559,9 @@ public sealed partial class PBGameSerializer : TypeModel
 				}
 				// PreviousPicture follows the same merge-into-existing rule as Picture.
 				PBPicture previousPicture = slot.PreviousPicture;
-				SubItemToken token2 = ProtoReader.StartSubItem(reader);
+				SubItemToken token = ProtoReader.StartSubItem(reader);
 				PBPicture merged = Read(previousPicture, reader);
-				ProtoReader.EndSubItem(token2, reader);
+				ProtoReader.EndSubItem(token, reader);
 				PBPicture result = merged;
 				bool hasResult = result != null;
 				if (hasResult)
@@ -650,12 +650,12 @@ public sealed partial class PBGameSerializer : TypeModel
 		if (hasData)
 		{
 			Dictionary<string, string> dictionary = data;
-			using (Dictionary<string, string>.Enumerator enumerator2 = dictionary.GetEnumerator())
+			using (Dictionary<string, string>.Enumerator enumerator = dictionary.GetEnumerator())
 			{
 
-				while (enumerator2.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					KeyValuePair<string, string> keyValuePair = enumerator2.Current;
+					KeyValuePair<string, string> keyValuePair = enumerator.Current;
 					ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
 					SubItemToken subItemToken = ProtoWriter.StartSubItem(null, writer);
 					Write(keyValuePair, writer);
@@ -764,18 +764,18 @@ public sealed partial class PBGameSerializer : TypeModel
 				{
 					data = new Dictionary<string, string>();
 				}
-				int fieldNumber2 = reader.FieldNumber;
+				int fieldNumber = reader.FieldNumber;
 				do
 				{
 					ICollection<KeyValuePair<string, string>> target = data;
 					KeyValuePair<string, string> keyValuePair = default(KeyValuePair<string, string>);
 					KeyValuePair<string, string> emptyPair = keyValuePair;
-					SubItemToken token2 = ProtoReader.StartSubItem(reader);
+					SubItemToken token = ProtoReader.StartSubItem(reader);
 					KeyValuePair<string, string> item = Read(emptyPair, reader);
-					ProtoReader.EndSubItem(token2, reader);
+					ProtoReader.EndSubItem(token, reader);
 					target.Add(item);
 				}
-				while (reader.TryReadFieldHeader(fieldNumber2));
+				while (reader.TryReadFieldHeader(fieldNumber));
 				original = ((original != data) ? data : null);
 				bool isNew = original != null;
 				if (isNew)
@@ -839,12 +839,12 @@ public sealed partial class PBGameSerializer : TypeModel
 		bool hasLastDropTime = lastDropTime != null;
 		if (hasLastDropTime)
 		{
-			List<double> list2 = lastDropTime;
-			using (List<double>.Enumerator enumerator2 = list2.GetEnumerator())
+			List<double> dropTimes = lastDropTime;
+			using (List<double>.Enumerator enumerator = dropTimes.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					double dropTime = enumerator2.Current;
+					double dropTime = enumerator.Current;
 					ProtoWriter.WriteFieldHeader(2, WireType.Fixed64, writer);
 					ProtoWriter.WriteDouble(dropTime, writer);
 				}
@@ -916,21 +916,21 @@ public sealed partial class PBGameSerializer : TypeModel
 				bool unpacked = reader.WireType != WireType.String;
 				if (unpacked)
 				{
-					int fieldNumber2 = reader.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
 						lastDropTime.Add(reader.ReadDouble());
 					}
-					while (reader.TryReadFieldHeader(fieldNumber2));
+					while (reader.TryReadFieldHeader(fieldNumber));
 				}
 				else
 				{
-					SubItemToken token2 = ProtoReader.StartSubItem(reader);
+					SubItemToken token = ProtoReader.StartSubItem(reader);
 					while (ProtoReader.HasSubValue(WireType.Fixed64, reader))
 					{
 						lastDropTime.Add(reader.ReadDouble());
 					}
-					ProtoReader.EndSubItem(token2, reader);
+					ProtoReader.EndSubItem(token, reader);
 				}
 				// The reader does not tie Drops and LastDropTime together in count or order; each
 				// list is filled on its own.
